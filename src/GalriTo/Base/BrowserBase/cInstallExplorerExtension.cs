@@ -1,0 +1,9 @@
+namespace GalriTo.Base.BrowserBase
+{
+    /// <summary>
+    /// Has no members and adds no behaviour of its own.
+    /// </summary>
+    public class cInstallExplorerExtension
+    {
+    }
+}

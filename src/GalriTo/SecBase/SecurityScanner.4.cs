@@ -1,0 +1,137 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Runtime.CompilerServices;
+using GalriTo.Base;
+using GalriTo.DataBase;
+using FenvoTo.APMCore;
+using FenvoTo.APMCore.Cleaner;
+using FenvoTo.APMCore.Utils;
+
+namespace GalriTo.SecBase
+{
+    public partial class SecurityScanner
+    {
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private void CreateCleanList(bool bbSecureClean = false)
+        {
+            try
+            {
+                // Clear the cleaner first, because the lists below are appended to and dicFles is
+                // merged into, so entries from an earlier run would otherwise carry over.
+                oCleaner.ResetCleanData();
+
+                if (dicInternetExplorerResult.Count > 0)
+                {
+                    // Only items whose bClean flag is set go to the cleaner; the rest of the scan
+                    // result is left untouched.
+                    if (dicInternetExplorerResult.ContainsKey(cEnumsAll.eBaseSubScanType.Passwords))
+                        oCleaner.lstIEPassword.AddRange(dicInternetExplorerResult[cEnumsAll.eBaseSubScanType.Passwords].Cast<cPassword>().Where(ipass => ipass.bClean));
+                }
+
+                if (dicGoogleChromeResult.Count > 0)
+                {
+                    if (dicGoogleChromeResult.ContainsKey(cEnumsAll.eBaseSubScanType.Passwords))
+                        oCleaner.lstGCPassword.AddRange(dicGoogleChromeResult[cEnumsAll.eBaseSubScanType.Passwords].Cast<cPassword>().Where(ipass => ipass.bClean));
+
+                    if (dicGoogleChromeResult.ContainsKey(cEnumsAll.eBaseSubScanType.CreditCard))
+                        oCleaner.lstGCCreditCard.AddRange(dicGoogleChromeResult[cEnumsAll.eBaseSubScanType.CreditCard].Cast<cCreditCard>().Where(ipass => ipass.bClean));
+
+                    if (dicGoogleChromeResult.ContainsKey(cEnumsAll.eBaseSubScanType.Telephone))
+                        oCleaner.lstGCTelephone.AddRange(dicGoogleChromeResult[cEnumsAll.eBaseSubScanType.Telephone].Cast<cTelephone>().Where(ipass => ipass.bClean));
+                }
+
+                if (dicFirefoxResult.Count > 0)
+                {
+                    if (dicFirefoxResult.ContainsKey(cEnumsAll.eBaseSubScanType.Passwords))
+                        oCleaner.lstMFPassword.AddRange(dicFirefoxResult[cEnumsAll.eBaseSubScanType.Passwords].Cast<cPassword>().Where(ipass => ipass.bClean));
+                }
+
+                if (dicFileFolderResult.ContainsKey(cEnumsAll.eBaseSubScanType.Passwords))
+                {
+                    // Each file result becomes a dictionary first, so two chosen items with the
+                    // same Url throw here. The exception is caught below, and every list filled
+                    // before that point stays filled.
+                    oCleaner.dicFles =
+                        oCleaner.dicFles.Union(dicFileFolderResult[cEnumsAll.eBaseSubScanType.Passwords].Cast<cPassword>().Where(ipass => ipass.bClean).ToDictionary(ipass => ipass.Url, ipass => ipass.Login))
+                            .ToDictionary(ipass => ipass.Key, ipass => ipass.Value);
+                }
+                if (dicFileFolderResult.ContainsKey(cEnumsAll.eBaseSubScanType.CreditCard))
+                {
+                    // Card, social security and phone entries use the found value as both key and
+                    // value. The same number appearing in two places therefore collapses to one
+                    // entry only across the Union, and throws within one result list.
+                    oCleaner.dicFles =
+                        oCleaner.dicFles.Union(dicFileFolderResult[cEnumsAll.eBaseSubScanType.CreditCard].Cast<cCreditCard>().Where(ipass => ipass.bClean).ToDictionary(ipass => ipass.Number, ipass => ipass.Number))
+                            .ToDictionary(ipass => ipass.Key, ipass => ipass.Value);
+                }
+                if (dicFileFolderResult.ContainsKey(cEnumsAll.eBaseSubScanType.SocialSecurity))
+                {
+                    oCleaner.dicFles =
+                        oCleaner.dicFles.Union(dicFileFolderResult[cEnumsAll.eBaseSubScanType.SocialSecurity].Cast<cSocialSecurity>().Where(ipass => ipass.bClean).ToDictionary(ipass => ipass.Complete, ipass => ipass.Complete))
+                            .ToDictionary(ipass => ipass.Key, ipass => ipass.Value);
+                }
+                if (dicFileFolderResult.ContainsKey(cEnumsAll.eBaseSubScanType.Telephone))
+                {
+                    oCleaner.dicFles =
+                        oCleaner.dicFles.Union(dicFileFolderResult[cEnumsAll.eBaseSubScanType.Telephone].Cast<cTelephone>().Where(ipass => ipass.bClean).ToDictionary(ipass => ipass.Number, ipass => ipass.Number))
+                            .ToDictionary(ipass => ipass.Key, ipass => ipass.Value);
+                }
+
+                if (dicOutlookResult.ContainsKey(cEnumsAll.eBaseSubScanType.Passwords))
+                {
+                    dicOutlookResult[cEnumsAll.eBaseSubScanType.Passwords].Cast<cPassword>().Where(ipass => ipass.bClean).All(ipass => true);
+                }
+                if (dicOutlookResult.ContainsKey(cEnumsAll.eBaseSubScanType.CreditCard))
+                {
+                    dicOutlookResult[cEnumsAll.eBaseSubScanType.CreditCard].Cast<cCreditCard>().Where(ipass => ipass.bClean).All(ipass => true);
+                }
+                if (dicOutlookResult.ContainsKey(cEnumsAll.eBaseSubScanType.SocialSecurity))
+                {
+                    dicOutlookResult[cEnumsAll.eBaseSubScanType.SocialSecurity].Cast<cSocialSecurity>().Where(ipass => ipass.bClean).All(ipass => true);
+                }
+                if (dicOutlookResult.ContainsKey(cEnumsAll.eBaseSubScanType.Telephone))
+                {
+                    dicOutlookResult[cEnumsAll.eBaseSubScanType.Telephone].Cast<cTelephone>().Where(ipass => ipass.bClean).All(ipass => true);
+                }
+            }
+            catch (Exception ex)
+            {
+                GlobalObjects.AppLogger.LogException("IOException in UpdateBenchMarkXml", ex);
+            }
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private void oCleaner_CleanStarted(int nCount)
+        {
+            try
+            {
+                // The check lets the cleaner raise this event with no listener attached. A
+                // listener's exception is logged and not passed back to the cleaner.
+                if (agp != null)
+                    agp(nCount);
+            }
+            catch (Exception ex)
+            {
+                GlobalObjects.AppLogger.LogException("Error in oCleaner_CleanStarted: ", ex);
+            }
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private void oCleaner_CleanSection(cEnumsAll.eBaseScanType oBaseScanType, string sPath = "", int nCount = 0)
+        {
+            try
+            {
+                // Same as above: no listener is allowed, and listener exceptions stop here instead
+                // of reaching the cleaner.
+                if (agq != null)
+                    agq(oBaseScanType, sPath, nCount);
+            }
+            catch (Exception ex)
+            {
+                GlobalObjects.AppLogger.LogException("Error in oCleaner_CleanSection: ", ex);
+            }
+        }
+    }
+}
