@@ -220,7 +220,7 @@ namespace FenvoTo
 						if (GlobalObjects.LicManager.regDetails.nUserID > 0)
 						{
 							List<BrowserBase.InstalledBrowser> installedBrowsers = new BrowserBase.cInstalledBrowsers().GetInstalledBrowsers();
-							installedBrowser = Enumerable.FirstOrDefault<BrowserBase.InstalledBrowser>(installedBrowsers, (BrowserBase.InstalledBrowser v) => v.BrowserType == cEnumsAll.eBrowsers.GoogleChrome);
+							installedBrowser = Enumerable.FirstOrDefault<BrowserBase.InstalledBrowser>(installedBrowsers, (BrowserBase.InstalledBrowser v) => v.BrowserType == cEnumsAll.eBaseScanType.GoogleChrome);
 							if (installedBrowser != null)
 							{
 								cEnumsAll.eExtensionStatus eExtensionStatus = new BrowserBase.cBrowserStatus().GetChromeExtensionInstallStatus();
@@ -433,16 +433,16 @@ namespace FenvoTo
 				int nIntemCount = 0;
 				switch (oBaseSubScanType)
 				{
-				case cEnumsAll.eBaseSubScanType.PrivacyTelephoneNumber:
+				case cEnumsAll.eBaseSubScanType.Passwords:
 					nIntemCount = this.MAINSCANNER.oSecurityScanner.nPwCount;
 					break;
-				case cEnumsAll.eBaseSubScanType.PrivacyCreditCardNumber:
+				case cEnumsAll.eBaseSubScanType.CreditCard:
 					nIntemCount = this.MAINSCANNER.oSecurityScanner.nCreditCardCount;
 					break;
-				case cEnumsAll.eBaseSubScanType.PrivacySocialSecurityNumber:
+				case cEnumsAll.eBaseSubScanType.SocialSecurity:
 					nIntemCount = this.MAINSCANNER.oSecurityScanner.nSocialSecurityCount;
 					break;
-				case cEnumsAll.eBaseSubScanType.PrivacyVoiceMailNumber:
+				case cEnumsAll.eBaseSubScanType.Telephone:
 					nIntemCount = this.MAINSCANNER.oSecurityScanner.nTelephoneCount;
 					break;
 				}
@@ -494,7 +494,7 @@ namespace FenvoTo
 				list = new BrowserBase.cInstalledBrowsers().GetInstalledBrowsers();
 				if (list != null)
 				{
-					installedBrowser = Enumerable.FirstOrDefault<BrowserBase.InstalledBrowser>(list, (BrowserBase.InstalledBrowser v) => v.BrowserType == cEnumsAll.eBrowsers.InternetExplorer);
+					installedBrowser = Enumerable.FirstOrDefault<BrowserBase.InstalledBrowser>(list, (BrowserBase.InstalledBrowser v) => v.BrowserType == cEnumsAll.eBaseScanType.InternetExplorer);
 					// The IE add-on is offered only for major version 11 or later.
 					if (installedBrowser != null && installedBrowser.MajorVersion >= 11)
 					{
@@ -503,7 +503,7 @@ namespace FenvoTo
 							bIEBpo = true;
 						}
 					}
-					installedBrowser = Enumerable.FirstOrDefault<BrowserBase.InstalledBrowser>(list, (BrowserBase.InstalledBrowser v) => v.BrowserType == cEnumsAll.eBrowsers.Firefox);
+					installedBrowser = Enumerable.FirstOrDefault<BrowserBase.InstalledBrowser>(list, (BrowserBase.InstalledBrowser v) => v.BrowserType == cEnumsAll.eBaseScanType.Firefox);
 					if (installedBrowser != null)
 					{
 						if (new BrowserBase.cInstallFirefoxExtension().GetExtensioStatus() == cEnumsAll.eExtensionStatus.NotInstalled)

@@ -271,7 +271,7 @@ namespace FenvoTo.NG
                         // Order matters: the main window is shown, then switched to the install
                         // screen, before the install is launched from the account view.
                         Program.oMainfrmRef.Htmf_ChangeScreens((int)cEnumsAll.eScreenType.Install, 1, true, false);
-                        Program.oMainfrmRef.oMyAccountUC.Htmf_InstallLaunch((int)cEnumsAll.eBrowserExtnAction.Settings);
+                        Program.oMainfrmRef.oMyAccountUC.Htmf_InstallLaunch((int)cEnumsAll.eExtensionActions.FirefoxExtensionInstall);
                         Program.oMainfrmRef.FireAdddonPixel(cEnumsAll.eBaseScanType.Firefox, true, true);
 
                         break;

@@ -8,7 +8,7 @@ using System.Security;
 using System.Security.Permissions;
 using System.IO;
 using Microsoft.Win32;
-using GalriTo.cEnumsAll;
+using static GalriTo.cEnumsAll;
 using System.Linq;
 using FenvoTo.UIClass;
 using System.Runtime.InteropServices;
@@ -260,7 +260,7 @@ namespace FenvoTo.NG
                     case eExtensionStatus.NotInstalled:
                         Program.oMainfrmRef.ShowMainWindow();
                         Program.oMainfrmRef.Htmf_ChangeScreens((int)eFeature.MyAccount, 1, true, false);
-                        Program.oMainfrmRef.oMyAccountUC.Htmf_InstallLaunch((int)eOptionFeatures.InstallGCRem);
+                        Program.oMainfrmRef.oMyAccountUC.Htmf_InstallLaunch((int)eExtensionActions.ChromeExtensionInstall);
                         Program.oMainfrmRef.FireAdddonPixel(GalriTo.cEnumsAll.eBaseScanType.GoogleChrome, true, true);
                         break;
                     // An already installed and enabled extension needs no action beyond closing.

@@ -255,7 +255,7 @@ namespace FenvoTo.NG
                     case cEnumsAll.eExtensionStatus.InstalledEnable:
                         Program.oMainfrmRef.ShowMainWindow();
                         Program.oMainfrmRef.Htmf_ChangeScreens((int)cEnumsAll.eViewType.WebProtection, (int)cEnumsAll.eContentType.IERemind, true);
-                        Program.oMainfrmRef.oMyAccountUC.Htmf_InstallLaunch((int)cEnumsAll.eBaseScanType.InternetExplorer);
+                        Program.oMainfrmRef.oMyAccountUC.Htmf_InstallLaunch((int)cEnumsAll.eExtensionActions.InternetExplorerExtensionInstall);
                         Program.oMainfrmRef.FireAdddonPixel(cEnumsAll.eBaseScanType.InternetExplorer, true, true);
                         break;
                     case cEnumsAll.eExtensionStatus.InstalledDisable:

@@ -43,15 +43,15 @@ namespace FenvoTo.PS
 					    {
 						    // Example with bStat true: an unselected finding outside the list is
 						    // passed on to be listed; a selected one is not.
-						    result = (bStat != s.bStatusSelected_ub);
+						    result = (bStat != s.bIsSelected);
 					    }
 					    else
 					    {
 						    // A finding that already matches bStat is left alone, so the same
 						    // guids can be applied twice with no further change.
-						    if (s.bStatusSelected_ub != bStat)
+						    if (s.bIsSelected != bStat)
 						    {
-							    s.bStatusSelected_ub = bStat;
+							    s.bIsSelected = bStat;
 						    }
 						    // Findings in the list are never passed on, whether or not they
 						    // changed.
@@ -63,7 +63,7 @@ namespace FenvoTo.PS
 					    // The All delegate always returns true, so All visits every item that
 					    // passes the filter and never stops early.
 					    this.lstItmResultDetailFilePSs.Add(this.FillDataForListViewFromCBasPSsTypes(x));
-					    lstFles.Add(x.sFilePath);
+					    lstFles.Add(x.sFileOrSite);
 					    return true;
 				    });
 			    }
@@ -76,13 +76,13 @@ namespace FenvoTo.PS
 					    bool result;
 					    if (!lstGuilds.Contains(s.sGuid))
 					    {
-						    result = (bStat != s.bStatusSelected_ub);
+						    result = (bStat != s.bIsSelected);
 					    }
 					    else
 					    {
-						    if (s.bStatusSelected_ub != bStat)
+						    if (s.bIsSelected != bStat)
 						    {
-							    s.bStatusSelected_ub = bStat;
+							    s.bIsSelected = bStat;
 						    }
 						    result = false;
 					    }
@@ -90,7 +90,7 @@ namespace FenvoTo.PS
 				    }).All(delegate (cCreditCard x)
 				    {
 					    this.lstItmResultDetailFilePSs.Add(this.FillDataForListViewFromCBasPSsTypes(x));
-					    lstFles.Add(x.sFilePath);
+					    lstFles.Add(x.sFileOrSite);
 					    return true;
 				    });
 			    }
@@ -103,13 +103,13 @@ namespace FenvoTo.PS
 					    bool result;
 					    if (!lstGuilds.Contains(s.sGuid))
 					    {
-						    result = (bStat != s.bStatusSelected_ub);
+						    result = (bStat != s.bIsSelected);
 					    }
 					    else
 					    {
-						    if (s.bStatusSelected_ub != bStat)
+						    if (s.bIsSelected != bStat)
 						    {
-							    s.bStatusSelected_ub = bStat;
+							    s.bIsSelected = bStat;
 						    }
 						    result = false;
 					    }
@@ -117,7 +117,7 @@ namespace FenvoTo.PS
 				    }).All(delegate (cSocialSecurity x)
 				    {
 					    this.lstItmResultDetailFilePSs.Add(this.FillDataForListViewFromCBasPSsTypes(x));
-					    lstFles.Add(x.sFilePath);
+					    lstFles.Add(x.sFileOrSite);
 					    return true;
 				    });
 			    }
@@ -130,13 +130,13 @@ namespace FenvoTo.PS
 					    bool result;
 					    if (!lstGuilds.Contains(s.sGuid))
 					    {
-						    result = (bStat != s.bStatusSelected_ub);
+						    result = (bStat != s.bIsSelected);
 					    }
 					    else
 					    {
-						    if (s.bStatusSelected_ub != bStat)
+						    if (s.bIsSelected != bStat)
 						    {
-							    s.bStatusSelected_ub = bStat;
+							    s.bIsSelected = bStat;
 						    }
 						    result = false;
 					    }
@@ -144,7 +144,7 @@ namespace FenvoTo.PS
 				    }).All(delegate (cTelephone x)
 				    {
 					    this.lstItmResultDetailFilePSs.Add(this.FillDataForListViewFromCBasPSsTypes(x));
-					    lstFles.Add(x.sFilePath);
+					    lstFles.Add(x.sFileOrSite);
 					    return true;
 				    });
 			    }
@@ -160,13 +160,13 @@ namespace FenvoTo.PS
 				    bool result;
 				    if (!lstGuilds.Contains(s.sGuid))
 				    {
-					    result = (bStat != s.bStatusSelected_ub);
+					    result = (bStat != s.bIsSelected);
 				    }
 				    else
 				    {
-					    if (s.bStatusSelected_ub != bStat)
+					    if (s.bIsSelected != bStat)
 					    {
-						    s.bStatusSelected_ub = bStat;
+						    s.bIsSelected = bStat;
 					    }
 					    result = false;
 				    }
@@ -184,13 +184,13 @@ namespace FenvoTo.PS
 				    bool result;
 				    if (!lstGuilds.Contains(s.sGuid))
 				    {
-					    result = (bStat != s.bStatusSelected_ub);
+					    result = (bStat != s.bIsSelected);
 				    }
 				    else
 				    {
-					    if (s.bStatusSelected_ub != bStat)
+					    if (s.bIsSelected != bStat)
 					    {
-						    s.bStatusSelected_ub = bStat;
+						    s.bIsSelected = bStat;
 					    }
 					    result = false;
 				    }
@@ -208,13 +208,13 @@ namespace FenvoTo.PS
 				    bool result;
 				    if (!lstGuilds.Contains(s.sGuid))
 				    {
-					    result = (bStat != s.bStatusSelected_ub);
+					    result = (bStat != s.bIsSelected);
 				    }
 				    else
 				    {
-					    if (s.bStatusSelected_ub != bStat)
+					    if (s.bIsSelected != bStat)
 					    {
-						    s.bStatusSelected_ub = bStat;
+						    s.bIsSelected = bStat;
 					    }
 					    result = false;
 				    }
@@ -232,13 +232,13 @@ namespace FenvoTo.PS
 				    bool result;
 				    if (!lstGuilds.Contains(s.sGuid))
 				    {
-					    result = (bStat != s.bStatusSelected_ub);
+					    result = (bStat != s.bIsSelected);
 				    }
 				    else
 				    {
-					    if (s.bStatusSelected_ub != bStat)
+					    if (s.bIsSelected != bStat)
 					    {
-						    s.bStatusSelected_ub = bStat;
+						    s.bIsSelected = bStat;
 					    }
 					    result = false;
 				    }
@@ -284,7 +284,7 @@ namespace FenvoTo.PS
 					    // they are selected.
 					    if (!lstGuids.Contains(s.sGuid))
 					    {
-						    bSelected = s.bStatusSelected_ub;
+						    bSelected = s.bIsSelected;
 					    }
 					    else
 					    {
@@ -293,7 +293,7 @@ namespace FenvoTo.PS
 					    return bSelected;
 				    }).All(delegate (cPassword x)
 				    {
-					    lstFles.Add(x.sFilePath);
+					    lstFles.Add(x.sFileOrSite);
 					    return true;
 				    });
 			    }
@@ -306,7 +306,7 @@ namespace FenvoTo.PS
 					    bool bSelected;
 					    if (!lstGuids.Contains(s.sGuid))
 					    {
-						    bSelected = s.bStatusSelected_ub;
+						    bSelected = s.bIsSelected;
 					    }
 					    else
 					    {
@@ -315,7 +315,7 @@ namespace FenvoTo.PS
 					    return bSelected;
 				    }).All(delegate (cCreditCard x)
 				    {
-					    lstFles.Add(x.sFilePath);
+					    lstFles.Add(x.sFileOrSite);
 					    return true;
 				    });
 			    }
@@ -328,7 +328,7 @@ namespace FenvoTo.PS
 					    bool bSelected;
 					    if (!lstGuids.Contains(s.sGuid))
 					    {
-						    bSelected = s.bStatusSelected_ub;
+						    bSelected = s.bIsSelected;
 					    }
 					    else
 					    {
@@ -337,7 +337,7 @@ namespace FenvoTo.PS
 					    return bSelected;
 				    }).All(delegate (cSocialSecurity x)
 				    {
-					    lstFles.Add(x.sFilePath);
+					    lstFles.Add(x.sFileOrSite);
 					    return true;
 				    });
 			    }
@@ -350,7 +350,7 @@ namespace FenvoTo.PS
 					    bool bSelected;
 					    if (!lstGuids.Contains(s.sGuid))
 					    {
-						    bSelected = s.bStatusSelected_ub;
+						    bSelected = s.bIsSelected;
 					    }
 					    else
 					    {
@@ -359,7 +359,7 @@ namespace FenvoTo.PS
 					    return bSelected;
 				    }).All(delegate (cTelephone x)
 				    {
-					    lstFles.Add(x.sFilePath);
+					    lstFles.Add(x.sFileOrSite);
 					    return true;
 				    });
 			    }
@@ -372,19 +372,19 @@ namespace FenvoTo.PS
 			    // Example: lstGuids {a, b}, with a selected, b unselected, and c selected but not
 			    // in the list, gives 1. A guid listed twice is still counted once, because the
 			    // count goes over the findings, not the guids.
-			    num += Enumerable.Count<cPassword>(Enumerable.Cast<cPassword>(Program.oMainfrmRef.MAINSCANNER.oSecurityScanner.dicFileFolderResult[cEnumsAll.eBaseSubScanType.Passwords]), (cPassword s) => lstGuids.Contains(s.sGuid) && s.bStatusSelected_ub);
+			    num += Enumerable.Count<cPassword>(Enumerable.Cast<cPassword>(Program.oMainfrmRef.MAINSCANNER.oSecurityScanner.dicFileFolderResult[cEnumsAll.eBaseSubScanType.Passwords]), (cPassword s) => lstGuids.Contains(s.sGuid) && s.bIsSelected);
 		    }
 		    if (Program.oMainfrmRef.MAINSCANNER.oSecurityScanner.dicFileFolderResult.ContainsKey(cEnumsAll.eBaseSubScanType.CreditCard))
 		    {
-			    num += Enumerable.Count<cCreditCard>(Enumerable.Cast<cCreditCard>(Program.oMainfrmRef.MAINSCANNER.oSecurityScanner.dicFileFolderResult[cEnumsAll.eBaseSubScanType.CreditCard]), (cCreditCard s) => lstGuids.Contains(s.sGuid) && s.bStatusSelected_ub);
+			    num += Enumerable.Count<cCreditCard>(Enumerable.Cast<cCreditCard>(Program.oMainfrmRef.MAINSCANNER.oSecurityScanner.dicFileFolderResult[cEnumsAll.eBaseSubScanType.CreditCard]), (cCreditCard s) => lstGuids.Contains(s.sGuid) && s.bIsSelected);
 		    }
 		    if (Program.oMainfrmRef.MAINSCANNER.oSecurityScanner.dicFileFolderResult.ContainsKey(cEnumsAll.eBaseSubScanType.SocialSecurity))
 		    {
-			    num += Enumerable.Count<cSocialSecurity>(Enumerable.Cast<cSocialSecurity>(Program.oMainfrmRef.MAINSCANNER.oSecurityScanner.dicFileFolderResult[cEnumsAll.eBaseSubScanType.SocialSecurity]), (cSocialSecurity s) => lstGuids.Contains(s.sGuid) && s.bStatusSelected_ub);
+			    num += Enumerable.Count<cSocialSecurity>(Enumerable.Cast<cSocialSecurity>(Program.oMainfrmRef.MAINSCANNER.oSecurityScanner.dicFileFolderResult[cEnumsAll.eBaseSubScanType.SocialSecurity]), (cSocialSecurity s) => lstGuids.Contains(s.sGuid) && s.bIsSelected);
 		    }
 		    if (Program.oMainfrmRef.MAINSCANNER.oSecurityScanner.dicFileFolderResult.ContainsKey(cEnumsAll.eBaseSubScanType.Telephone))
 		    {
-			    num += Enumerable.Count<cTelephone>(Enumerable.Cast<cTelephone>(Program.oMainfrmRef.MAINSCANNER.oSecurityScanner.dicFileFolderResult[cEnumsAll.eBaseSubScanType.Telephone]), (cTelephone s) => lstGuids.Contains(s.sGuid) && s.bStatusSelected_ub);
+			    num += Enumerable.Count<cTelephone>(Enumerable.Cast<cTelephone>(Program.oMainfrmRef.MAINSCANNER.oSecurityScanner.dicFileFolderResult[cEnumsAll.eBaseSubScanType.Telephone]), (cTelephone s) => lstGuids.Contains(s.sGuid) && s.bIsSelected);
 		    }
 		    result = num;
 	    }

@@ -55,7 +55,7 @@ namespace FenvoTo.PS
 									{
 										Program.oMainfrmRef.MAINSCANNER.oSecurityScanner.dicOutlookResult[cEnumsAll.eBaseSubScanType.Passwords].Cast<cPassword>().Where(delegate(cPassword x)
 										{
-											System.DateTime? dtimesrcmdfmodified = x.dtimesrcmdfmodified;
+											System.DateTime? dtimesrcmdfmodified = x.oOutlookResult.dtMailReceivedDate;
 											// A modified time equal to default(DateTime), that is
 											// DateTime.MinValue, counts as no time. Only findings
 											// with a real timestamp, whose trace id is in
@@ -63,10 +63,10 @@ namespace FenvoTo.PS
 											// time was never set is skipped even when its id is
 											// listed.
 											DateTime? dateTime = (!((DateTime?)(DateTime)default(DateTime)).Equals((object)dtimesrcmdfmodified)) ? dtimesrcmdfmodified : null;
-											return dateTime.HasValue && lstGuids.Contains(x.oTraceId);
+											return dateTime.HasValue && lstGuids.Contains(x.sGuid);
 										}).All(delegate(cPassword x)
 										{
-											Program.oMainfrmRef.gvPasswords.SetResult(x.oTraceId, true);
+											Program.oMainfrmRef.gvPasswords.SetResult(x.sGuid, true);
 											return true;
 										});
 									}
@@ -76,12 +76,12 @@ namespace FenvoTo.PS
 									{
 										Program.oMainfrmRef.MAINSCANNER.oSecurityScanner.dicOutlookResult[cEnumsAll.eBaseSubScanType.CreditCard].Cast<cCreditCard>().Where(delegate(cCreditCard x)
 										{
-											System.DateTime? dtimesrcmdfmodified = x.dtimesrcmdfmodified;
+											System.DateTime? dtimesrcmdfmodified = x.oOutlookResult.dtMailReceivedDate;
 											DateTime? dateTime = (!((DateTime?)(DateTime)default(DateTime)).Equals((object)dtimesrcmdfmodified)) ? dtimesrcmdfmodified : null;
-											return dateTime.HasValue && lstGuids.Contains(x.oTraceId);
+											return dateTime.HasValue && lstGuids.Contains(x.sGuid);
 										}).All(delegate(cCreditCard x)
 										{
-											Program.oMainfrmRef.gvCreditCard.SetResult(x.oTraceId, true);
+											Program.oMainfrmRef.gvCreditCard.SetResult(x.sGuid, true);
 											return true;
 										});
 									}
@@ -91,12 +91,12 @@ namespace FenvoTo.PS
 									{
 										Program.oMainfrmRef.MAINSCANNER.oSecurityScanner.dicOutlookResult[cEnumsAll.eBaseSubScanType.SocialSecurity].Cast<cSocialSecurity>().Where(delegate(cSocialSecurity x)
 										{
-											System.DateTime? dtimesrcmdfmodified = x.dtimesrcmdfmodified;
+											System.DateTime? dtimesrcmdfmodified = x.oOutlookResult.dtMailReceivedDate;
 											DateTime? dateTime = (!((DateTime?)(DateTime)default(DateTime)).Equals((object)dtimesrcmdfmodified)) ? dtimesrcmdfmodified : null;
-											return dateTime.HasValue && lstGuids.Contains(x.oTraceId);
+											return dateTime.HasValue && lstGuids.Contains(x.sGuid);
 										}).All(delegate(cSocialSecurity x)
 										{
-											Program.oMainfrmRef.gvSocialSecurity.SetResult(x.oTraceId, true);
+											Program.oMainfrmRef.gvSocialSecurity.SetResult(x.sGuid, true);
 											return true;
 										});
 									}
@@ -106,12 +106,12 @@ namespace FenvoTo.PS
 									{
 										Program.oMainfrmRef.MAINSCANNER.oSecurityScanner.dicOutlookResult[cEnumsAll.eBaseSubScanType.Telephone].Cast<cTelephone>().Where(delegate(cTelephone x)
 										{
-											System.DateTime? dtimesrcmdfmodified = x.dtimesrcmdfmodified;
+											System.DateTime? dtimesrcmdfmodified = x.oOutlookResult.dtMailReceivedDate;
 											DateTime? dateTime = (!((DateTime?)(DateTime)default(DateTime)).Equals((object)dtimesrcmdfmodified)) ? dtimesrcmdfmodified : null;
-											return dateTime.HasValue && lstGuids.Contains(x.oTraceId);
+											return dateTime.HasValue && lstGuids.Contains(x.sGuid);
 										}).All(delegate(cTelephone x)
 										{
-											Program.oMainfrmRef.gvTelephone.SetResult(x.oTraceId, true);
+											Program.oMainfrmRef.gvTelephone.SetResult(x.sGuid, true);
 											return true;
 										});
 									}
@@ -142,12 +142,12 @@ namespace FenvoTo.PS
 							{
 								Program.oMainfrmRef.MAINSCANNER.oSecurityScanner.dicOutlookResult[cEnumsAll.eBaseSubScanType.Passwords].Cast<cPassword>().Where(delegate(cPassword x)
 								{
-									System.DateTime? dtimesrcmdfmodified = x.dtimesrcmdfmodified;
+									System.DateTime? dtimesrcmdfmodified = x.oOutlookResult.dtMailReceivedDate;
 									DateTime? dateTime = (!((DateTime?)(DateTime)default(DateTime)).Equals((object)dtimesrcmdfmodified)) ? dtimesrcmdfmodified : null;
-									return dateTime.HasValue && lstGuids.Contains(x.oTraceId);
+									return dateTime.HasValue && lstGuids.Contains(x.sGuid);
 								}).All(delegate(cPassword x)
 								{
-									Program.oMainfrmRef.gvPasswords.SetResult(x.oTraceId, false);
+									Program.oMainfrmRef.gvPasswords.SetResult(x.sGuid, false);
 									return true;
 								});
 							}
@@ -157,12 +157,12 @@ namespace FenvoTo.PS
 							{
 								Program.oMainfrmRef.MAINSCANNER.oSecurityScanner.dicOutlookResult[cEnumsAll.eBaseSubScanType.CreditCard].Cast<cCreditCard>().Where(delegate(cCreditCard x)
 								{
-									System.DateTime? dtimesrcmdfmodified = x.dtimesrcmdfmodified;
+									System.DateTime? dtimesrcmdfmodified = x.oOutlookResult.dtMailReceivedDate;
 									DateTime? dateTime = (!((DateTime?)(DateTime)default(DateTime)).Equals((object)dtimesrcmdfmodified)) ? dtimesrcmdfmodified : null;
-									return dateTime.HasValue && lstGuids.Contains(x.oTraceId);
+									return dateTime.HasValue && lstGuids.Contains(x.sGuid);
 								}).All(delegate(cCreditCard x)
 								{
-									Program.oMainfrmRef.gvCreditCard.SetResult(x.oTraceId, false);
+									Program.oMainfrmRef.gvCreditCard.SetResult(x.sGuid, false);
 									return true;
 								});
 							}
@@ -172,12 +172,12 @@ namespace FenvoTo.PS
 							{
 								Program.oMainfrmRef.MAINSCANNER.oSecurityScanner.dicOutlookResult[cEnumsAll.eBaseSubScanType.SocialSecurity].Cast<cSocialSecurity>().Where(delegate(cSocialSecurity x)
 								{
-									System.DateTime? dtimesrcmdfmodified = x.dtimesrcmdfmodified;
+									System.DateTime? dtimesrcmdfmodified = x.oOutlookResult.dtMailReceivedDate;
 									DateTime? dateTime = (!((DateTime?)(DateTime)default(DateTime)).Equals((object)dtimesrcmdfmodified)) ? dtimesrcmdfmodified : null;
-									return dateTime.HasValue && lstGuids.Contains(x.oTraceId);
+									return dateTime.HasValue && lstGuids.Contains(x.sGuid);
 								}).All(delegate(cSocialSecurity x)
 								{
-									Program.oMainfrmRef.gvSocialSecurity.SetResult(x.oTraceId, false);
+									Program.oMainfrmRef.gvSocialSecurity.SetResult(x.sGuid, false);
 									return true;
 								});
 							}
@@ -187,12 +187,12 @@ namespace FenvoTo.PS
 							{
 								Program.oMainfrmRef.MAINSCANNER.oSecurityScanner.dicOutlookResult[cEnumsAll.eBaseSubScanType.Telephone].Cast<cTelephone>().Where(delegate(cTelephone x)
 								{
-									System.DateTime? dtimesrcmdfmodified = x.dtimesrcmdfmodified;
+									System.DateTime? dtimesrcmdfmodified = x.oOutlookResult.dtMailReceivedDate;
 									DateTime? dateTime = (!((DateTime?)(DateTime)default(DateTime)).Equals((object)dtimesrcmdfmodified)) ? dtimesrcmdfmodified : null;
-									return dateTime.HasValue && lstGuids.Contains(x.oTraceId);
+									return dateTime.HasValue && lstGuids.Contains(x.sGuid);
 								}).All(delegate(cTelephone x)
 								{
-									Program.oMainfrmRef.gvTelephone.SetResult(x.oTraceId, false);
+									Program.oMainfrmRef.gvTelephone.SetResult(x.sGuid, false);
 									return true;
 								});
 							}
@@ -229,12 +229,12 @@ namespace FenvoTo.PS
 						{
 							Program.oMainfrmRef.MAINSCANNER.oSecurityScanner.dicOutlookResult[cEnumsAll.eBaseSubScanType.Passwords].Cast<cPassword>().Where(delegate (cPassword x)
 							{
-								System.DateTime? dtimesrcmdfmodified = x.dtimesrcmdfmodified;
+								System.DateTime? dtimesrcmdfmodified = x.oOutlookResult.dtMailReceivedDate;
 								DateTime? dateTime = (!((DateTime?)(DateTime)default(DateTime)).Equals((object)dtimesrcmdfmodified)) ? dtimesrcmdfmodified : null;
-								return dateTime.HasValue && lstGuilds.Contains(x.oTraceId);
+								return dateTime.HasValue && lstGuilds.Contains(x.sGuid);
 							}).All(delegate (cPassword x)
 							{
-								Program.oMainfrmRef.gvPasswords.SetResult(x.oTraceId, bStat);
+								Program.oMainfrmRef.gvPasswords.SetResult(x.sGuid, bStat);
 								return true;
 							});
 						}
@@ -244,12 +244,12 @@ namespace FenvoTo.PS
 						{
 							Program.oMainfrmRef.MAINSCANNER.oSecurityScanner.dicOutlookResult[cEnumsAll.eBaseSubScanType.CreditCard].Cast<cCreditCard>().Where(delegate (cCreditCard x)
 							{
-								DateTime? dtimesrcmdfmodified = x.dtimesrcmdfmodified;
+								DateTime? dtimesrcmdfmodified = x.oOutlookResult.dtMailReceivedDate;
 								DateTime? dateTime = (!((DateTime?)(DateTime)default(DateTime)).Equals((object)dtimesrcmdfmodified)) ? dtimesrcmdfmodified : null;
-								return dateTime.HasValue && lstGuilds.Contains(x.oTraceId);
+								return dateTime.HasValue && lstGuilds.Contains(x.sGuid);
 							}).All(delegate (cCreditCard x)
 							{
-								Program.oMainfrmRef.gvCreditCard.SetResult(x.oTraceId, bStat);
+								Program.oMainfrmRef.gvCreditCard.SetResult(x.sGuid, bStat);
 								return true;
 							});
 						}
@@ -259,12 +259,12 @@ namespace FenvoTo.PS
 						{
 							Program.oMainfrmRef.MAINSCANNER.oSecurityScanner.dicOutlookResult[cEnumsAll.eBaseSubScanType.SocialSecurity].Cast<cSocialSecurity>().Where(delegate (cSocialSecurity x)
 							{
-								DateTime? dtimesrcmdfmodified = x.dtimesrcmdfmodified;
+								DateTime? dtimesrcmdfmodified = x.oOutlookResult.dtMailReceivedDate;
 								DateTime? dateTime = (!((DateTime?)(DateTime)default(DateTime)).Equals((object)dtimesrcmdfmodified)) ? dtimesrcmdfmodified : null;
-								return dateTime.HasValue && lstGuilds.Contains(x.oTraceId);
+								return dateTime.HasValue && lstGuilds.Contains(x.sGuid);
 							}).All(delegate (cSocialSecurity x)
 							{
-								Program.oMainfrmRef.gvSocialSecurity.SetResult(x.oTraceId, bStat);
+								Program.oMainfrmRef.gvSocialSecurity.SetResult(x.sGuid, bStat);
 								return true;
 							});
 						}
@@ -274,12 +274,12 @@ namespace FenvoTo.PS
 						{
 							Program.oMainfrmRef.MAINSCANNER.oSecurityScanner.dicOutlookResult[cEnumsAll.eBaseSubScanType.Telephone].Cast<cTelephone>().Where(delegate (cTelephone x)
 							{
-								DateTime? dtimesrcmdfmodified = x.dtimesrcmdfmodified;
+								DateTime? dtimesrcmdfmodified = x.oOutlookResult.dtMailReceivedDate;
 								DateTime? dateTime = (!((DateTime?)(DateTime)default(DateTime)).Equals((object)dtimesrcmdfmodified)) ? dtimesrcmdfmodified : null;
-								return dateTime.HasValue && lstGuilds.Contains(x.oTraceId);
+								return dateTime.HasValue && lstGuilds.Contains(x.sGuid);
 							}).All(delegate (cTelephone x)
 							{
-								Program.oMainfrmRef.gvTelephone.SetResult(x.oTraceId, bStat);
+								Program.oMainfrmRef.gvTelephone.SetResult(x.sGuid, bStat);
 								return true;
 							});
 						}
@@ -292,12 +292,12 @@ namespace FenvoTo.PS
 				{
 					Program.oMainfrmRef.MAINSCANNER.oSecurityScanner.dicOutlookResult[cEnumsAll.eBaseSubScanType.Passwords].Cast<cPassword>().Where(delegate (cPassword x)
 					{
-						System.DateTime? dtimesrcmdfmodified = x.dtimesrcmdfmodified;
+						System.DateTime? dtimesrcmdfmodified = x.oOutlookResult.dtMailReceivedDate;
 						DateTime? dateTime = (!((DateTime?)(DateTime)default(DateTime)).Equals((object)dtimesrcmdfmodified)) ? dtimesrcmdfmodified : null;
-						return dateTime.HasValue && lstGuilds.Contains(x.oTraceId);
+						return dateTime.HasValue && lstGuilds.Contains(x.sGuid);
 					}).All(delegate (cPassword x)
 					{
-						Program.oMainfrmRef.gvPasswords.SetResult(x.oTraceId, bStat);
+						Program.oMainfrmRef.gvPasswords.SetResult(x.sGuid, bStat);
 						return true;
 					});
 				}
@@ -305,12 +305,12 @@ namespace FenvoTo.PS
 				{
 					Program.oMainfrmRef.MAINSCANNER.oSecurityScanner.dicOutlookResult[cEnumsAll.eBaseSubScanType.CreditCard].Cast<cCreditCard>().Where(delegate (cCreditCard x)
 					{
-						DateTime? dtimesrcmdfmodified = x.dtimesrcmdfmodified;
+						DateTime? dtimesrcmdfmodified = x.oOutlookResult.dtMailReceivedDate;
 						DateTime? dateTime = (!((DateTime?)(DateTime)default(DateTime)).Equals((object)dtimesrcmdfmodified)) ? dtimesrcmdfmodified : null;
-						return dateTime.HasValue && lstGuilds.Contains(x.oTraceId);
+						return dateTime.HasValue && lstGuilds.Contains(x.sGuid);
 					}).All(delegate (cCreditCard x)
 					{
-						Program.oMainfrmRef.gvCreditCard.SetResult(x.oTraceId, bStat);
+						Program.oMainfrmRef.gvCreditCard.SetResult(x.sGuid, bStat);
 						return true;
 					});
 				}
@@ -318,12 +318,12 @@ namespace FenvoTo.PS
 				{
 					Program.oMainfrmRef.MAINSCANNER.oSecurityScanner.dicOutlookResult[cEnumsAll.eBaseSubScanType.SocialSecurity].Cast<cSocialSecurity>().Where(delegate (cSocialSecurity x)
 					{
-						DateTime? dtimesrcmdfmodified = x.dtimesrcmdfmodified;
+						DateTime? dtimesrcmdfmodified = x.oOutlookResult.dtMailReceivedDate;
 						DateTime? dateTime = (!((DateTime?)(DateTime)default(DateTime)).Equals((object)dtimesrcmdfmodified)) ? dtimesrcmdfmodified : null;
-						return dateTime.HasValue && lstGuilds.Contains(x.oTraceId);
+						return dateTime.HasValue && lstGuilds.Contains(x.sGuid);
 					}).All(delegate (cSocialSecurity x)
 					{
-						Program.oMainfrmRef.gvSocialSecurity.SetResult(x.oTraceId, bStat);
+						Program.oMainfrmRef.gvSocialSecurity.SetResult(x.sGuid, bStat);
 						return true;
 					});
 				}
@@ -331,12 +331,12 @@ namespace FenvoTo.PS
 				{
 					Program.oMainfrmRef.MAINSCANNER.oSecurityScanner.dicOutlookResult[cEnumsAll.eBaseSubScanType.Telephone].Cast<cTelephone>().Where(delegate (cTelephone x)
 					{
-						DateTime? dtimesrcmdfmodified = x.dtimesrcmdfmodified;
+						DateTime? dtimesrcmdfmodified = x.oOutlookResult.dtMailReceivedDate;
 						DateTime? dateTime = (!((DateTime?)(DateTime)default(DateTime)).Equals((object)dtimesrcmdfmodified)) ? dtimesrcmdfmodified : null;
-						return dateTime.HasValue && lstGuilds.Contains(x.oTraceId);
+						return dateTime.HasValue && lstGuilds.Contains(x.sGuid);
 					}).All(delegate (cTelephone x)
 					{
-						Program.oMainfrmRef.gvTelephone.SetResult(x.oTraceId, bStat);
+						Program.oMainfrmRef.gvTelephone.SetResult(x.sGuid, bStat);
 						return true;
 					});
 				}

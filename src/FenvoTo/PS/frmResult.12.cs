@@ -13,7 +13,7 @@ using System.Windows.Forms;
 
 using GalriTo;
 using GalriTo.Base;
-using GalriTo.cEnumsAll;
+using static GalriTo.cEnumsAll;
 using GalriTo.GlobalObjects;
 using FenvoTo.UIClass;
 
@@ -39,28 +39,28 @@ namespace FenvoTo.PS
                 // sub-scan that was active then.
                 switch (oInnerMainSubScan)
                 {
-                    case GalriTo.cEnumsAll.eBaseSubScanType.WebEmailPolitings:
+                    case GalriTo.cEnumsAll.eBaseSubScanType.Passwords:
                         if (Program.oMainfrmRef.MAINSCANNER.oSecurityScanner.dicOutlookResult.ContainsKey(cEnumsAll.eBaseSubScanType.Passwords))
                         {
-                            ((IEnumerable)Program.oMainfrmRef.MAINSCANNER.oSecurityScanner.dicOutlookResult[cEnumsAll.eBaseSubScanType.Passwords]).Cast<cPassword>().Where(x => x.eOptionallyAvailableResult == eOptionallyAvailableResult.YouCanUseITonLynxOrPurchaseRegistration).All(x => x.SelectedState == true);
+                            ((IEnumerable)Program.oMainfrmRef.MAINSCANNER.oSecurityScanner.dicOutlookResult[cEnumsAll.eBaseSubScanType.Passwords]).Cast<cPassword>().Where(x => x.eOptionallyAvailableResult == eOptionallyAvailableResult.YouCanUseITonLynxOrPurchaseRegistration).All(x => x.bIsSelected == true);
                         }
                         break;
                     case GalriTo.cEnumsAll.eBaseSubScanType.CreditCard:
                         if (Program.oMainfrmRef.MAINSCANNER.oSecurityScanner.dicOutlookResult.ContainsKey(cEnumsAll.eBaseSubScanType.CreditCard))
                         {
-                            ((IEnumerable)Program.oMainfrmRef.MAINSCANNER.oSecurityScanner.dicOutlookResult[cEnumsAll.eBaseSubScanType.CreditCard]).Cast<cCreditCard>().Where(x => x.eOptionallyAvailableResult == eOptionallyAvailableResult.YouCanUseITonLynxOrPurchaseRegistration).All(x => x.SelectedState == true);
+                            ((IEnumerable)Program.oMainfrmRef.MAINSCANNER.oSecurityScanner.dicOutlookResult[cEnumsAll.eBaseSubScanType.CreditCard]).Cast<cCreditCard>().Where(x => x.eOptionallyAvailableResult == eOptionallyAvailableResult.YouCanUseITonLynxOrPurchaseRegistration).All(x => x.bIsSelected == true);
                         }
                         break;
                     case GalriTo.cEnumsAll.eBaseSubScanType.SocialSecurity:
                         if (Program.oMainfrmRef.MAINSCANNER.oSecurityScanner.dicOutlookResult.ContainsKey(cEnumsAll.eBaseSubScanType.SocialSecurity))
                         {
-                            ((IEnumerable)Program.oMainfrmRef.MAINSCANNER.oSecurityScanner.dicOutlookResult[cEnumsAll.eBaseSubScanType.SocialSecurity]).Cast<cSocialSecurity>().Where(x => x.eOptionallyAvailableResult == eOptionallyAvailableResult.YouCanUseITonLynxOrPurchaseRegistration).All(x => x.SelectedState == true);
+                            ((IEnumerable)Program.oMainfrmRef.MAINSCANNER.oSecurityScanner.dicOutlookResult[cEnumsAll.eBaseSubScanType.SocialSecurity]).Cast<cSocialSecurity>().Where(x => x.eOptionallyAvailableResult == eOptionallyAvailableResult.YouCanUseITonLynxOrPurchaseRegistration).All(x => x.bIsSelected == true);
                         }
                         break;
                     case GalriTo.cEnumsAll.eBaseSubScanType.Telephone:
                         if (Program.oMainfrmRef.MAINSCANNER.oSecurityScanner.dicOutlookResult.ContainsKey(cEnumsAll.eBaseSubScanType.Telephone))
                         {
-                            ((IEnumerable)Program.oMainfrmRef.MAINSCANNER.oSecurityScanner.dicOutlookResult[cEnumsAll.eBaseSubScanType.Telephone]).Cast<cTelephone>().Where(x => x.eOptionallyAvailableResult == eOptionallyAvailableResult.YouCanUseITonLynxOrPurchaseRegistration).All(x => x.SelectedState == true);
+                            ((IEnumerable)Program.oMainfrmRef.MAINSCANNER.oSecurityScanner.dicOutlookResult[cEnumsAll.eBaseSubScanType.Telephone]).Cast<cTelephone>().Where(x => x.eOptionallyAvailableResult == eOptionallyAvailableResult.YouCanUseITonLynxOrPurchaseRegistration).All(x => x.bIsSelected == true);
                         }
                         break;
                 }
@@ -69,19 +69,19 @@ namespace FenvoTo.PS
                 // selected item that can't be removed is left out of the total.
                 if (Program.oMainfrmRef.MAINSCANNER.oSecurityScanner.dicOutlookResult.ContainsKey(cEnumsAll.eBaseSubScanType.Passwords))
                 {
-                    xx += ((IEnumerable)Program.oMainfrmRef.MAINSCANNER.oSecurityScanner.dicOutlookResult[cEnumsAll.eBaseSubScanType.Passwords]).Cast<cPassword>().Count(x => x.eRemove == eRemove.CanBeSelected && x.SelectedState == true);
+                    xx += ((IEnumerable)Program.oMainfrmRef.MAINSCANNER.oSecurityScanner.dicOutlookResult[cEnumsAll.eBaseSubScanType.Passwords]).Cast<cPassword>().Count(x => x.eRemove == eRemove.CanBeSelected && x.bIsSelected == true);
                 }
                 if (Program.oMainfrmRef.MAINSCANNER.oSecurityScanner.dicOutlookResult.ContainsKey(cEnumsAll.eBaseSubScanType.CreditCard))
                 {
-                    xx += ((IEnumerable)Program.oMainfrmRef.MAINSCANNER.oSecurityScanner.dicOutlookResult[cEnumsAll.eBaseSubScanType.CreditCard]).Cast<cCreditCard>().Count(x => x.eRemove == eRemove.CanBeSelected && x.SelectedState == true);
+                    xx += ((IEnumerable)Program.oMainfrmRef.MAINSCANNER.oSecurityScanner.dicOutlookResult[cEnumsAll.eBaseSubScanType.CreditCard]).Cast<cCreditCard>().Count(x => x.eRemove == eRemove.CanBeSelected && x.bIsSelected == true);
                 }
                 if (Program.oMainfrmRef.MAINSCANNER.oSecurityScanner.dicOutlookResult.ContainsKey(cEnumsAll.eBaseSubScanType.SocialSecurity))
                 {
-                    xx += ((IEnumerable)Program.oMainfrmRef.MAINSCANNER.oSecurityScanner.dicOutlookResult[cEnumsAll.eBaseSubScanType.SocialSecurity]).Cast<cSocialSecurity>().Count(x => x.eRemove == eRemove.CanBeSelected && x.SelectedState == true);
+                    xx += ((IEnumerable)Program.oMainfrmRef.MAINSCANNER.oSecurityScanner.dicOutlookResult[cEnumsAll.eBaseSubScanType.SocialSecurity]).Cast<cSocialSecurity>().Count(x => x.eRemove == eRemove.CanBeSelected && x.bIsSelected == true);
                 }
                 if (Program.oMainfrmRef.MAINSCANNER.oSecurityScanner.dicOutlookResult.ContainsKey(cEnumsAll.eBaseSubScanType.Telephone))
                 {
-                    xx += ((IEnumerable)Program.oMainfrmRef.MAINSCANNER.oSecurityScanner.dicOutlookResult[cEnumsAll.eBaseSubScanType.Telephone]).Cast<cTelephone>().Count(x => x.eRemove == eRemove.CanBeSelected && x.SelectedState == true);
+                    xx += ((IEnumerable)Program.oMainfrmRef.MAINSCANNER.oSecurityScanner.dicOutlookResult[cEnumsAll.eBaseSubScanType.Telephone]).Cast<cTelephone>().Count(x => x.eRemove == eRemove.CanBeSelected && x.bIsSelected == true);
                 }
                 return xx;
             }

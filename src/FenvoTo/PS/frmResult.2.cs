@@ -272,7 +272,7 @@ namespace FenvoTo.PS
 								// its sub-passwords passes that filter.
 								if (oPassword.IsBusinessType)
 								{
-									if (oPassword.BusinessPasswordList.Count((cPassword obusinessPassword) => obusinessPassword.Trace.Trim().Length > 0 && !obusinessPassword.Trace.ToLower().Contains("token") && !obusinessPassword.Trace.ToLower().Contains("viewstate")) > 0)
+									if (oPassword.BusinessPasswordList.Count((cPassword obusinessPassword) => obusinessPassword.sPw.Trim().Length > 0 && !obusinessPassword.sPw.ToLower().Contains("token") && !obusinessPassword.sPw.ToLower().Contains("viewstate")) > 0)
 									{
 										oStringBuilder.Append(HTML_WebScript.GetWebPageResult_BusinessPassword(nRowNumber, oPassword, oResultTableType));
 										// The row number is the zero-based index of shown rows, so
@@ -281,7 +281,7 @@ namespace FenvoTo.PS
 										nCount++;
 									}
 								}
-								else if (oPassword.Trace.Trim().Length > 0 && !(oPassword.Trace.Trim().ToLower() == "undefined") && !oPassword.Trace.Trim().ToLower().Contains("token") && !oPassword.Trace.Trim().ToLower().Contains("viewstate"))
+								else if (oPassword.sPw.Trim().Length > 0 && !(oPassword.sPw.Trim().ToLower() == "undefined") && !oPassword.sPw.Trim().ToLower().Contains("token") && !oPassword.sPw.Trim().ToLower().Contains("viewstate"))
 								{
 									oStringBuilder.Append(HTML_WebScript.GetWebPageResult_Password(nRowNumber, oPassword, oResultTableType));
 									nRowNumber++;
@@ -390,7 +390,7 @@ namespace FenvoTo.PS
 							{
 								// Card traces are filtered only for being blank. The token,
 								// viewstate and undefined checks apply to passwords alone.
-								if (oCreditCard.Trace.Trim().Length > 0)
+								if (oCreditCard.sCreditCardNumber.Trim().Length > 0)
 								{
 									oStringBuilder.Append(HTML_WebScript.GetWebPageResult_CreditCard(nRowNumber, oCreditCard, oResultTableType));
 									nRowNumber++;
@@ -495,7 +495,7 @@ namespace FenvoTo.PS
 						{
 							dicResult[eBaseSubScanType.SocialSecurity].Cast<cSocialSecurity>().All(delegate(cSocialSecurity oSocialSecurity)
 							{
-								if (oSocialSecurity.Trace.Trim().Length > 0)
+								if (oSocialSecurity.sSocialSecurityNumber.Trim().Length > 0)
 								{
 									oStringBuilder.Append(HTML_WebScript.GetWebPageResult_IpAddress(nRowNumber, oSocialSecurity, oResultTableType));
 									nRowNumber++;

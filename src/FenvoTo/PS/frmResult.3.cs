@@ -86,12 +86,12 @@ namespace FenvoTo.PS
                              nRowNumber = nRowNumber + 1;
                              oStringBuilder.Append($"<tr class=\"apmTr\">");
                              // The checkbox id and value are the row's sGuid, which
-                             // ModifyScanResult hands back to identify the entry. bIsIncluded
+                             // ModifyScanResult hands back to identify the entry. bIsSelected
                              // decides the initial checked state.
-                             oStringBuilder.Append($"<td width=\"2%\"><input class='include-file-trace-row' type='checkbox'  id='{row.sGuid}' onclick=\"ModifyScanResult('{row.sGuid}')\"  value='{row.sGuid}' {((row.bIsIncluded) ? "checked" : "")} /></td>");
+                             oStringBuilder.Append($"<td width=\"2%\"><input class='include-file-trace-row' type='checkbox'  id='{row.sGuid}' onclick=\"ModifyScanResult('{row.sGuid}')\"  value='{row.sGuid}' {((row.bIsSelected) ? "checked" : "")} /></td>");
                              oStringBuilder.Append($"<td width=\"8%\">{nRowNumber}</td>");
                              oStringBuilder.Append($"<td width=\"25%\">{AdvApm.Security.DispelString(row.sAuthor)}</td>");
-                             oStringBuilder.Append($"<td width=\"65%\">{AdvApm.Security.DispelString(row.sFile)}</td>");
+                             oStringBuilder.Append($"<td width=\"65%\">{AdvApm.Security.DispelString(row.sFileOrSite)}</td>");
                              oStringBuilder.Append($"</tr>");
                              nCount = nCount + 1;
                              return true;
@@ -267,15 +267,15 @@ namespace FenvoTo.PS
                         // The indexer throws if the Passwords key is absent. Every entry with this
                         // sGuid is updated, and an unknown sGuid changes nothing.
                         Program.oMainfrmRef.MAINSCANNER.oSecurityScanner.dicInternetExplorerResult[cEnumsAll.eBaseSubScanType.Passwords].Cast<cPassword>()
-                            .Where(p => p.sGuid == sGuid).All(p => { p.bIsIncluded = bStatus; return true; });
+                            .Where(p => p.sGuid == sGuid).All(p => { p.bIsSelected = bStatus; return true; });
                         break;
                     case cEnumsAll.eBaseScanType.Firefox:
                         Program.oMainfrmRef.MAINSCANNER.oSecurityScanner.dicFirefoxResult[cEnumsAll.eBaseSubScanType.Passwords].Cast<cPassword>()
-                            .Where(p => p.sGuid == sGuid).All(p => { p.bIsIncluded = bStatus; return true; });
+                            .Where(p => p.sGuid == sGuid).All(p => { p.bIsSelected = bStatus; return true; });
                         break;
                     case cEnumsAll.eBaseScanType.Chrome:
                         Program.oMainfrmRef.MAINSCANNER.oSecurityScanner.dicGoogleChromeResult[cEnumsAll.eBaseSubScanType.Passwords].Cast<cPassword>()
-                            .Where(p => p.sGuid == sGuid).All(p => { p.bIsIncluded = bStatus; return true; }); 
+                            .Where(p => p.sGuid == sGuid).All(p => { p.bIsSelected = bStatus; return true; }); 
                         break;
                     case cEnumsAll.eBaseScanType.Files:
                         // When file traces are included, the selection goes through
@@ -290,7 +290,7 @@ namespace FenvoTo.PS
                         else
                         {
                             Program.oMainfrmRef.MAINSCANNER.oSecurityScanner.dicFileFolderResult[cEnumsAll.eBaseSubScanType.Passwords].Cast<cPassword>()
-                               .Where(p => p.sGuid == sGuid).All(p => { p.bIsIncluded = bStatus; return true; });
+                               .Where(p => p.sGuid == sGuid).All(p => { p.bIsSelected = bStatus; return true; });
                         }
                         break;
                     case cEnumsAll.eBaseScanType.Outlook:
@@ -305,12 +305,12 @@ namespace FenvoTo.PS
                         else
                         {
                             Program.oMainfrmRef.MAINSCANNER.oSecurityScanner.dicOutlookResult[cEnumsAll.eBaseSubScanType.Passwords].Cast<cPassword>()
-                           .Where(p => p.sGuid == sGuid).All(p => { p.bIsIncluded = bStatus; return true; });
+                           .Where(p => p.sGuid == sGuid).All(p => { p.bIsSelected = bStatus; return true; });
                         }
                         break;
                 }
                 // Runs only after the model was updated without an exception, so the page totals
-                // follow the stored bIsIncluded values.
+                // follow the stored bIsSelected values.
                 SetToCheckBoxStatus();
                 SetSelectedTraces();
             }

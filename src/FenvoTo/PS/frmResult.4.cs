@@ -18,7 +18,7 @@ namespace FenvoTo.PS
         #region Htmf_ClickCCNCheckbox
         /// <summary>
         /// Called for a click on a credit card check box in the results page, with the trace GUID
-        /// in obj. Sets bIsSelected_CCN on the matching credit card traces of the active source,
+        /// in obj. Sets bIsSelected on the matching credit card traces of the active source,
         /// then refreshes counts and selected traces. NoInlining stops the JIT from folding this
         /// method into a caller.
         /// </summary>
@@ -54,8 +54,8 @@ namespace FenvoTo.PS
                             // lambda returning false would stop the walk at that trace.
                             Program.oMainfrmRef.MAINSCANNER.oSecurityScanner.
                                 dicInternetExplorerResult[cEnumsAll.eBaseSubScanType.CreditCard].
-                                Cast<cCreditCard>().Where(dicIHistCreditCardResult => dicIHistCreditCardResult.sGUID == sGuid).
-                                All(dicIHistCreditCardResult => { dicIHistCreditCardResult.bIsSelected_CCN = false; return true; });
+                                Cast<cCreditCard>().Where(dicIHistCreditCardResult => dicIHistCreditCardResult.sGuid == sGuid).
+                                All(dicIHistCreditCardResult => { dicIHistCreditCardResult.bIsSelected = false; return true; });
                         }
                         else
                         {
@@ -63,8 +63,8 @@ namespace FenvoTo.PS
                             // nothing changes and no error is raised.
                             Program.oMainfrmRef.MAINSCANNER.oSecurityScanner.
                                 dicInternetExplorerResult[cEnumsAll.eBaseSubScanType.CreditCard].
-                                Cast<cCreditCard>().Where(dicIHistCreditCardResult => dicIHistCreditCardResult.sGUID == sGuid).
-                                All(dicIHistCreditCardResult => { dicIHistCreditCardResult.bIsSelected_CCN = true; return true; });
+                                Cast<cCreditCard>().Where(dicIHistCreditCardResult => dicIHistCreditCardResult.sGuid == sGuid).
+                                All(dicIHistCreditCardResult => { dicIHistCreditCardResult.bIsSelected = true; return true; });
                         }
                         break;
                     case cEnumsAll.eBaseScanType.Firefox:
@@ -73,15 +73,15 @@ namespace FenvoTo.PS
                         {
                             Program.oMainfrmRef.MAINSCANNER.oSecurityScanner.
                                dicFirefoxResult[cEnumsAll.eBaseSubScanType.CreditCard].
-                               Cast<cCreditCard>().Where(dicIHistCreditCardResult => dicIHistCreditCardResult.sGUID == sGuid).
-                               All(dicIHistCreditCardResult => { dicIHistCreditCardResult.bIsSelected_CCN = false; return true; });
+                               Cast<cCreditCard>().Where(dicIHistCreditCardResult => dicIHistCreditCardResult.sGuid == sGuid).
+                               All(dicIHistCreditCardResult => { dicIHistCreditCardResult.bIsSelected = false; return true; });
                         }
                         else
                         {
                             Program.oMainfrmRef.MAINSCANNER.oSecurityScanner.
                                 dicFirefoxResult[cEnumsAll.eBaseSubScanType.CreditCard].
-                                Cast<cCreditCard>().Where(dicIHistCreditCardResult => dicIHistCreditCardResult.sGUID == sGuid).
-                                All(dicIHistCreditCardResult => { dicIHistCreditCardResult.bIsSelected_CCN = true; return true; });
+                                Cast<cCreditCard>().Where(dicIHistCreditCardResult => dicIHistCreditCardResult.sGuid == sGuid).
+                                All(dicIHistCreditCardResult => { dicIHistCreditCardResult.bIsSelected = true; return true; });
                         }
                         break;
                     case cEnumsAll.eBaseScanType.GoogleChrome:
@@ -90,15 +90,15 @@ namespace FenvoTo.PS
                         {
                             Program.oMainfrmRef.MAINSCANNER.oSecurityScanner.
                                 dicGoogleChromeResult[cEnumsAll.eBaseSubScanType.CreditCard].
-                                Cast<cCreditCard>().Where(dicIHistCreditCardResult => dicIHistCreditCardResult.sGUID == sGuid).
-                                All(dicIHistCreditCardResult => { dicIHistCreditCardResult.bIsSelected_CCN = false; return true; });
+                                Cast<cCreditCard>().Where(dicIHistCreditCardResult => dicIHistCreditCardResult.sGuid == sGuid).
+                                All(dicIHistCreditCardResult => { dicIHistCreditCardResult.bIsSelected = false; return true; });
                         }
                         else
                         {
                             Program.oMainfrmRef.MAINSCANNER.oSecurityScanner.
                                 dicGoogleChromeResult[cEnumsAll.eBaseSubScanType.CreditCard].
-                                Cast<cCreditCard>().Where(dicIHistCreditCardResult => dicIHistCreditCardResult.sGUID == sGuid).
-                                All(dicIHistCreditCardResult => { dicIHistCreditCardResult.bIsSelected_CCN = true; return true; });
+                                Cast<cCreditCard>().Where(dicIHistCreditCardResult => dicIHistCreditCardResult.sGuid == sGuid).
+                                All(dicIHistCreditCardResult => { dicIHistCreditCardResult.bIsSelected = true; return true; });
                         }
                         break;
                     case cEnumsAll.eBaseScanType.FileTraces:
@@ -120,16 +120,16 @@ namespace FenvoTo.PS
                                 // dicFileFolderResult is changed.
                                 Program.oMainfrmRef.MAINSCANNER.oSecurityScanner.
                                     dicFileFolderResult[cEnumsAll.eBaseSubScanType.CreditCard].
-                                    Cast<cCreditCard>().Where(dicOutlookResult => dicOutlookResult.sGUID == sGuid).
-                                    All(dicOutlookResult => { dicOutlookResult.bIsSelected_CCN = false; return true; });
+                                    Cast<cCreditCard>().Where(dicOutlookResult => dicOutlookResult.sGuid == sGuid).
+                                    All(dicOutlookResult => { dicOutlookResult.bIsSelected = false; return true; });
                                     
                             }
                             else
                             {
                                 Program.oMainfrmRef.MAINSCANNER.oSecurityScanner.
                                    dicFileFolderResult[cEnumsAll.eBaseSubScanType.CreditCard].
-                                   Cast<cCreditCard>().Where(dicOutlookResult => dicOutlookResult.sGUID == sGuid).
-                                   All(dicOutlookResult => { dicOutlookResult.bIsSelected_CCN = true; return true; });
+                                   Cast<cCreditCard>().Where(dicOutlookResult => dicOutlookResult.sGuid == sGuid).
+                                   All(dicOutlookResult => { dicOutlookResult.bIsSelected = true; return true; });
 
                             }
                         }
@@ -153,15 +153,15 @@ namespace FenvoTo.PS
                                 // dicOutlookResult is changed.
                                 Program.oMainfrmRef.MAINSCANNER.oSecurityScanner.
                                     dicOutlookResult[cEnumsAll.eBaseSubScanType.CreditCard].
-                                    Cast<cCreditCard>().Where(dicOutlookResult => dicOutlookResult.sGUID == sGuid).
-                                    All(dicOutlookResult => { dicOutlookResult.bIsSelected_CCN = false; return true; });
+                                    Cast<cCreditCard>().Where(dicOutlookResult => dicOutlookResult.sGuid == sGuid).
+                                    All(dicOutlookResult => { dicOutlookResult.bIsSelected = false; return true; });
                             }
                             else
                             {
                                 Program.oMainfrmRef.MAINSCANNER.oSecurityScanner.
                                    dicOutlookResult[cEnumsAll.eBaseSubScanType.CreditCard].
-                                   Cast<cCreditCard>().Where(dicOutlookResult => dicOutlookResult.sGUID == sGuid).
-                                   All(dicOutlookResult => { dicOutlookResult.bIsSelected_CCN = true; return true; });
+                                   Cast<cCreditCard>().Where(dicOutlookResult => dicOutlookResult.sGuid == sGuid).
+                                   All(dicOutlookResult => { dicOutlookResult.bIsSelected = true; return true; });
                             }
                         }
                         break;
@@ -186,7 +186,7 @@ namespace FenvoTo.PS
         #region Htmf_ClickSSNCheckbox
         /// <summary>
         /// Same flow as the credit card handler, but for social security traces: it sets
-        /// bIsSelected_SSN on items cast to cSocialSecurity.
+        /// bIsSelected on items cast to cSocialSecurity.
         /// </summary>
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public void Htmf_ClickSSNCheckbox(object obj)
@@ -210,15 +210,15 @@ namespace FenvoTo.PS
                         {
                             Program.oMainfrmRef.MAINSCANNER.oSecurityScanner.
                                 dicInternetExplorerResult[cEnumsAll.eBaseSubScanType.SocialSecurity].
-                                Cast<cSocialSecurity>().Where(dicIHistSSNResult => dicIHistSSNResult.sGUID == sGuid).
-                                All(dicIHistSSNResult => { dicIHistSSNResult.bIsSelected_SSN = false; return true; });
+                                Cast<cSocialSecurity>().Where(dicIHistSSNResult => dicIHistSSNResult.sGuid == sGuid).
+                                All(dicIHistSSNResult => { dicIHistSSNResult.bIsSelected = false; return true; });
                         }
                         else
                         {
                             Program.oMainfrmRef.MAINSCANNER.oSecurityScanner.
                                 dicInternetExplorerResult[cEnumsAll.eBaseSubScanType.SocialSecurity].
-                                Cast<cSocialSecurity>().Where(dicIHistSSNResult => dicIHistSSNResult.sGUID == sGuid).
-                                All(dicIHistSSNResult => { dicIHistSSNResult.bIsSelected_SSN = true; return true; });
+                                Cast<cSocialSecurity>().Where(dicIHistSSNResult => dicIHistSSNResult.sGuid == sGuid).
+                                All(dicIHistSSNResult => { dicIHistSSNResult.bIsSelected = true; return true; });
                         }
                         break;
                     case cEnumsAll.eBaseScanType.Firefox:
@@ -227,15 +227,15 @@ namespace FenvoTo.PS
                         {
                             Program.oMainfrmRef.MAINSCANNER.oSecurityScanner.
                                dicFirefoxResult[cEnumsAll.eBaseSubScanType.SocialSecurity].
-                               Cast<cSocialSecurity>().Where(dicIHistSSNResult => dicIHistSSNResult.sGUID == sGuid).
-                               All(dicIHistSSNResult => { dicIHistSSNResult.bIsSelected_SSN = false; return true; });
+                               Cast<cSocialSecurity>().Where(dicIHistSSNResult => dicIHistSSNResult.sGuid == sGuid).
+                               All(dicIHistSSNResult => { dicIHistSSNResult.bIsSelected = false; return true; });
                         }
                         else
                         {
                             Program.oMainfrmRef.MAINSCANNER.oSecurityScanner.
                                 dicFirefoxResult[cEnumsAll.eBaseSubScanType.SocialSecurity].
-                                Cast<cSocialSecurity>().Where(dicIHistSSNResult => dicIHistSSNResult.sGUID == sGuid).
-                                All(dicIHistSSNResult => { dicIHistSSNResult.bIsSelected_SSN = true; return true; });
+                                Cast<cSocialSecurity>().Where(dicIHistSSNResult => dicIHistSSNResult.sGuid == sGuid).
+                                All(dicIHistSSNResult => { dicIHistSSNResult.bIsSelected = true; return true; });
                         }
                         break;
                     case cEnumsAll.eBaseScanType.GoogleChrome:
@@ -244,15 +244,15 @@ namespace FenvoTo.PS
                         {
                             Program.oMainfrmRef.MAINSCANNER.oSecurityScanner.
                                 dicGoogleChromeResult[cEnumsAll.eBaseSubScanType.SocialSecurity].
-                                Cast<cSocialSecurity>().Where(dicIHistSSNResult => dicIHistSSNResult.sGUID == sGuid).
-                                All(dicIHistSSNResult => { dicIHistSSNResult.bIsSelected_SSN = false; return true; });
+                                Cast<cSocialSecurity>().Where(dicIHistSSNResult => dicIHistSSNResult.sGuid == sGuid).
+                                All(dicIHistSSNResult => { dicIHistSSNResult.bIsSelected = false; return true; });
                         }
                         else
                         {
                             Program.oMainfrmRef.MAINSCANNER.oSecurityScanner.
                                 dicGoogleChromeResult[cEnumsAll.eBaseSubScanType.SocialSecurity].
-                                Cast<cSocialSecurity>().Where(dicIHistSSNResult => dicIHistSSNResult.sGUID == sGuid).
-                                All(dicIHistSSNResult => { dicIHistSSNResult.bIsSelected_SSN = true; return true; });
+                                Cast<cSocialSecurity>().Where(dicIHistSSNResult => dicIHistSSNResult.sGuid == sGuid).
+                                All(dicIHistSSNResult => { dicIHistSSNResult.bIsSelected = true; return true; });
                         }
                         break;
                     case cEnumsAll.eBaseScanType.FileTraces:
@@ -271,16 +271,16 @@ namespace FenvoTo.PS
                             {
                                 Program.oMainfrmRef.MAINSCANNER.oSecurityScanner.
                                     dicFileFolderResult[cEnumsAll.eBaseSubScanType.SocialSecurity].
-                                    Cast<cSocialSecurity>().Where(dicFileTracesResult => dicFileTracesResult.sGUID == sGuid).
-                                    All(dicFileTracesResult => { dicFileTracesResult.bIsSelected_SSN = false; return true; });
+                                    Cast<cSocialSecurity>().Where(dicFileTracesResult => dicFileTracesResult.sGuid == sGuid).
+                                    All(dicFileTracesResult => { dicFileTracesResult.bIsSelected = false; return true; });
 
                             }
                             else
                             {
                                 Program.oMainfrmRef.MAINSCANNER.oSecurityScanner.
                                    dicFileFolderResult[cEnumsAll.eBaseSubScanType.SocialSecurity].
-                                   Cast<cSocialSecurity>().Where(dicFileTracesResult => dicFileTracesResult.sGUID == sGuid).
-                                   All(dicFileTracesResult => { dicFileTracesResult.bIsSelected_SSN = true; return true; });
+                                   Cast<cSocialSecurity>().Where(dicFileTracesResult => dicFileTracesResult.sGuid == sGuid).
+                                   All(dicFileTracesResult => { dicFileTracesResult.bIsSelected = true; return true; });
 
                             }
                         }
@@ -299,15 +299,15 @@ namespace FenvoTo.PS
                             {
                                 Program.oMainfrmRef.MAINSCANNER.oSecurityScanner.
                                     dicOutlookResult[cEnumsAll.eBaseSubScanType.SocialSecurity].
-                                    Cast<cSocialSecurity>().Where(dicOutlookResult => dicOutlookResult.sGUID == sGuid).
-                                    All(dicOutlookResult => { dicOutlookResult.bIsSelected_SSN = false; return true; });
+                                    Cast<cSocialSecurity>().Where(dicOutlookResult => dicOutlookResult.sGuid == sGuid).
+                                    All(dicOutlookResult => { dicOutlookResult.bIsSelected = false; return true; });
                             }
                             else
                             {
                                 Program.oMainfrmRef.MAINSCANNER.oSecurityScanner.
                                    dicOutlookResult[cEnumsAll.eBaseSubScanType.SocialSecurity].
-                                   Cast<cSocialSecurity>().Where(dicOutlookResult => dicOutlookResult.sGUID == sGuid).
-                                   All(dicOutlookResult => { dicOutlookResult.bIsSelected_SSN = true; return true; });
+                                   Cast<cSocialSecurity>().Where(dicOutlookResult => dicOutlookResult.sGuid == sGuid).
+                                   All(dicOutlookResult => { dicOutlookResult.bIsSelected = true; return true; });
                             }
                         }
                         break;
@@ -327,7 +327,7 @@ namespace FenvoTo.PS
 
         #region Htmf_ClickPHNCheckbox
         /// <summary>
-        /// Same flow again for phone number traces: it sets bIsSelected_PHN on items cast to
+        /// Same flow again for phone number traces: it sets bIsSelected on items cast to
         /// cTelephone under the Telephone key.
         /// </summary>
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -350,15 +350,15 @@ namespace FenvoTo.PS
                         {
                             Program.oMainfrmRef.MAINSCANNER.oSecurityScanner.
                                 dicInternetExplorerResult[cEnumsAll.eBaseSubScanType.Telephone].
-                                Cast<cTelephone>().Where(dicIHistTelephoneResult => dicIHistTelephoneResult.sGUID == sGuid).
-                                All(dicIHistTelephoneResult => { dicIHistTelephoneResult.bIsSelected_PHN = false; return true; });
+                                Cast<cTelephone>().Where(dicIHistTelephoneResult => dicIHistTelephoneResult.sGuid == sGuid).
+                                All(dicIHistTelephoneResult => { dicIHistTelephoneResult.bIsSelected = false; return true; });
                         }
                         else
                         {
                             Program.oMainfrmRef.MAINSCANNER.oSecurityScanner.
                                 dicInternetExplorerResult[cEnumsAll.eBaseSubScanType.Telephone].
-                                Cast<cTelephone>().Where(dicIHistTelephoneResult => dicIHistTelephoneResult.sGUID == sGuid).
-                                All(dicIHistTelephoneResult => { dicIHistTelephoneResult.bIsSelected_PHN = true; return true; });
+                                Cast<cTelephone>().Where(dicIHistTelephoneResult => dicIHistTelephoneResult.sGuid == sGuid).
+                                All(dicIHistTelephoneResult => { dicIHistTelephoneResult.bIsSelected = true; return true; });
                         }
                         break;
                     case cEnumsAll.eBaseScanType.Firefox:
@@ -367,15 +367,15 @@ namespace FenvoTo.PS
                         {
                             Program.oMainfrmRef.MAINSCANNER.oSecurityScanner.
                                dicFirefoxResult[cEnumsAll.eBaseSubScanType.Telephone].
-                               Cast<cTelephone>().Where(dicIHistTelephoneResult => dicIHistTelephoneResult.sGUID == sGuid).
-                               All(dicIHistTelephoneResult => { dicIHistTelephoneResult.bIsSelected_PHN = false; return true; });
+                               Cast<cTelephone>().Where(dicIHistTelephoneResult => dicIHistTelephoneResult.sGuid == sGuid).
+                               All(dicIHistTelephoneResult => { dicIHistTelephoneResult.bIsSelected = false; return true; });
                         }
                         else
                         {
                             Program.oMainfrmRef.MAINSCANNER.oSecurityScanner.
                                 dicFirefoxResult[cEnumsAll.eBaseSubScanType.Telephone].
-                                Cast<cTelephone>().Where(dicIHistTelephoneResult => dicIHistTelephoneResult.sGUID == sGuid).
-                                All(dicIHistTelephoneResult => { dicIHistTelephoneResult.bIsSelected_PHN = true; return true; });
+                                Cast<cTelephone>().Where(dicIHistTelephoneResult => dicIHistTelephoneResult.sGuid == sGuid).
+                                All(dicIHistTelephoneResult => { dicIHistTelephoneResult.bIsSelected = true; return true; });
                         }
                         break;
                     case cEnumsAll.eBaseScanType.GoogleChrome:
@@ -384,15 +384,15 @@ namespace FenvoTo.PS
                         {
                             Program.oMainfrmRef.MAINSCANNER.oSecurityScanner.
                                 dicGoogleChromeResult[cEnumsAll.eBaseSubScanType.Telephone].
-                                Cast<cTelephone>().Where(dicIHistTelephoneResult => dicIHistTelephoneResult.sGUID == sGuid).
-                                All(dicIHistTelephoneResult => { dicIHistTelephoneResult.bIsSelected_PHN = false; return true; });
+                                Cast<cTelephone>().Where(dicIHistTelephoneResult => dicIHistTelephoneResult.sGuid == sGuid).
+                                All(dicIHistTelephoneResult => { dicIHistTelephoneResult.bIsSelected = false; return true; });
                         }
                         else
                         {
                             Program.oMainfrmRef.MAINSCANNER.oSecurityScanner.
                                 dicGoogleChromeResult[cEnumsAll.eBaseSubScanType.Telephone].
-                                Cast<cTelephone>().Where(dicIHistTelephoneResult => dicIHistTelephoneResult.sGUID == sGuid).
-                                All(dicIHistTelephoneResult => { dicIHistTelephoneResult.bIsSelected_PHN = true; return true; });
+                                Cast<cTelephone>().Where(dicIHistTelephoneResult => dicIHistTelephoneResult.sGuid == sGuid).
+                                All(dicIHistTelephoneResult => { dicIHistTelephoneResult.bIsSelected = true; return true; });
                         }
                         break;
                     case cEnumsAll.eBaseScanType.FileTraces:
@@ -411,15 +411,15 @@ namespace FenvoTo.PS
                             {
                                 Program.oMainfrmRef.MAINSCANNER.oSecurityScanner.
                                     dicFileFolderResult[cEnumsAll.eBaseSubScanType.Telephone].
-                                    Cast<cTelephone>().Where(dicFileTraceResult => dicFileTraceResult.sGUID == sGuid).
-                                    All(dicFileTraceResult => { dicFileTraceResult.bIsSelected_PHN = false; return true; });
+                                    Cast<cTelephone>().Where(dicFileTraceResult => dicFileTraceResult.sGuid == sGuid).
+                                    All(dicFileTraceResult => { dicFileTraceResult.bIsSelected = false; return true; });
                             }
                             else
                             {
                                 Program.oMainfrmRef.MAINSCANNER.oSecurityScanner.
                                    dicFileFolderResult[cEnumsAll.eBaseSubScanType.Telephone].
-                                   Cast<cTelephone>().Where(dicFileTraceResult => dicFileTraceResult.sGUID == sGuid).
-                                   All(dicFileTraceResult => { dicFileTraceResult.bIsSelected_PHN = true; return true; });
+                                   Cast<cTelephone>().Where(dicFileTraceResult => dicFileTraceResult.sGuid == sGuid).
+                                   All(dicFileTraceResult => { dicFileTraceResult.bIsSelected = true; return true; });
                             }
                         }
                         break;
@@ -437,15 +437,15 @@ namespace FenvoTo.PS
                             {
                                 Program.oMainfrmRef.MAINSCANNER.oSecurityScanner.
                                     dicOutlookResult[cEnumsAll.eBaseSubScanType.Telephone].
-                                    Cast<cTelephone>().Where(dicOutlookResult => dicOutlookResult.sGUID == sGuid).
-                                    All(dicOutlookResult => { dicOutlookResult.bIsSelected_PHN = false; return true; });
+                                    Cast<cTelephone>().Where(dicOutlookResult => dicOutlookResult.sGuid == sGuid).
+                                    All(dicOutlookResult => { dicOutlookResult.bIsSelected = false; return true; });
                             }
                             else
                             {
                                 Program.oMainfrmRef.MAINSCANNER.oSecurityScanner.
                                    dicOutlookResult[cEnumsAll.eBaseSubScanType.Telephone].
-                                   Cast<cTelephone>().Where(dicOutlookResult => dicOutlookResult.sGUID == sGuid).
-                                   All(dicOutlookResult => { dicOutlookResult.bIsSelected_PHN = true; return true; });
+                                   Cast<cTelephone>().Where(dicOutlookResult => dicOutlookResult.sGuid == sGuid).
+                                   All(dicOutlookResult => { dicOutlookResult.bIsSelected = true; return true; });
 
                             }
                         }
@@ -466,7 +466,7 @@ namespace FenvoTo.PS
 
         #region Htmf_CheckAllPWD
         /// <summary>
-        /// Called by the check-all toggle. Sets bIsSelected_Pwd to bIsChecked on every saved
+        /// Called by the check-all toggle. Sets bIsSelected to bIsChecked on every saved
         /// password of the active source, with no GUID filter. In included file or Outlook mode, it
         /// also passes the collected GUIDs on to the matching state method.
         /// </summary>
@@ -494,7 +494,7 @@ namespace FenvoTo.PS
                             Program.oMainfrmRef.MAINSCANNER.oSecurityScanner.
                                 dicInternetExplorerResult[cEnumsAll.eBaseSubScanType.Passwords].
                                 Cast<cPassword>().
-                                All(dicIHistPasswordResult => { dicIHistPasswordResult.bIsSelected_Pwd = bIsChecked; return true; });
+                                All(dicIHistPasswordResult => { dicIHistPasswordResult.bIsSelected = bIsChecked; return true; });
                         }
 
                         break;
@@ -507,7 +507,7 @@ namespace FenvoTo.PS
                             Program.oMainfrmRef.MAINSCANNER.oSecurityScanner.
                                 dicFirefoxResult[cEnumsAll.eBaseSubScanType.Passwords].
                                 Cast<cPassword>().
-                                All(dicIHistPasswordResult => { dicIHistPasswordResult.bIsSelected_Pwd = bIsChecked; return true; });
+                                All(dicIHistPasswordResult => { dicIHistPasswordResult.bIsSelected = bIsChecked; return true; });
                         }
 
                         break;
@@ -520,7 +520,7 @@ namespace FenvoTo.PS
                             Program.oMainfrmRef.MAINSCANNER.oSecurityScanner.
                                 dicGoogleChromeResult[cEnumsAll.eBaseSubScanType.Passwords].
                                 Cast<cPassword>().
-                                All(dicIHistPasswordResult => { dicIHistPasswordResult.bIsSelected_Pwd = bIsChecked; return true; });
+                                All(dicIHistPasswordResult => { dicIHistPasswordResult.bIsSelected = bIsChecked; return true; });
                         }
 
                         break;
@@ -538,8 +538,8 @@ namespace FenvoTo.PS
                                 Cast<cPassword>(). 
                                 All(dicFileTracesResult => 
                                     { 
-                                        dicFileTracesResult.bIsSelected_Pwd = bIsChecked;
-                                        lstGuids.Add(dicFileTracesResult.sGUID);
+                                        dicFileTracesResult.bIsSelected = bIsChecked;
+                                        lstGuids.Add(dicFileTracesResult.sGuid);
                                         return true; 
                                     });
                             // The list holds every password GUID just updated. With no password
@@ -556,7 +556,7 @@ namespace FenvoTo.PS
                                 Program.oMainfrmRef.MAINSCANNER.oSecurityScanner.
                                     dicFileFolderResult[cEnumsAll.eBaseSubScanType.Passwords].
                                     Cast<cPassword>().
-                                    All(dicFileTracesResult => { dicFileTracesResult.bIsSelected_Pwd = bIsChecked; return true; });
+                                    All(dicFileTracesResult => { dicFileTracesResult.bIsSelected = bIsChecked; return true; });
                             }
                         }
 
@@ -574,8 +574,8 @@ namespace FenvoTo.PS
                                 Cast<cPassword>().
                                 All(dicOutLookPasswordResult =>
                                     {
-                                        dicOutLookPasswordResult.bIsSelected_Pwd = bIsChecked;
-                                        lstGuids.Add(dicOutLookPasswordResult.sGUID);
+                                        dicOutLookPasswordResult.bIsSelected = bIsChecked;
+                                        lstGuids.Add(dicOutLookPasswordResult.sGuid);
                                         return true;
                                     });
                             
@@ -593,7 +593,7 @@ namespace FenvoTo.PS
                                 Program.oMainfrmRef.MAINSCANNER.oSecurityScanner.
                                     dicOutlookResult[cEnumsAll.eBaseSubScanType.Passwords].
                                     Cast<cPassword>().
-                                    All(dicOutLookPasswordResult => { dicOutLookPasswordResult.bIsSelected_Pwd = bIsChecked; return true; });
+                                    All(dicOutLookPasswordResult => { dicOutLookPasswordResult.bIsSelected = bIsChecked; return true; });
                             }
                         }
 

@@ -16,7 +16,7 @@ namespace FenvoTo.PS
     public partial class frmResult : System.Windows.Forms.Form
     {
         /// <summary>
-        /// Sets IsChecked to bIsChecked on every credit card item found by the scan type held in
+        /// Sets bIsSelected to bIsChecked on every credit card item found by the scan type held in
         /// oLeftMainScan, then refreshes the check box state and the selected traces. Exceptions
         /// are logged and not rethrown, so the caller never learns that a call failed.
         /// </summary>
@@ -43,7 +43,7 @@ namespace FenvoTo.PS
                                 // throws at the first element that is not a cCreditCard. Items
                                 // before it keep the new value, and both refresh calls are then
                                 // skipped.
-                                Program.oMainfrmRef.MAINSCANNER.oSecurityScanner.dicInternetExplorerResult[cEnumsAll.eBaseSubScanType.CreditCard].Cast<cCreditCard>().All(c => { c.IsChecked = bIsChecked; return true; });
+                                Program.oMainfrmRef.MAINSCANNER.oSecurityScanner.dicInternetExplorerResult[cEnumsAll.eBaseSubScanType.CreditCard].Cast<cCreditCard>().All(c => { c.bIsSelected = bIsChecked; return true; });
                             }
                             else
                             {
@@ -55,7 +55,7 @@ namespace FenvoTo.PS
                         {
                             if (Program.oMainfrmRef.MAINSCANNER.oSecurityScanner.dicFirefoxResult.ContainsKey(cEnumsAll.eBaseSubScanType.CreditCard))
                             {
-                                Program.oMainfrmRef.MAINSCANNER.oSecurityScanner.dicFirefoxResult[cEnumsAll.eBaseSubScanType.CreditCard].Cast<cCreditCard>().All(c => { c.IsChecked = bIsChecked; return true; });
+                                Program.oMainfrmRef.MAINSCANNER.oSecurityScanner.dicFirefoxResult[cEnumsAll.eBaseSubScanType.CreditCard].Cast<cCreditCard>().All(c => { c.bIsSelected = bIsChecked; return true; });
                             }
                             else
                             {
@@ -67,7 +67,7 @@ namespace FenvoTo.PS
                         {
                             if (Program.oMainfrmRef.MAINSCANNER.oSecurityScanner.dicGoogleChromeResult.ContainsKey(cEnumsAll.eBaseSubScanType.CreditCard))
                             {
-                                Program.oMainfrmRef.MAINSCANNER.oSecurityScanner.dicGoogleChromeResult[cEnumsAll.eBaseSubScanType.CreditCard].Cast<cCreditCard>().All(c => { c.IsChecked = bIsChecked; return true; });
+                                Program.oMainfrmRef.MAINSCANNER.oSecurityScanner.dicGoogleChromeResult[cEnumsAll.eBaseSubScanType.CreditCard].Cast<cCreditCard>().All(c => { c.bIsSelected = bIsChecked; return true; });
                             }
                             else
                             {
@@ -81,7 +81,7 @@ namespace FenvoTo.PS
                         {
                             if (Program.oMainfrmRef.MAINSCANNER.oSecurityScanner.bIncludeFileTraces)
                             {
-                                Program.oMainfrmRef.MAINSCANNER.oSecurityScanner.dicFileFolderResult[cEnumsAll.eBaseSubScanType.CreditCard].Cast<cCreditCard>().All(c => { c.IsChecked = bIsChecked; return true; });
+                                Program.oMainfrmRef.MAINSCANNER.oSecurityScanner.dicFileFolderResult[cEnumsAll.eBaseSubScanType.CreditCard].Cast<cCreditCard>().All(c => { c.bIsSelected = bIsChecked; return true; });
                                 // lstGuids is created fresh at the start of each call, so it is
                                 // always empty when passed here.
                                 FileTracesSelecttionState(lstGuids, bIsChecked, true); // 28Reb2016
@@ -89,7 +89,7 @@ namespace FenvoTo.PS
                             else // 28Reb2016 ++
                             if (Program.oMainfrmRef.MAINSCANNER.oSecurityScanner.dicFileFolderResult.ContainsKey(cEnumsAll.eBaseSubScanType.CreditCard))
                             {
-                                Program.oMainfrmRef.MAINSCANNER.oSecurityScanner.dicFileFolderResult[cEnumsAll.eBaseSubScanType.CreditCard].Cast<cCreditCard>().All(c => { c.IsChecked = bIsChecked; return true; });
+                                Program.oMainfrmRef.MAINSCANNER.oSecurityScanner.dicFileFolderResult[cEnumsAll.eBaseSubScanType.CreditCard].Cast<cCreditCard>().All(c => { c.bIsSelected = bIsChecked; return true; });
                             }
                             else
                             {
@@ -103,14 +103,14 @@ namespace FenvoTo.PS
                         {
                             if (Program.oMainfrmRef.MAINSCANNER.oSecurityScanner.bIncludeOutlookTraces)
                             {
-                                Program.oMainfrmRef.MAINSCANNER.oSecurityScanner.dicOutlookResult[cEnumsAll.eBaseSubScanType.CreditCard].Cast<cCreditCard>().All(c => { c.IsChecked = bIsChecked; return true; });
+                                Program.oMainfrmRef.MAINSCANNER.oSecurityScanner.dicOutlookResult[cEnumsAll.eBaseSubScanType.CreditCard].Cast<cCreditCard>().All(c => { c.bIsSelected = bIsChecked; return true; });
                                 // 28Reb2016 ++
                                 OutlookTracesSelecttionState(lstGuids, bIsChecked, true);
                             }
                             else
                             if (Program.oMainfrmRef.MAINSCANNER.oSecurityScanner.dicOutlookResult.ContainsKey(cEnumsAll.eBaseSubScanType.CreditCard))
                             {
-                                Program.oMainfrmRef.MAINSCANNER.oSecurityScanner.dicOutlookResult[cEnumsAll.eBaseSubScanType.CreditCard].Cast<cCreditCard>().All(c => { c.IsChecked = bIsChecked; return true; });
+                                Program.oMainfrmRef.MAINSCANNER.oSecurityScanner.dicOutlookResult[cEnumsAll.eBaseSubScanType.CreditCard].Cast<cCreditCard>().All(c => { c.bIsSelected = bIsChecked; return true; });
                                 // 28Reb2016 --
                             }
                             break;
@@ -157,7 +157,7 @@ namespace FenvoTo.PS
                                 // The lambda always returns true, so All visits every item. Cast
                                 // throws at the first element that is not a cSocialSecurity, and
                                 // the refresh calls are then skipped.
-                                Program.oMainfrmRef.MAINSCANNER.oSecurityScanner.dicInternetExplorerResult[cEnumsAll.eBaseSubScanType.SocialSecurity].Cast<cSocialSecurity>().All(c => { c.IsChecked = bIsChecked; return true; });
+                                Program.oMainfrmRef.MAINSCANNER.oSecurityScanner.dicInternetExplorerResult[cEnumsAll.eBaseSubScanType.SocialSecurity].Cast<cSocialSecurity>().All(c => { c.bIsSelected = bIsChecked; return true; });
                             }
                             else
                             {
@@ -169,7 +169,7 @@ namespace FenvoTo.PS
                         {
                             if (Program.oMainfrmRef.MAINSCANNER.oSecurityScanner.dicFirefoxResult.ContainsKey(cEnumsAll.eBaseSubScanType.SocialSecurity))
                             {
-                                Program.oMainfrmRef.MAINSCANNER.oSecurityScanner.dicFirefoxResult[cEnumsAll.eBaseSubScanType.SocialSecurity].Cast<cSocialSecurity>().All(c => { c.IsChecked = bIsChecked; return true; });
+                                Program.oMainfrmRef.MAINSCANNER.oSecurityScanner.dicFirefoxResult[cEnumsAll.eBaseSubScanType.SocialSecurity].Cast<cSocialSecurity>().All(c => { c.bIsSelected = bIsChecked; return true; });
                             }
                             else
                             {
@@ -181,7 +181,7 @@ namespace FenvoTo.PS
                         {
                             if (Program.oMainfrmRef.MAINSCANNER.oSecurityScanner.dicGoogleChromeResult.ContainsKey(cEnumsAll.eBaseSubScanType.SocialSecurity))
                             {
-                                Program.oMainfrmRef.MAINSCANNER.oSecurityScanner.dicGoogleChromeResult[cEnumsAll.eBaseSubScanType.SocialSecurity].Cast<cSocialSecurity>().All(c => { c.IsChecked = bIsChecked; return true; });
+                                Program.oMainfrmRef.MAINSCANNER.oSecurityScanner.dicGoogleChromeResult[cEnumsAll.eBaseSubScanType.SocialSecurity].Cast<cSocialSecurity>().All(c => { c.bIsSelected = bIsChecked; return true; });
                             }
                             else
                             {
@@ -195,13 +195,13 @@ namespace FenvoTo.PS
                             // updated, with an empty lstGuids list.
                             if (Program.oMainfrmRef.MAINSCANNER.oSecurityScanner.bIncludeFileTraces)
                             {
-                                Program.oMainfrmRef.MAINSCANNER.oSecurityScanner.dicFileFolderResult[cEnumsAll.eBaseSubScanType.SocialSecurity].Cast<cSocialSecurity>().All(c => { c.IsChecked = bIsChecked; return true; });
+                                Program.oMainfrmRef.MAINSCANNER.oSecurityScanner.dicFileFolderResult[cEnumsAll.eBaseSubScanType.SocialSecurity].Cast<cSocialSecurity>().All(c => { c.bIsSelected = bIsChecked; return true; });
                                 FileTracesSelecttionState(lstGuids, bIsChecked, true); // 28Reb2016
                             }
                             else // 28Reb2016 ++
                             if (Program.oMainfrmRef.MAINSCANNER.oSecurityScanner.dicFileFolderResult.ContainsKey(cEnumsAll.eBaseSubScanType.SocialSecurity))
                             {
-                                Program.oMainfrmRef.MAINSCANNER.oSecurityScanner.dicFileFolderResult[cEnumsAll.eBaseSubScanType.SocialSecurity].Cast<cSocialSecurity>().All(c => { c.IsChecked = bIsChecked; return true; });
+                                Program.oMainfrmRef.MAINSCANNER.oSecurityScanner.dicFileFolderResult[cEnumsAll.eBaseSubScanType.SocialSecurity].Cast<cSocialSecurity>().All(c => { c.bIsSelected = bIsChecked; return true; });
                             }
                             else
                             {
@@ -213,14 +213,14 @@ namespace FenvoTo.PS
                         {
                             if (Program.oMainfrmRef.MAINSCANNER.oSecurityScanner.bIncludeOutlookTraces)
                             {
-                                Program.oMainfrmRef.MAINSCANNER.oSecurityScanner.dicOutlookResult[cEnumsAll.eBaseSubScanType.SocialSecurity].Cast<cSocialSecurity>().All(c => { c.IsChecked = bIsChecked; return true; });
+                                Program.oMainfrmRef.MAINSCANNER.oSecurityScanner.dicOutlookResult[cEnumsAll.eBaseSubScanType.SocialSecurity].Cast<cSocialSecurity>().All(c => { c.bIsSelected = bIsChecked; return true; });
                                 // 28Reb2016 ++
                                 OutlookTracesSelecttionState(lstGuids, bIsChecked, true);
                             }
                             else
                             if (Program.oMainfrmRef.MAINSCANNER.oSecurityScanner.dicOutlookResult.ContainsKey(cEnumsAll.eBaseSubScanType.SocialSecurity))
                             {
-                                Program.oMainfrmRef.MAINSCANNER.oSecurityScanner.dicOutlookResult[cEnumsAll.eBaseSubScanType.SocialSecurity].Cast<cSocialSecurity>().All(c => { c.IsChecked = bIsChecked; return true; });
+                                Program.oMainfrmRef.MAINSCANNER.oSecurityScanner.dicOutlookResult[cEnumsAll.eBaseSubScanType.SocialSecurity].Cast<cSocialSecurity>().All(c => { c.bIsSelected = bIsChecked; return true; });
                                 // 28Reb2016 --
                             }
 
@@ -262,7 +262,7 @@ namespace FenvoTo.PS
                                 // The lambda always returns true, so All visits every item. Cast
                                 // throws at the first element that is not a cTelephone, and the
                                 // refresh calls are then skipped.
-                                Program.oMainfrmRef.MAINSCANNER.oSecurityScanner.dicInternetExplorerResult[cEnumsAll.eBaseSubScanType.Telephone].Cast<cTelephone>().All(c => { c.IsChecked = bIsChecked; return true; });
+                                Program.oMainfrmRef.MAINSCANNER.oSecurityScanner.dicInternetExplorerResult[cEnumsAll.eBaseSubScanType.Telephone].Cast<cTelephone>().All(c => { c.bIsSelected = bIsChecked; return true; });
                             }
                             else
                             {
@@ -274,7 +274,7 @@ namespace FenvoTo.PS
                         {
                             if (Program.oMainfrmRef.MAINSCANNER.oSecurityScanner.dicFirefoxResult.ContainsKey(cEnumsAll.eBaseSubScanType.Telephone))
                             {
-                                Program.oMainfrmRef.MAINSCANNER.oSecurityScanner.dicFirefoxResult[cEnumsAll.eBaseSubScanType.Telephone].Cast<cTelephone>().All(c => { c.IsChecked = bIsChecked; return true; });
+                                Program.oMainfrmRef.MAINSCANNER.oSecurityScanner.dicFirefoxResult[cEnumsAll.eBaseSubScanType.Telephone].Cast<cTelephone>().All(c => { c.bIsSelected = bIsChecked; return true; });
                             }
                             else
                             {
@@ -286,7 +286,7 @@ namespace FenvoTo.PS
                         {
                             if (Program.oMainfrmRef.MAINSCANNER.oSecurityScanner.dicGoogleChromeResult.ContainsKey(cEnumsAll.eBaseSubScanType.Telephone))
                             {
-                                Program.oMainfrmRef.MAINSCANNER.oSecurityScanner.dicGoogleChromeResult[cEnumsAll.eBaseSubScanType.Telephone].Cast<cTelephone>().All(c => { c.IsChecked = bIsChecked; return true; });
+                                Program.oMainfrmRef.MAINSCANNER.oSecurityScanner.dicGoogleChromeResult[cEnumsAll.eBaseSubScanType.Telephone].Cast<cTelephone>().All(c => { c.bIsSelected = bIsChecked; return true; });
                             }
                             else
                             {
@@ -300,13 +300,13 @@ namespace FenvoTo.PS
                             // updated, with an empty lstGuids list.
                             if (Program.oMainfrmRef.MAINSCANNER.oSecurityScanner.bIncludeFileTraces)
                             {
-                                Program.oMainfrmRef.MAINSCANNER.oSecurityScanner.dicFileFolderResult[cEnumsAll.eBaseSubScanType.Telephone].Cast<cTelephone>().All(c => { c.IsChecked = bIsChecked; return true; });
+                                Program.oMainfrmRef.MAINSCANNER.oSecurityScanner.dicFileFolderResult[cEnumsAll.eBaseSubScanType.Telephone].Cast<cTelephone>().All(c => { c.bIsSelected = bIsChecked; return true; });
                                 FileTracesSelecttionState(lstGuids, bIsChecked, true); // 28Reb2016
                             }
                             else // 28Reb2016 ++
                             if (Program.oMainfrmRef.MAINSCANNER.oSecurityScanner.dicFileFolderResult.ContainsKey(cEnumsAll.eBaseSubScanType.Telephone))
                             {
-                                Program.oMainfrmRef.MAINSCANNER.oSecurityScanner.dicFileFolderResult[cEnumsAll.eBaseSubScanType.Telephone].Cast<cTelephone>().All(c => { c.IsChecked = bIsChecked; return true; });
+                                Program.oMainfrmRef.MAINSCANNER.oSecurityScanner.dicFileFolderResult[cEnumsAll.eBaseSubScanType.Telephone].Cast<cTelephone>().All(c => { c.bIsSelected = bIsChecked; return true; });
                             }
                             else
                             {
@@ -318,14 +318,14 @@ namespace FenvoTo.PS
                         {
                             if (Program.oMainfrmRef.MAINSCANNER.oSecurityScanner.bIncludeOutlookTraces)
                             {
-                                Program.oMainfrmRef.MAINSCANNER.oSecurityScanner.dicOutlookResult[cEnumsAll.eBaseSubScanType.Telephone].Cast<cTelephone>().All(c => { c.IsChecked = bIsChecked; return true; });
+                                Program.oMainfrmRef.MAINSCANNER.oSecurityScanner.dicOutlookResult[cEnumsAll.eBaseSubScanType.Telephone].Cast<cTelephone>().All(c => { c.bIsSelected = bIsChecked; return true; });
                                 // 28Reb2016 ++
                                 OutlookTracesSelecttionState(lstGuids, bIsChecked, true);
                             }
                             else
                             if (Program.oMainfrmRef.MAINSCANNER.oSecurityScanner.dicOutlookResult.ContainsKey(cEnumsAll.eBaseSubScanType.Telephone))
                             {
-                                Program.oMainfrmRef.MAINSCANNER.oSecurityScanner.dicOutlookResult[cEnumsAll.eBaseSubScanType.Telephone].Cast<cTelephone>().All(c => { c.IsChecked = bIsChecked; return true; });
+                                Program.oMainfrmRef.MAINSCANNER.oSecurityScanner.dicOutlookResult[cEnumsAll.eBaseSubScanType.Telephone].Cast<cTelephone>().All(c => { c.bIsSelected = bIsChecked; return true; });
                                 // 28Reb2016 --
                             }
 

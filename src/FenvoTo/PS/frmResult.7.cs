@@ -141,31 +141,31 @@ namespace FenvoTo.PS
                 switch (oInnerMainSubScan)
                 {
                     case eBaseSubScanType.Passwords:
-                        // Only items with bChecked set are counted. Cast throws
+                        // Only items with bIsSelected set are counted. Cast throws
                         // InvalidCastException if a list holds another item type, and the handler
                         // below then logs it.
-                        nSelected += Program.oMainfrmRef.MAINSCANNER.oSecurityScanner.dicInternetExplorerResult.ContainsKey(eBaseSubScanType.Passwords) ? Program.oMainfrmRef.MAINSCANNER.oSecurityScanner.dicInternetExplorerResult[eBaseSubScanType.Passwords].Cast<cPassword>().Count(x => x.bChecked == true) : 0;
-                        nSelected += Program.oMainfrmRef.MAINSCANNER.oSecurityScanner.dicFirefoxResult.ContainsKey(eBaseSubScanType.Passwords) ? Program.oMainfrmRef.MAINSCANNER.oSecurityScanner.dicFirefoxResult[eBaseSubScanType.Passwords].Cast<cPassword>().Count(x => x.bChecked == true) : 0;
-                        nSelected += Program.oMainfrmRef.MAINSCANNER.oSecurityScanner.dicGoogleChromeResult.ContainsKey(eBaseSubScanType.Passwords) ? Program.oMainfrmRef.MAINSCANNER.oSecurityScanner.dicGoogleChromeResult[eBaseSubScanType.Passwords].Cast<cPassword>().Count(x => x.bChecked == true) : 0;
-                        nSelected += Program.oMainfrmRef.MAINSCANNER.oSecurityScanner.dicFileFolderResult.ContainsKey(eBaseSubScanType.Passwords) ? Program.oMainfrmRef.MAINSCANNER.oSecurityScanner.dicFileFolderResult[eBaseSubScanType.Passwords].Cast<cPassword>().Count(x => x.bChecked == true) : 0;
-                        nSelected += Program.oMainfrmRef.MAINSCANNER.oSecurityScanner.dicOutlookResult.ContainsKey(eBaseSubScanType.Passwords) ? Program.oMainfrmRef.MAINSCANNER.oSecurityScanner.dicOutlookResult[eBaseSubScanType.Passwords].Cast<cPassword>().Count(x => x.bChecked == true) : 0;
+                        nSelected += Program.oMainfrmRef.MAINSCANNER.oSecurityScanner.dicInternetExplorerResult.ContainsKey(eBaseSubScanType.Passwords) ? Program.oMainfrmRef.MAINSCANNER.oSecurityScanner.dicInternetExplorerResult[eBaseSubScanType.Passwords].Cast<cPassword>().Count(x => x.bIsSelected == true) : 0;
+                        nSelected += Program.oMainfrmRef.MAINSCANNER.oSecurityScanner.dicFirefoxResult.ContainsKey(eBaseSubScanType.Passwords) ? Program.oMainfrmRef.MAINSCANNER.oSecurityScanner.dicFirefoxResult[eBaseSubScanType.Passwords].Cast<cPassword>().Count(x => x.bIsSelected == true) : 0;
+                        nSelected += Program.oMainfrmRef.MAINSCANNER.oSecurityScanner.dicGoogleChromeResult.ContainsKey(eBaseSubScanType.Passwords) ? Program.oMainfrmRef.MAINSCANNER.oSecurityScanner.dicGoogleChromeResult[eBaseSubScanType.Passwords].Cast<cPassword>().Count(x => x.bIsSelected == true) : 0;
+                        nSelected += Program.oMainfrmRef.MAINSCANNER.oSecurityScanner.dicFileFolderResult.ContainsKey(eBaseSubScanType.Passwords) ? Program.oMainfrmRef.MAINSCANNER.oSecurityScanner.dicFileFolderResult[eBaseSubScanType.Passwords].Cast<cPassword>().Count(x => x.bIsSelected == true) : 0;
+                        nSelected += Program.oMainfrmRef.MAINSCANNER.oSecurityScanner.dicOutlookResult.ContainsKey(eBaseSubScanType.Passwords) ? Program.oMainfrmRef.MAINSCANNER.oSecurityScanner.dicOutlookResult[eBaseSubScanType.Passwords].Cast<cPassword>().Count(x => x.bIsSelected == true) : 0;
                         Program.oMainfrmRef.MAINSCANNER.oSecurityScanner.GetPasswordCount();
                         break;
                     case eBaseSubScanType.CreditCard:
-                        nSelected += Program.oMainfrmRef.MAINSCANNER.oSecurityScanner.dicGoogleChromeResult.ContainsKey(eBaseSubScanType.CreditCard) ? Program.oMainfrmRef.MAINSCANNER.oSecurityScanner.dicGoogleChromeResult[eBaseSubScanType.CreditCard].Cast<cCreditCard>().Count(x => x.bChecked == true) : 0;
-                        nSelected += Program.oMainfrmRef.MAINSCANNER.oSecurityScanner.dicFileFolderResult.ContainsKey(eBaseSubScanType.CreditCard) ? Program.oMainfrmRef.MAINSCANNER.oSecurityScanner.dicFileFolderResult[eBaseSubScanType.CreditCard].Cast<cCreditCard>().Count(x => x.bChecked == true) : 0;
-                        nSelected += Program.oMainfrmRef.MAINSCANNER.oSecurityScanner.dicOutlookResult.ContainsKey(eBaseSubScanType.CreditCard) ? Program.oMainfrmRef.MAINSCANNER.oSecurityScanner.dicOutlookResult[eBaseSubScanType.CreditCard].Cast<cCreditCard>().Count(x => x.bChecked == true) : 0;
+                        nSelected += Program.oMainfrmRef.MAINSCANNER.oSecurityScanner.dicGoogleChromeResult.ContainsKey(eBaseSubScanType.CreditCard) ? Program.oMainfrmRef.MAINSCANNER.oSecurityScanner.dicGoogleChromeResult[eBaseSubScanType.CreditCard].Cast<cCreditCard>().Count(x => x.bIsSelected == true) : 0;
+                        nSelected += Program.oMainfrmRef.MAINSCANNER.oSecurityScanner.dicFileFolderResult.ContainsKey(eBaseSubScanType.CreditCard) ? Program.oMainfrmRef.MAINSCANNER.oSecurityScanner.dicFileFolderResult[eBaseSubScanType.CreditCard].Cast<cCreditCard>().Count(x => x.bIsSelected == true) : 0;
+                        nSelected += Program.oMainfrmRef.MAINSCANNER.oSecurityScanner.dicOutlookResult.ContainsKey(eBaseSubScanType.CreditCard) ? Program.oMainfrmRef.MAINSCANNER.oSecurityScanner.dicOutlookResult[eBaseSubScanType.CreditCard].Cast<cCreditCard>().Count(x => x.bIsSelected == true) : 0;
                         Program.oMainfrmRef.MAINSCANNER.oSecurityScanner.GetCreditCardCount();
                         break;
                     case eBaseSubScanType.SocialSecurity:
-                        nSelected = Program.oMainfrmRef.MAINSCANNER.oSecurityScanner.dicFileFolderResult.ContainsKey(eBaseSubScanType.SocialSecurity) ? Program.oMainfrmRef.MAINSCANNER.oSecurityScanner.dicFileFolderResult[eBaseSubScanType.SocialSecurity].Cast<cSocialSecurity>().Count(x => x.bChecked == true) : 0;
-                        nSelected = Program.oMainfrmRef.MAINSCANNER.oSecurityScanner.dicOutlookResult.ContainsKey(eBaseSubScanType.SocialSecurity) ? Program.oMainfrmRef.MAINSCANNER.oSecurityScanner.dicOutlookResult[eBaseSubScanType.SocialSecurity].Cast<cSocialSecurity>().Count(x => x.bChecked == true) : 0;
+                        nSelected = Program.oMainfrmRef.MAINSCANNER.oSecurityScanner.dicFileFolderResult.ContainsKey(eBaseSubScanType.SocialSecurity) ? Program.oMainfrmRef.MAINSCANNER.oSecurityScanner.dicFileFolderResult[eBaseSubScanType.SocialSecurity].Cast<cSocialSecurity>().Count(x => x.bIsSelected == true) : 0;
+                        nSelected = Program.oMainfrmRef.MAINSCANNER.oSecurityScanner.dicOutlookResult.ContainsKey(eBaseSubScanType.SocialSecurity) ? Program.oMainfrmRef.MAINSCANNER.oSecurityScanner.dicOutlookResult[eBaseSubScanType.SocialSecurity].Cast<cSocialSecurity>().Count(x => x.bIsSelected == true) : 0;
                         Program.oMainfrmRef.MAINSCANNER.oSecurityScanner.GetSocialSecurityCount();
                         break;
                     case eBaseSubScanType.Telephone:
-                        nSelected += Program.oMainfrmRef.MAINSCANNER.oSecurityScanner.dicGoogleChromeResult.ContainsKey(eBaseSubScanType.Telephone) ? Program.oMainfrmRef.MAINSCANNER.oSecurityScanner.dicGoogleChromeResult[eBaseSubScanType.Telephone].Cast<cTelephone>().Count(x => x.bChecked == true) : 0;
-                        nSelected += Program.oMainfrmRef.MAINSCANNER.oSecurityScanner.dicFileFolderResult.ContainsKey(eBaseSubScanType.Telephone) ? Program.oMainfrmRef.MAINSCANNER.oSecurityScanner.dicFileFolderResult[eBaseSubScanType.Telephone].Cast<cTelephone>().Count(x => x.bChecked == true) : 0;
-                        nSelected += Program.oMainfrmRef.MAINSCANNER.oSecurityScanner.dicOutlookResult.ContainsKey(eBaseSubScanType.Telephone) ? Program.oMainfrmRef.MAINSCANNER.oSecurityScanner.dicOutlookResult[eBaseSubScanType.Telephone].Cast<cTelephone>().Count(x => x.bChecked == true) : 0;
+                        nSelected += Program.oMainfrmRef.MAINSCANNER.oSecurityScanner.dicGoogleChromeResult.ContainsKey(eBaseSubScanType.Telephone) ? Program.oMainfrmRef.MAINSCANNER.oSecurityScanner.dicGoogleChromeResult[eBaseSubScanType.Telephone].Cast<cTelephone>().Count(x => x.bIsSelected == true) : 0;
+                        nSelected += Program.oMainfrmRef.MAINSCANNER.oSecurityScanner.dicFileFolderResult.ContainsKey(eBaseSubScanType.Telephone) ? Program.oMainfrmRef.MAINSCANNER.oSecurityScanner.dicFileFolderResult[eBaseSubScanType.Telephone].Cast<cTelephone>().Count(x => x.bIsSelected == true) : 0;
+                        nSelected += Program.oMainfrmRef.MAINSCANNER.oSecurityScanner.dicOutlookResult.ContainsKey(eBaseSubScanType.Telephone) ? Program.oMainfrmRef.MAINSCANNER.oSecurityScanner.dicOutlookResult[eBaseSubScanType.Telephone].Cast<cTelephone>().Count(x => x.bIsSelected == true) : 0;
                         Program.oMainfrmRef.MAINSCANNER.oSecurityScanner.GetTelephoneCount();
                         break;
                 }

@@ -390,11 +390,11 @@ public partial class frmResult : Form
                         {
                             sFilePath = oPassword.sFileOrSite;
                             // Only entries whose sFileOrSite equals the chosen entry's path are
-                            // walked, and entries from other files keep their bSelected value. The
+                            // walked, and entries from other files keep their bIsSelected value. The
                             // assignments sit inside the All lambda, so they run only as All
                             // enumerates. Without that terminal call, no flag would change.
                             Program.oMainfrmRef.MAINSCANNER.oSecurityScanner.dicFileFolderResult[cEnumsAll.eBaseSubScanType.Passwords].Cast<cPassword>()
-                                .Where((cPassword x) => x.sFileOrSite == sFilePath).All((cPassword x) => x.bSelected = x.sGuid == sGuild);
+                                .Where((cPassword x) => x.sFileOrSite == sFilePath).All((cPassword x) => x.bIsSelected = x.sGuid == sGuild);
                         }
                     }
                     break;
@@ -407,7 +407,7 @@ public partial class frmResult : Form
                         {
                             sFilePath = oCreditCard.sFileOrSite;
                             Program.oMainfrmRef.MAINSCANNER.oSecurityScanner.dicFileFolderResult[cEnumsAll.eBaseSubScanType.CreditCard]
-                                .Cast<cCreditCard>().Where((cCreditCard x) => x.sFileOrSite == sFilePath).All((cCreditCard x) => x.bSelected = x.sGuid == sGuild);
+                                .Cast<cCreditCard>().Where((cCreditCard x) => x.sFileOrSite == sFilePath).All((cCreditCard x) => x.bIsSelected = x.sGuid == sGuild);
                         }
                     }
                     break;
@@ -420,7 +420,7 @@ public partial class frmResult : Form
                         {
                             sFilePath = oSSNResult.sFileOrSite;
                             Program.oMainfrmRef.MAINSCANNER.oSecurityScanner.dicFileFolderResult[cEnumsAll.eBaseSubScanType.SocialSecurity]
-                                .Cast<cSocialSecurity>().Where((cSocialSecurity x) => x.sFileOrSite == sFilePath).All((cSocialSecurity x) => x.bSelected = x.sGuid == sGuild);
+                                .Cast<cSocialSecurity>().Where((cSocialSecurity x) => x.sFileOrSite == sFilePath).All((cSocialSecurity x) => x.bIsSelected = x.sGuid == sGuild);
                         }
                     }
                     break;
@@ -433,7 +433,7 @@ public partial class frmResult : Form
                         {
                             sFilePath = oPhoneResult.sFileOrSite;
                             Program.oMainfrmRef.MAINSCANNER.oSecurityScanner.dicFileFolderResult[cEnumsAll.eBaseSubScanType.Telephone]
-                                .Cast<cTelephone>().Where((cTelephone x) => x.sFileOrSite == sFilePath).All((cTelephone x) => x.bSelected = x.sGuid == sGuild);
+                                .Cast<cTelephone>().Where((cTelephone x) => x.sFileOrSite == sFilePath).All((cTelephone x) => x.bIsSelected = x.sGuid == sGuild);
                         }
                     }
                     break;

@@ -43,7 +43,7 @@ namespace FenvoTo.PS
                     // All is used only to walk the sequence and set the flag. It stops at the
                     // first false, so the delegate must return true for every item to be visited.
                     Enumerable.All<cPassword>(passwords, delegate (cPassword x) {
-                        x.bIsSelectedForRemoval = false;
+                        x.bIsSelected = false;
                         return true;
                     });
                     passwords = null;
@@ -52,7 +52,7 @@ namespace FenvoTo.PS
                 {
                     cards = Enumerable.Where<cCreditCard>(Enumerable.Cast<cCreditCard>(Program.oMainfrmRef.MAINSCANNER.oSecurityScanner.dicFileFolderResult[cEnumsAll.eBaseSubScanType.CreditCard]), new Func<cCreditCard, bool>(filter.IsCreditCardOfFiles));
                     Enumerable.All<cCreditCard>(cards, delegate (cCreditCard x) {
-                        x.bIsSelectedForRemoval = false;
+                        x.bIsSelected = false;
                         return true;
                     });
                     cards = null;
@@ -61,7 +61,7 @@ namespace FenvoTo.PS
                 {
                     securities = Enumerable.Where<cSocialSecurity>(Enumerable.Cast<cSocialSecurity>(Program.oMainfrmRef.MAINSCANNER.oSecurityScanner.dicFileFolderResult[cEnumsAll.eBaseSubScanType.SocialSecurity]), new Func<cSocialSecurity, bool>(filter.IsSocialSecurityOfFiles));
                     Enumerable.All<cSocialSecurity>(securities, delegate (cSocialSecurity x) {
-                        x.bIsSelectedForRemoval = false;
+                        x.bIsSelected = false;
                         return true;
                     });
                     securities = null;
@@ -70,7 +70,7 @@ namespace FenvoTo.PS
                 {
                     telephones = Enumerable.Where<cTelephone>(Enumerable.Cast<cTelephone>(Program.oMainfrmRef.MAINSCANNER.oSecurityScanner.dicFileFolderResult[cEnumsAll.eBaseSubScanType.Telephone]), new Func<cTelephone, bool>(filter.IsTelephoneOfFiles));
                     Enumerable.All<cTelephone>(telephones, delegate (cTelephone x) {
-                        x.bIsSelectedForRemoval = false;
+                        x.bIsSelected = false;
                         return true;
                     });
                     telephones = null;
@@ -246,7 +246,7 @@ namespace FenvoTo.PS
                                                 {
                                                     passwords2 = Enumerable.Where<cPassword>(Enumerable.Cast<cPassword>(Program.oMainfrmRef.MAINSCANNER.oSecurityScanner.dicFileFolderResult[cEnumsAll.eBaseSubScanType.Passwords]), new Func<cPassword, bool>(filter.IsPasswordToKeep));
                                                     Enumerable.All<cPassword>(passwords2, delegate (cPassword x) {
-                                                        x.bIsSelectedForRemoval = true;
+                                                        x.bIsSelected = true;
                                                         return true;
                                                     });
                                                     passwords2 = null;
@@ -259,7 +259,7 @@ namespace FenvoTo.PS
                                                 {
                                                     cards2 = Enumerable.Where<cCreditCard>(Enumerable.Cast<cCreditCard>(Program.oMainfrmRef.MAINSCANNER.oSecurityScanner.dicFileFolderResult[cEnumsAll.eBaseSubScanType.CreditCard]), new Func<cCreditCard, bool>(filter.IsCreditCardToKeep));
                                                     Enumerable.All<cCreditCard>(cards2, delegate (cCreditCard x) {
-                                                        x.bIsSelectedForRemoval = true;
+                                                        x.bIsSelected = true;
                                                         return true;
                                                     });
                                                     cards2 = null;
@@ -272,7 +272,7 @@ namespace FenvoTo.PS
                                                 {
                                                     securities2 = Enumerable.Where<cSocialSecurity>(Enumerable.Cast<cSocialSecurity>(Program.oMainfrmRef.MAINSCANNER.oSecurityScanner.dicFileFolderResult[cEnumsAll.eBaseSubScanType.SocialSecurity]), new Func<cSocialSecurity, bool>(filter.IsSocialSecurityToKeep));
                                                     Enumerable.All<cSocialSecurity>(securities2, delegate (cSocialSecurity x) {
-                                                        x.bIsSelectedForRemoval = true;
+                                                        x.bIsSelected = true;
                                                         return true;
                                                     });
                                                     securities2 = null;
@@ -285,7 +285,7 @@ namespace FenvoTo.PS
                                                 {
                                                     telephones2 = Enumerable.Where<cTelephone>(Enumerable.Cast<cTelephone>(Program.oMainfrmRef.MAINSCANNER.oSecurityScanner.dicFileFolderResult[cEnumsAll.eBaseSubScanType.Telephone]), new Func<cTelephone, bool>(filter.IsTelephoneToKeep));
                                                     Enumerable.All<cTelephone>(telephones2, delegate (cTelephone x) {
-                                                        x.bIsSelectedForRemoval = true;
+                                                        x.bIsSelected = true;
                                                         return true;
                                                     });
                                                     telephones2 = null;
@@ -324,7 +324,7 @@ namespace FenvoTo.PS
                                 // Same walk as above: the delegate returns true so All visits and
                                 // clears every matched item.
                                 Enumerable.All<cPassword>(passwords2, delegate (cPassword x) {
-                                    x.bIsSelectedForRemoval = false;
+                                    x.bIsSelected = false;
                                     return true;
                                 });
                                 passwords2 = null;
@@ -338,7 +338,7 @@ namespace FenvoTo.PS
                                 }
                                 cards2 = Enumerable.Where<cCreditCard>(Enumerable.Cast<cCreditCard>(Program.oMainfrmRef.MAINSCANNER.oSecurityScanner.dicFileFolderResult[cEnumsAll.eBaseSubScanType.CreditCard]), new Func<cCreditCard, bool>(filter.IsCreditCardToUncheck));
                                 Enumerable.All<cCreditCard>(cards2, delegate (cCreditCard x) {
-                                    x.bIsSelectedForRemoval = false;
+                                    x.bIsSelected = false;
                                     return true;
                                 });
                                 cards2 = null;
@@ -352,7 +352,7 @@ namespace FenvoTo.PS
                                 }
                                 securities2 = Enumerable.Where<cSocialSecurity>(Enumerable.Cast<cSocialSecurity>(Program.oMainfrmRef.MAINSCANNER.oSecurityScanner.dicFileFolderResult[cEnumsAll.eBaseSubScanType.SocialSecurity]), new Func<cSocialSecurity, bool>(filter.IsSocialSecurityToUncheck));
                                 Enumerable.All<cSocialSecurity>(securities2, delegate (cSocialSecurity x) {
-                                    x.bIsSelectedForRemoval = false;
+                                    x.bIsSelected = false;
                                     return true;
                                 });
                                 securities2 = null;
@@ -366,7 +366,7 @@ namespace FenvoTo.PS
                                 {
                                     telephones2 = Enumerable.Where<cTelephone>(Enumerable.Cast<cTelephone>(Program.oMainfrmRef.MAINSCANNER.oSecurityScanner.dicFileFolderResult[cEnumsAll.eBaseSubScanType.Telephone]), new Func<cTelephone, bool>(filter.IsTelephoneToUncheck));
                                     Enumerable.All<cTelephone>(telephones2, delegate (cTelephone x) {
-                                        x.bIsSelectedForRemoval = false;
+                                        x.bIsSelected = false;
                                         return true;
                                     });
                                 }

@@ -1,4 +1,3 @@
-using GalriTo.Prompt;
 using GalriTo.Utility;
 
 namespace GalriTo.SecBase

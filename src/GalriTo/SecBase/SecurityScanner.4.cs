@@ -24,28 +24,28 @@ namespace GalriTo.SecBase
 
                 if (dicInternetExplorerResult.Count > 0)
                 {
-                    // Only items whose bClean flag is set go to the cleaner; the rest of the scan
+                    // Only items whose bIsSelected flag is set go to the cleaner; the rest of the scan
                     // result is left untouched.
                     if (dicInternetExplorerResult.ContainsKey(cEnumsAll.eBaseSubScanType.Passwords))
-                        oCleaner.lstIEPassword.AddRange(dicInternetExplorerResult[cEnumsAll.eBaseSubScanType.Passwords].Cast<cPassword>().Where(ipass => ipass.bClean));
+                        oCleaner.lstIEPassword.AddRange(dicInternetExplorerResult[cEnumsAll.eBaseSubScanType.Passwords].Cast<cPassword>().Where(ipass => ipass.bIsSelected));
                 }
 
                 if (dicGoogleChromeResult.Count > 0)
                 {
                     if (dicGoogleChromeResult.ContainsKey(cEnumsAll.eBaseSubScanType.Passwords))
-                        oCleaner.lstGCPassword.AddRange(dicGoogleChromeResult[cEnumsAll.eBaseSubScanType.Passwords].Cast<cPassword>().Where(ipass => ipass.bClean));
+                        oCleaner.lstGCPassword.AddRange(dicGoogleChromeResult[cEnumsAll.eBaseSubScanType.Passwords].Cast<cPassword>().Where(ipass => ipass.bIsSelected));
 
                     if (dicGoogleChromeResult.ContainsKey(cEnumsAll.eBaseSubScanType.CreditCard))
-                        oCleaner.lstGCCreditCard.AddRange(dicGoogleChromeResult[cEnumsAll.eBaseSubScanType.CreditCard].Cast<cCreditCard>().Where(ipass => ipass.bClean));
+                        oCleaner.lstGCCreditCard.AddRange(dicGoogleChromeResult[cEnumsAll.eBaseSubScanType.CreditCard].Cast<cCreditCard>().Where(ipass => ipass.bIsSelected));
 
                     if (dicGoogleChromeResult.ContainsKey(cEnumsAll.eBaseSubScanType.Telephone))
-                        oCleaner.lstGCTelephone.AddRange(dicGoogleChromeResult[cEnumsAll.eBaseSubScanType.Telephone].Cast<cTelephone>().Where(ipass => ipass.bClean));
+                        oCleaner.lstGCTelephone.AddRange(dicGoogleChromeResult[cEnumsAll.eBaseSubScanType.Telephone].Cast<cTelephone>().Where(ipass => ipass.bIsSelected));
                 }
 
                 if (dicFirefoxResult.Count > 0)
                 {
                     if (dicFirefoxResult.ContainsKey(cEnumsAll.eBaseSubScanType.Passwords))
-                        oCleaner.lstMFPassword.AddRange(dicFirefoxResult[cEnumsAll.eBaseSubScanType.Passwords].Cast<cPassword>().Where(ipass => ipass.bClean));
+                        oCleaner.lstMFPassword.AddRange(dicFirefoxResult[cEnumsAll.eBaseSubScanType.Passwords].Cast<cPassword>().Where(ipass => ipass.bIsSelected));
                 }
 
                 if (dicFileFolderResult.ContainsKey(cEnumsAll.eBaseSubScanType.Passwords))
@@ -54,7 +54,7 @@ namespace GalriTo.SecBase
                     // same Url throw here. The exception is caught below, and every list filled
                     // before that point stays filled.
                     oCleaner.dicFles =
-                        oCleaner.dicFles.Union(dicFileFolderResult[cEnumsAll.eBaseSubScanType.Passwords].Cast<cPassword>().Where(ipass => ipass.bClean).ToDictionary(ipass => ipass.Url, ipass => ipass.Login))
+                        oCleaner.dicFles.Union(dicFileFolderResult[cEnumsAll.eBaseSubScanType.Passwords].Cast<cPassword>().Where(ipass => ipass.bIsSelected).ToDictionary(ipass => ipass.Url, ipass => ipass.Login))
                             .ToDictionary(ipass => ipass.Key, ipass => ipass.Value);
                 }
                 if (dicFileFolderResult.ContainsKey(cEnumsAll.eBaseSubScanType.CreditCard))
@@ -63,37 +63,37 @@ namespace GalriTo.SecBase
                     // value. The same number appearing in two places therefore collapses to one
                     // entry only across the Union, and throws within one result list.
                     oCleaner.dicFles =
-                        oCleaner.dicFles.Union(dicFileFolderResult[cEnumsAll.eBaseSubScanType.CreditCard].Cast<cCreditCard>().Where(ipass => ipass.bClean).ToDictionary(ipass => ipass.Number, ipass => ipass.Number))
+                        oCleaner.dicFles.Union(dicFileFolderResult[cEnumsAll.eBaseSubScanType.CreditCard].Cast<cCreditCard>().Where(ipass => ipass.bIsSelected).ToDictionary(ipass => ipass.Number, ipass => ipass.Number))
                             .ToDictionary(ipass => ipass.Key, ipass => ipass.Value);
                 }
                 if (dicFileFolderResult.ContainsKey(cEnumsAll.eBaseSubScanType.SocialSecurity))
                 {
                     oCleaner.dicFles =
-                        oCleaner.dicFles.Union(dicFileFolderResult[cEnumsAll.eBaseSubScanType.SocialSecurity].Cast<cSocialSecurity>().Where(ipass => ipass.bClean).ToDictionary(ipass => ipass.Complete, ipass => ipass.Complete))
+                        oCleaner.dicFles.Union(dicFileFolderResult[cEnumsAll.eBaseSubScanType.SocialSecurity].Cast<cSocialSecurity>().Where(ipass => ipass.bIsSelected).ToDictionary(ipass => ipass.Complete, ipass => ipass.Complete))
                             .ToDictionary(ipass => ipass.Key, ipass => ipass.Value);
                 }
                 if (dicFileFolderResult.ContainsKey(cEnumsAll.eBaseSubScanType.Telephone))
                 {
                     oCleaner.dicFles =
-                        oCleaner.dicFles.Union(dicFileFolderResult[cEnumsAll.eBaseSubScanType.Telephone].Cast<cTelephone>().Where(ipass => ipass.bClean).ToDictionary(ipass => ipass.Number, ipass => ipass.Number))
+                        oCleaner.dicFles.Union(dicFileFolderResult[cEnumsAll.eBaseSubScanType.Telephone].Cast<cTelephone>().Where(ipass => ipass.bIsSelected).ToDictionary(ipass => ipass.Number, ipass => ipass.Number))
                             .ToDictionary(ipass => ipass.Key, ipass => ipass.Value);
                 }
 
                 if (dicOutlookResult.ContainsKey(cEnumsAll.eBaseSubScanType.Passwords))
                 {
-                    dicOutlookResult[cEnumsAll.eBaseSubScanType.Passwords].Cast<cPassword>().Where(ipass => ipass.bClean).All(ipass => true);
+                    dicOutlookResult[cEnumsAll.eBaseSubScanType.Passwords].Cast<cPassword>().Where(ipass => ipass.bIsSelected).All(ipass => true);
                 }
                 if (dicOutlookResult.ContainsKey(cEnumsAll.eBaseSubScanType.CreditCard))
                 {
-                    dicOutlookResult[cEnumsAll.eBaseSubScanType.CreditCard].Cast<cCreditCard>().Where(ipass => ipass.bClean).All(ipass => true);
+                    dicOutlookResult[cEnumsAll.eBaseSubScanType.CreditCard].Cast<cCreditCard>().Where(ipass => ipass.bIsSelected).All(ipass => true);
                 }
                 if (dicOutlookResult.ContainsKey(cEnumsAll.eBaseSubScanType.SocialSecurity))
                 {
-                    dicOutlookResult[cEnumsAll.eBaseSubScanType.SocialSecurity].Cast<cSocialSecurity>().Where(ipass => ipass.bClean).All(ipass => true);
+                    dicOutlookResult[cEnumsAll.eBaseSubScanType.SocialSecurity].Cast<cSocialSecurity>().Where(ipass => ipass.bIsSelected).All(ipass => true);
                 }
                 if (dicOutlookResult.ContainsKey(cEnumsAll.eBaseSubScanType.Telephone))
                 {
-                    dicOutlookResult[cEnumsAll.eBaseSubScanType.Telephone].Cast<cTelephone>().Where(ipass => ipass.bClean).All(ipass => true);
+                    dicOutlookResult[cEnumsAll.eBaseSubScanType.Telephone].Cast<cTelephone>().Where(ipass => ipass.bIsSelected).All(ipass => true);
                 }
             }
             catch (Exception ex)

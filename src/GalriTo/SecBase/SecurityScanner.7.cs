@@ -47,7 +47,7 @@ namespace GalriTo.SecBase
         public Dictionary<cEnumsAll.eBaseSubScanType, List<object>> dicOutlookResult;
         /// <summary>
         /// Returns true as soon as one password, credit card, social security or telephone item
-        /// with booSelected set is found. Sources are checked in this order: Internet Explorer,
+        /// with bIsSelected set is found. Sources are checked in this order: Internet Explorer,
         /// Chrome, Firefox, files, Outlook. Other sub scan types in the dictionaries are never
         /// looked at.
         /// </summary>
@@ -69,7 +69,7 @@ namespace GalriTo.SecBase
                     (
                         dicInternetExplorerResult.ContainsKey(cEnumsAll.eBaseSubScanType.Passwords) 
                         && 
-                        dicInternetExplorerResult[cEnumsAll.eBaseSubScanType.Passwords].Cast<cPassword>().Count(p => p.booSelected == true) > 0
+                        dicInternetExplorerResult[cEnumsAll.eBaseSubScanType.Passwords].Cast<cPassword>().Count(p => p.bIsSelected == true) > 0
                        )
                     {
                         result = true;
@@ -79,7 +79,7 @@ namespace GalriTo.SecBase
                         (
                             dicInternetExplorerResult.ContainsKey(cEnumsAll.eBaseSubScanType.CreditCard)
                             && 
-                            dicInternetExplorerResult[cEnumsAll.eBaseSubScanType.CreditCard].Cast<cCreditCard>().Count(p => p.booSelected == true) > 0
+                            dicInternetExplorerResult[cEnumsAll.eBaseSubScanType.CreditCard].Cast<cCreditCard>().Count(p => p.bIsSelected == true) > 0
                         )
                     {
                         result = true;
@@ -89,7 +89,7 @@ namespace GalriTo.SecBase
                         (
                             dicInternetExplorerResult.ContainsKey(cEnumsAll.eBaseSubScanType.SocialSecurity)
                             &&
-                            dicInternetExplorerResult[cEnumsAll.eBaseSubScanType.SocialSecurity].Cast<cSocialSecurity>().Count(p => p.booSelected == true) > 0
+                            dicInternetExplorerResult[cEnumsAll.eBaseSubScanType.SocialSecurity].Cast<cSocialSecurity>().Count(p => p.bIsSelected == true) > 0
                         )
                     {
                         result = true;
@@ -99,7 +99,7 @@ namespace GalriTo.SecBase
                         (
                             dicInternetExplorerResult.ContainsKey(cEnumsAll.eBaseSubScanType.Telephone)
                             && 
-                            dicInternetExplorerResult[cEnumsAll.eBaseSubScanType.Telephone].Cast<cTelephone>().Count(p => p.booSelected == true) > 0
+                            dicInternetExplorerResult[cEnumsAll.eBaseSubScanType.Telephone].Cast<cTelephone>().Count(p => p.bIsSelected == true) > 0
                         )
                     {
                         result = true;
@@ -111,25 +111,25 @@ namespace GalriTo.SecBase
                 if (dicGoogleChromeResult.Count > 0)
                 {
                     if (dicGoogleChromeResult.ContainsKey(cEnumsAll.eBaseSubScanType.Passwords) 
-                        && dicGoogleChromeResult[cEnumsAll.eBaseSubScanType.Passwords].Cast<cPassword>().Count(p => p.booSelected == true) > 0)
+                        && dicGoogleChromeResult[cEnumsAll.eBaseSubScanType.Passwords].Cast<cPassword>().Count(p => p.bIsSelected == true) > 0)
                     {
                         result = true;
                         return result;
                     }
                     if (dicGoogleChromeResult.ContainsKey(cEnumsAll.eBaseSubScanType.CreditCard)
-                        && dicGoogleChromeResult[cEnumsAll.eBaseSubScanType.CreditCard].Cast<cCreditCard>().Count(p => p.booSelected == true) > 0)
+                        && dicGoogleChromeResult[cEnumsAll.eBaseSubScanType.CreditCard].Cast<cCreditCard>().Count(p => p.bIsSelected == true) > 0)
                     {
                         result = true;
                         return result;
                     }
                     if (dicGoogleChromeResult.ContainsKey(cEnumsAll.eBaseSubScanType.SocialSecurity)
-                        && dicGoogleChromeResult[cEnumsAll.eBaseSubScanType.SocialSecurity].Cast<cSocialSecurity>().Count(p => p.booSelected == true) > 0)
+                        && dicGoogleChromeResult[cEnumsAll.eBaseSubScanType.SocialSecurity].Cast<cSocialSecurity>().Count(p => p.bIsSelected == true) > 0)
                     {
                         result = true;
                         return result;
                     }
                     if (dicGoogleChromeResult.ContainsKey(cEnumsAll.eBaseSubScanType.Telephone)
-                        && dicGoogleChromeResult[cEnumsAll.eBaseSubScanType.Telephone].Cast<cTelephone>().Count(p => p.booSelected == true) > 0)
+                        && dicGoogleChromeResult[cEnumsAll.eBaseSubScanType.Telephone].Cast<cTelephone>().Count(p => p.bIsSelected == true) > 0)
                     {
                         result = true;
                         return result;
@@ -138,25 +138,25 @@ namespace GalriTo.SecBase
                 if (dicFirefoxResult.Count > 0)
                 {
                     if (dicFirefoxResult.ContainsKey(cEnumsAll.eBaseSubScanType.Passwords)
-                        && dicFirefoxResult[cEnumsAll.eBaseSubScanType.Passwords].Cast<cPassword>().Count(p => p.booSelected == true) > 0)
+                        && dicFirefoxResult[cEnumsAll.eBaseSubScanType.Passwords].Cast<cPassword>().Count(p => p.bIsSelected == true) > 0)
                     {
                         result = true;
                         return result;
                     }
                     if (dicFirefoxResult.ContainsKey(cEnumsAll.eBaseSubScanType.CreditCard)
-                        && dicFirefoxResult[cEnumsAll.eBaseSubScanType.CreditCard].Cast<cCreditCard>().Count(p => p.booSelected == true) > 0)
+                        && dicFirefoxResult[cEnumsAll.eBaseSubScanType.CreditCard].Cast<cCreditCard>().Count(p => p.bIsSelected == true) > 0)
                     {
                         result = true;
                         return result;
                     }
                     if (dicFirefoxResult.ContainsKey(cEnumsAll.eBaseSubScanType.SocialSecurity)
-                        && dicFirefoxResult[cEnumsAll.eBaseSubScanType.SocialSecurity].Cast<cSocialSecurity>().Count(p => p.booSelected == true) > 0)
+                        && dicFirefoxResult[cEnumsAll.eBaseSubScanType.SocialSecurity].Cast<cSocialSecurity>().Count(p => p.bIsSelected == true) > 0)
                     {
                         result = true;
                         return result;
                     }
                     if (dicFirefoxResult.ContainsKey(cEnumsAll.eBaseSubScanType.Telephone)
-                        && dicFirefoxResult[cEnumsAll.eBaseSubScanType.Telephone].Cast<cTelephone>().Count(p => p.booSelected == true) > 0)
+                        && dicFirefoxResult[cEnumsAll.eBaseSubScanType.Telephone].Cast<cTelephone>().Count(p => p.bIsSelected == true) > 0)
                     {
                         result = true;
                         return result;
@@ -165,25 +165,25 @@ namespace GalriTo.SecBase
                 if (dicFileFolderResult.Count > 0)
                 {
                     if (dicFileFolderResult.ContainsKey(cEnumsAll.eBaseSubScanType.Passwords)
-                        && dicFileFolderResult[cEnumsAll.eBaseSubScanType.Passwords].Cast<cPassword>().Count(p => p.booSelected == true) > 0)
+                        && dicFileFolderResult[cEnumsAll.eBaseSubScanType.Passwords].Cast<cPassword>().Count(p => p.bIsSelected == true) > 0)
                     {
                         result = true;
                         return result;
                     }
                     if (dicFileFolderResult.ContainsKey(cEnumsAll.eBaseSubScanType.CreditCard)
-                        && dicFileFolderResult[cEnumsAll.eBaseSubScanType.CreditCard].Cast<cCreditCard>().Count(p => p.booSelected == true) > 0)
+                        && dicFileFolderResult[cEnumsAll.eBaseSubScanType.CreditCard].Cast<cCreditCard>().Count(p => p.bIsSelected == true) > 0)
                     {
                         result = true;
                         return result;
                     }
                     if (dicFileFolderResult.ContainsKey(cEnumsAll.eBaseSubScanType.SocialSecurity)
-                        && dicFileFolderResult[cEnumsAll.eBaseSubScanType.SocialSecurity].Cast<cSocialSecurity>().Count(p => p.booSelected == true) > 0)
+                        && dicFileFolderResult[cEnumsAll.eBaseSubScanType.SocialSecurity].Cast<cSocialSecurity>().Count(p => p.bIsSelected == true) > 0)
                     {
                         result = true;
                         return result;
                     }
                     if (dicFileFolderResult.ContainsKey(cEnumsAll.eBaseSubScanType.Telephone)
-                        && dicFileFolderResult[cEnumsAll.eBaseSubScanType.Telephone].Cast<cTelephone>().Count(p => p.booSelected == true) > 0)
+                        && dicFileFolderResult[cEnumsAll.eBaseSubScanType.Telephone].Cast<cTelephone>().Count(p => p.bIsSelected == true) > 0)
                     {
                         result = true;
                         return result;
@@ -192,25 +192,25 @@ namespace GalriTo.SecBase
                 if (dicOutlookResult.Count > 0)
                 {
                     if (dicOutlookResult.ContainsKey(cEnumsAll.eBaseSubScanType.Passwords)
-                        && dicOutlookResult[cEnumsAll.eBaseSubScanType.Passwords].Cast<cPassword>().Count(p => p.booSelected == true) > 0)
+                        && dicOutlookResult[cEnumsAll.eBaseSubScanType.Passwords].Cast<cPassword>().Count(p => p.bIsSelected == true) > 0)
                     {
                         result = true;
                         return result;
                     }
                     if (dicOutlookResult.ContainsKey(cEnumsAll.eBaseSubScanType.CreditCard)
-                        && dicOutlookResult[cEnumsAll.eBaseSubScanType.CreditCard].Cast<cCreditCard>().Count(p => p.booSelected == true) > 0)
+                        && dicOutlookResult[cEnumsAll.eBaseSubScanType.CreditCard].Cast<cCreditCard>().Count(p => p.bIsSelected == true) > 0)
                     {
                         result = true;
                         return result;
                     }
                     if (dicOutlookResult.ContainsKey(cEnumsAll.eBaseSubScanType.SocialSecurity)
-                        && dicOutlookResult[cEnumsAll.eBaseSubScanType.SocialSecurity].Cast<cSocialSecurity>().Count(p => p.booSelected == true) > 0)
+                        && dicOutlookResult[cEnumsAll.eBaseSubScanType.SocialSecurity].Cast<cSocialSecurity>().Count(p => p.bIsSelected == true) > 0)
                     {
                         result = true;
                         return result;
                     }
                     if (dicOutlookResult.ContainsKey(cEnumsAll.eBaseSubScanType.Telephone)
-                        && dicOutlookResult[cEnumsAll.eBaseSubScanType.Telephone].Cast<cTelephone>().Count(p => p.booSelected == true) > 0)
+                        && dicOutlookResult[cEnumsAll.eBaseSubScanType.Telephone].Cast<cTelephone>().Count(p => p.bIsSelected == true) > 0)
                     {
                         result = true;
                         return result;

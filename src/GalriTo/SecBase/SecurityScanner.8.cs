@@ -12,7 +12,7 @@ using System.Linq;
 using System.Runtime.CompilerServices;
 using System.Security.Principal;
 using System.Windows.Forms;
-using static GalriTo.Base.cEnumsAll;
+using static GalriTo.cEnumsAll;
 using static GalriTo.Base.cExtensions;
 using static GalriTo.Base.cFileFolder;
 using cTelephone = GalriTo.Base.cTelephone;
@@ -42,19 +42,19 @@ namespace GalriTo.SecBase
                 // entry that is not a cPassword makes Cast throw during Count, which skips the
                 // remaining sources through the catch.
                 if (dicInternetExplorerResult.ContainsKey(eBaseSubScanType.Passwords))
-                    iCount += dicInternetExplorerResult[eBaseSubScanType.Passwords].Cast<cPassword>().Count(passwd => passwd != null && passwd.bSelected);
+                    iCount += dicInternetExplorerResult[eBaseSubScanType.Passwords].Cast<cPassword>().Count(passwd => passwd != null && passwd.bIsSelected);
 
                 if (dicGoogleChromeResult.ContainsKey(eBaseSubScanType.Passwords))
-                    iCount += dicGoogleChromeResult[eBaseSubScanType.Passwords].Cast<cPassword>().Count(passwd => passwd != null && passwd.bSelected);
+                    iCount += dicGoogleChromeResult[eBaseSubScanType.Passwords].Cast<cPassword>().Count(passwd => passwd != null && passwd.bIsSelected);
 
                 if (dicFirefoxResult.ContainsKey(eBaseSubScanType.Passwords))
-                    iCount += dicFirefoxResult[eBaseSubScanType.Passwords].Cast<cPassword>().Count(passwd => passwd != null && passwd.bSelected);
+                    iCount += dicFirefoxResult[eBaseSubScanType.Passwords].Cast<cPassword>().Count(passwd => passwd != null && passwd.bIsSelected);
 
                 if (dicFileFolderResult.ContainsKey(eBaseSubScanType.Passwords))
-                    iCount += dicFileFolderResult[eBaseSubScanType.Passwords].Cast<cPassword>().Count(passwd => passwd != null && passwd.bSelected);
+                    iCount += dicFileFolderResult[eBaseSubScanType.Passwords].Cast<cPassword>().Count(passwd => passwd != null && passwd.bIsSelected);
 
                 if (dicOutlookResult.ContainsKey(eBaseSubScanType.Passwords))
-                    iCount += dicOutlookResult[eBaseSubScanType.Passwords].Cast<cPassword>().Count(passwd => passwd != null && passwd.bSelected);
+                    iCount += dicOutlookResult[eBaseSubScanType.Passwords].Cast<cPassword>().Count(passwd => passwd != null && passwd.bIsSelected);
             }
             catch (Exception eEx)
             {
@@ -80,19 +80,19 @@ namespace GalriTo.SecBase
             try
             {
                 if (dicInternetExplorerResult.ContainsKey(eBaseSubScanType.CreditCard))
-                    iCount += dicInternetExplorerResult[eBaseSubScanType.CreditCard].Cast<cCreditCard>().Count(creditcard => creditcard != null && creditcard.bSelected);
+                    iCount += dicInternetExplorerResult[eBaseSubScanType.CreditCard].Cast<cCreditCard>().Count(creditcard => creditcard != null && creditcard.bIsSelected);
 
                 if (dicGoogleChromeResult.ContainsKey(eBaseSubScanType.CreditCard))
-                    iCount += dicGoogleChromeResult[eBaseSubScanType.CreditCard].Cast<cCreditCard>().Count(creditcard => creditcard != null && creditcard.bSelected);
+                    iCount += dicGoogleChromeResult[eBaseSubScanType.CreditCard].Cast<cCreditCard>().Count(creditcard => creditcard != null && creditcard.bIsSelected);
 
                 if (dicFirefoxResult.ContainsKey(eBaseSubScanType.CreditCard))
-                    iCount += dicFirefoxResult[eBaseSubScanType.CreditCard].Cast<cCreditCard>().Count(creditcard => creditcard != null && creditcard.bSelected);
+                    iCount += dicFirefoxResult[eBaseSubScanType.CreditCard].Cast<cCreditCard>().Count(creditcard => creditcard != null && creditcard.bIsSelected);
 
                 if (dicFileFolderResult.ContainsKey(eBaseSubScanType.CreditCard))
-                    iCount += dicFileFolderResult[eBaseSubScanType.CreditCard].Cast<cCreditCard>().Count(creditcard => creditcard != null && creditcard.bSelected);
+                    iCount += dicFileFolderResult[eBaseSubScanType.CreditCard].Cast<cCreditCard>().Count(creditcard => creditcard != null && creditcard.bIsSelected);
 
                 if (dicOutlookResult.ContainsKey(eBaseSubScanType.CreditCard))
-                    iCount += dicOutlookResult[eBaseSubScanType.CreditCard].Cast<cCreditCard>().Count(creditcard => creditcard != null && creditcard.bSelected);
+                    iCount += dicOutlookResult[eBaseSubScanType.CreditCard].Cast<cCreditCard>().Count(creditcard => creditcard != null && creditcard.bIsSelected);
             }
             catch (Exception eEx)
             {
@@ -116,19 +116,19 @@ namespace GalriTo.SecBase
             try
             {
                 if (dicInternetExplorerResult.ContainsKey(eBaseSubScanType.SocialSecurity))
-                    iCount += dicInternetExplorerResult[eBaseSubScanType.SocialSecurity].Cast<cSocialSecurity>().Count(socialsecurity => socialsecurity != null && socialsecurity.bSelected);
+                    iCount += dicInternetExplorerResult[eBaseSubScanType.SocialSecurity].Cast<cSocialSecurity>().Count(socialsecurity => socialsecurity != null && socialsecurity.bIsSelected);
 
                 if (dicGoogleChromeResult.ContainsKey(eBaseSubScanType.SocialSecurity))
-                    iCount += dicGoogleChromeResult[eBaseSubScanType.SocialSecurity].Cast<cSocialSecurity>().Count(socialsecurrity => socialsecurrity != null && socialsecurrity.bSelected);
+                    iCount += dicGoogleChromeResult[eBaseSubScanType.SocialSecurity].Cast<cSocialSecurity>().Count(socialsecurrity => socialsecurrity != null && socialsecurrity.bIsSelected);
 
                 if (dicFirefoxResult.ContainsKey(eBaseSubScanType.SocialSecurity))
-                    iCount += dicFirefoxResult[eBaseSubScanType.SocialSecurity].Cast<cSocialSecurity>().Count(socialsecurity => socialsecurity != null && socialsecurity.bSelected);
+                    iCount += dicFirefoxResult[eBaseSubScanType.SocialSecurity].Cast<cSocialSecurity>().Count(socialsecurity => socialsecurity != null && socialsecurity.bIsSelected);
 
                 if (dicFileFolderResult.ContainsKey(eBaseSubScanType.SocialSecurity))
-                    iCount += dicFileFolderResult[eBaseSubScanType.SocialSecurity].Cast<cSocialSecurity>().Count(socialsecurity => socialsecurity != null && socialsecurity.bSelected);
+                    iCount += dicFileFolderResult[eBaseSubScanType.SocialSecurity].Cast<cSocialSecurity>().Count(socialsecurity => socialsecurity != null && socialsecurity.bIsSelected);
 
                 if (dicOutlookResult.ContainsKey(eBaseSubScanType.SocialSecurity))
-                    iCount += dicOutlookResult[eBaseSubScanType.SocialSecurity].Cast<cSocialSecurity>().Count(socialsecurity => socialsecurity != null && socialsecurity.bSelected);
+                    iCount += dicOutlookResult[eBaseSubScanType.SocialSecurity].Cast<cSocialSecurity>().Count(socialsecurity => socialsecurity != null && socialsecurity.bIsSelected);
             }
             catch (Exception eEx)
             {
@@ -152,19 +152,19 @@ namespace GalriTo.SecBase
             try
             {
                 if (dicInternetExplorerResult.ContainsKey(eBaseSubScanType.Telephone))
-                    iCount += dicInternetExplorerResult[eBaseSubScanType.Telephone].Cast<cTelephone>().Count(telephone => telephone != null && telephone.bSelected);
+                    iCount += dicInternetExplorerResult[eBaseSubScanType.Telephone].Cast<cTelephone>().Count(telephone => telephone != null && telephone.bIsSelected);
 
                 if (dicGoogleChromeResult.ContainsKey(eBaseSubScanType.Telephone))
-                    iCount += dicGoogleChromeResult[eBaseSubScanType.Telephone].Cast<cTelephone>().Count(telephone => telephone != null && telephone.bSelected);
+                    iCount += dicGoogleChromeResult[eBaseSubScanType.Telephone].Cast<cTelephone>().Count(telephone => telephone != null && telephone.bIsSelected);
 
                 if (dicFirefoxResult.ContainsKey(eBaseSubScanType.Telephone))
-                    iCount += dicFirefoxResult[eBaseSubScanType.Telephone].Cast<cTelephone>().Count(telephone => telephone != null && telephone.bSelected);
+                    iCount += dicFirefoxResult[eBaseSubScanType.Telephone].Cast<cTelephone>().Count(telephone => telephone != null && telephone.bIsSelected);
 
                 if (dicFileFolderResult.ContainsKey(eBaseSubScanType.Telephone))
-                    iCount += dicFileFolderResult[eBaseSubScanType.Telephone].Cast<cTelephone>().Count(telephone => telephone != null && telephone.bSelected);
+                    iCount += dicFileFolderResult[eBaseSubScanType.Telephone].Cast<cTelephone>().Count(telephone => telephone != null && telephone.bIsSelected);
 
                 if (dicOutlookResult.ContainsKey(eBaseSubScanType.Telephone))
-                    iCount += dicOutlookResult[eBaseSubScanType.Telephone].Cast<cTelephone>().Count(telephone => telephone != null && telephone.bSelected);
+                    iCount += dicOutlookResult[eBaseSubScanType.Telephone].Cast<cTelephone>().Count(telephone => telephone != null && telephone.bIsSelected);
             }
             catch (Exception eEx)
             {
@@ -211,18 +211,18 @@ namespace GalriTo.SecBase
             try
             {
                 // Only the source matching oLeftMainScan is reordered, and any other scan type
-                // leaves every list as it is. Normal reorders the Internet Explorer results only.
+                // leaves every list as it is.
                 switch (oLeftMainScan)
                 {
                     // 1. 일반스캔 Password 정렬
-                    case eBaseScanType.Normal:
+                    case eBaseScanType.InternetExplorer:
                         // The sorted copy is fully built by ToList before it is assigned, so the
                         // entry is replaced by a new List<object>. If a cast or a null entry
                         // throws first, the entry keeps its old order.
                         if (dicInternetExplorerResult.ContainsKey(eBaseSubScanType.Passwords))
                         {
                             // A1 and B1 are lazy views of the same list, so the test below asks
-                            // whether that list is already in ascending sHost order.
+                            // whether that list is already in ascending sFileOrSite order.
                             IEnumerable<cPassword> A1 = this.dicInternetExplorerResult[eBaseSubScanType.Passwords].Cast<cPassword>();
                             IEnumerable<cPassword> B1 = this.dicInternetExplorerResult[eBaseSubScanType.Passwords].Cast<cPassword>();
                             // This toggles the order. A list already in ascending order becomes
@@ -231,10 +231,10 @@ namespace GalriTo.SecBase
                             // a,b,c, then c,b,a, then a,b,c. An empty or single-item list, or one
                             // where all hosts are equal, counts as ascending and gets
                             // OrderByDescending, which is stable and leaves the order unchanged.
-                            if (A1.SequenceEqual(B1.OrderBy(o => o.sHost)))
-                                this.dicInternetExplorerResult[eBaseSubScanType.Passwords] = this.dicInternetExplorerResult[eBaseSubScanType.Passwords].Cast<cPassword>().OrderByDescending(c => c.sHost).Cast<object>().ToList();
+                            if (A1.SequenceEqual(B1.OrderBy(o => o.sFileOrSite)))
+                                this.dicInternetExplorerResult[eBaseSubScanType.Passwords] = this.dicInternetExplorerResult[eBaseSubScanType.Passwords].Cast<cPassword>().OrderByDescending(c => c.sFileOrSite).Cast<object>().ToList();
                             else
-                                this.dicInternetExplorerResult[eBaseSubScanType.Passwords] = this.dicInternetExplorerResult[eBaseSubScanType.Passwords].Cast<cPassword>().OrderBy(c => c.sHost).Cast<object>().ToList();
+                                this.dicInternetExplorerResult[eBaseSubScanType.Passwords] = this.dicInternetExplorerResult[eBaseSubScanType.Passwords].Cast<cPassword>().OrderBy(c => c.sFileOrSite).Cast<object>().ToList();
                         }
                         break;
                     // This applies the same ascending/descending toggle to the Firefox password
@@ -244,10 +244,10 @@ namespace GalriTo.SecBase
                         {
                             IEnumerable<cPassword> A2 = this.dicFirefoxResult[eBaseSubScanType.Passwords].Cast<cPassword>();
                             IEnumerable<cPassword> B2 = this.dicFirefoxResult[eBaseSubScanType.Passwords].Cast<cPassword>();
-                            if (A2.SequenceEqual(B2.OrderBy(o => o.sHost)))
-                                this.dicFirefoxResult[eBaseSubScanType.Passwords] = this.dicFirefoxResult[eBaseSubScanType.Passwords].Cast<cPassword>().OrderByDescending(c => c.sHost).Cast<object>().ToList();
+                            if (A2.SequenceEqual(B2.OrderBy(o => o.sFileOrSite)))
+                                this.dicFirefoxResult[eBaseSubScanType.Passwords] = this.dicFirefoxResult[eBaseSubScanType.Passwords].Cast<cPassword>().OrderByDescending(c => c.sFileOrSite).Cast<object>().ToList();
                             else
-                                this.dicFirefoxResult[eBaseSubScanType.Passwords] = this.dicFirefoxResult[eBaseSubScanType.Passwords].Cast<cPassword>().OrderBy(c => c.sHost).Cast<object>().ToList();
+                                this.dicFirefoxResult[eBaseSubScanType.Passwords] = this.dicFirefoxResult[eBaseSubScanType.Passwords].Cast<cPassword>().OrderBy(c => c.sFileOrSite).Cast<object>().ToList();
                         }
                         break;
                     // This applies the same ascending/descending toggle to the Chrome password
@@ -257,10 +257,10 @@ namespace GalriTo.SecBase
                         {
                             IEnumerable<cPassword> A3 = this.dicGoogleChromeResult[eBaseSubScanType.Passwords].Cast<cPassword>();
                             IEnumerable<cPassword> B3 = this.dicGoogleChromeResult[eBaseSubScanType.Passwords].Cast<cPassword>();
-                            if (A3.SequenceEqual(B3.OrderBy(o => o.sHost)))
-                                this.dicGoogleChromeResult[eBaseSubScanType.Passwords] = this.dicGoogleChromeResult[eBaseSubScanType.Passwords].Cast<cPassword>().OrderByDescending(c => c.sHost).Cast<object>().ToList();
+                            if (A3.SequenceEqual(B3.OrderBy(o => o.sFileOrSite)))
+                                this.dicGoogleChromeResult[eBaseSubScanType.Passwords] = this.dicGoogleChromeResult[eBaseSubScanType.Passwords].Cast<cPassword>().OrderByDescending(c => c.sFileOrSite).Cast<object>().ToList();
                             else
-                                this.dicGoogleChromeResult[eBaseSubScanType.Passwords] = this.dicGoogleChromeResult[eBaseSubScanType.Passwords].Cast<cPassword>().OrderBy(c => c.sHost).Cast<object>().ToList();
+                                this.dicGoogleChromeResult[eBaseSubScanType.Passwords] = this.dicGoogleChromeResult[eBaseSubScanType.Passwords].Cast<cPassword>().OrderBy(c => c.sFileOrSite).Cast<object>().ToList();
                         }
                         break;
                     // This applies the same ascending/descending toggle to the file/folder
@@ -270,10 +270,10 @@ namespace GalriTo.SecBase
                         {
                             IEnumerable<cPassword> A4 = this.dicFileFolderResult[eBaseSubScanType.Passwords].Cast<cPassword>();
                             IEnumerable<cPassword> B4 = this.dicFileFolderResult[eBaseSubScanType.Passwords].Cast<cPassword>();
-                            if (A4.SequenceEqual(B4.OrderBy(o => o.sHost)))
-                                this.dicFileFolderResult[eBaseSubScanType.Passwords] = this.dicFileFolderResult[eBaseSubScanType.Passwords].Cast<cPassword>().OrderByDescending(c => c.sHost).Cast<object>().ToList();
+                            if (A4.SequenceEqual(B4.OrderBy(o => o.sFileOrSite)))
+                                this.dicFileFolderResult[eBaseSubScanType.Passwords] = this.dicFileFolderResult[eBaseSubScanType.Passwords].Cast<cPassword>().OrderByDescending(c => c.sFileOrSite).Cast<object>().ToList();
                             else
-                                this.dicFileFolderResult[eBaseSubScanType.Passwords] = this.dicFileFolderResult[eBaseSubScanType.Passwords].Cast<cPassword>().OrderBy(c => c.sHost).Cast<object>().ToList();
+                                this.dicFileFolderResult[eBaseSubScanType.Passwords] = this.dicFileFolderResult[eBaseSubScanType.Passwords].Cast<cPassword>().OrderBy(c => c.sFileOrSite).Cast<object>().ToList();
                         }
                         break;
                     // This applies the same ascending/descending toggle to the Outlook password
@@ -283,10 +283,10 @@ namespace GalriTo.SecBase
                         {
                             IEnumerable<cPassword> A5 = this.dicOutlookResult[eBaseSubScanType.Passwords].Cast<cPassword>();
                             IEnumerable<cPassword> B5 = this.dicOutlookResult[eBaseSubScanType.Passwords].Cast<cPassword>();
-                            if (A5.SequenceEqual(B5.OrderBy(o => o.sHost)))
-                                this.dicOutlookResult[eBaseSubScanType.Passwords] = this.dicOutlookResult[eBaseSubScanType.Passwords].Cast<cPassword>().OrderByDescending(c => c.sHost).Cast<object>().ToList();
+                            if (A5.SequenceEqual(B5.OrderBy(o => o.sFileOrSite)))
+                                this.dicOutlookResult[eBaseSubScanType.Passwords] = this.dicOutlookResult[eBaseSubScanType.Passwords].Cast<cPassword>().OrderByDescending(c => c.sFileOrSite).Cast<object>().ToList();
                             else
-                                this.dicOutlookResult[eBaseSubScanType.Passwords] = this.dicOutlookResult[eBaseSubScanType.Passwords].Cast<cPassword>().OrderBy(c => c.sHost).Cast<object>().ToList();
+                                this.dicOutlookResult[eBaseSubScanType.Passwords] = this.dicOutlookResult[eBaseSubScanType.Passwords].Cast<cPassword>().OrderBy(c => c.sFileOrSite).Cast<object>().ToList();
                         }
                         break;
                 }

@@ -21,7 +21,7 @@ namespace GalriTo.SecBase
     {
         /// <summary>
         /// Flips the credit card results of one scan source between ascending and descending card
-        /// type, as GetCardType gives it for the masked number. Each call toggles, and the first
+        /// type, as oCreditCardTypeType holds it. Each call toggles, and the first
         /// call on an unsorted list gives ascending. Worked example: types [B, A, C] are not
         /// ascending, so they become [A, B, C]. The next call matches ascending and gives [C, B,
         /// A], and the call after that gives [A, B, C] again.
@@ -35,7 +35,7 @@ namespace GalriTo.SecBase
                     // Each case runs the same toggle on its own result dictionary, so sorting one
                     // source never changes another. A source without a CreditCard entry is left as
                     // it is. So is any scan type not named here, since the switch has no default.
-                    case (cEnumsAll.eBaseScanType.SecuritySweep):
+                    case (cEnumsAll.eBaseScanType.InternetExplorer):
                         if (this.dicInternetExplorerResult.ContainsKey
                                 (cEnumsAll.eBaseSubScanType.CreditCard))
                         {
@@ -52,10 +52,10 @@ namespace GalriTo.SecBase
                                         this.dicInternetExplorerResult[cEnumsAll.eBaseSubScanType.CreditCard]
                                         .Cast<cCreditCard>()
                                         .OrderBy(i =>
-                                            (i.GetCardType(i.MaskedCardNo)))))
+                                            (i.oCreditCardTypeType))))
                             {
                                 // The new list is built in full before the assignment, so if a
-                                // cast or GetCardType throws, the stored list keeps its old order.
+                                // cast throws, the stored list keeps its old order.
                                 // The dictionary entry is replaced by a new list rather than
                                 // reordered in place, so anything still holding the previous list
                                 // instance keeps the previous order.
@@ -63,7 +63,7 @@ namespace GalriTo.SecBase
                                         ] = this.dicInternetExplorerResult[cEnumsAll.eBaseSubScanType.CreditCard]
                                             .Cast<cCreditCard>()
                                             .OrderByDescending(i =>
-                                            (i.GetCardType(i.MaskedCardNo)))
+                                            (i.oCreditCardTypeType))
                                             .Cast<object>()
                                             .ToList();
                             }
@@ -73,13 +73,13 @@ namespace GalriTo.SecBase
                                         ] = this.dicInternetExplorerResult[cEnumsAll.eBaseSubScanType.CreditCard]
                                     .Cast<cCreditCard>()
                                     .OrderBy(i =>
-                                            (i.GetCardType(i.MaskedCardNo)))
+                                            (i.oCreditCardTypeType))
                                     .Cast<object>()
                                     .ToList();
                             }
                         }
                         break;
-                    case (cEnumsAll.eBaseScanType.FirefoxSweep):
+                    case (cEnumsAll.eBaseScanType.Firefox):
                         if (this.dicFirefoxResult.ContainsKey
                         (cEnumsAll.eBaseSubScanType.CreditCard))
                         {
@@ -90,13 +90,13 @@ namespace GalriTo.SecBase
                                 this.dicFirefoxResult[cEnumsAll.eBaseSubScanType.CreditCard]
                                 .Cast<cCreditCard>()
                                 .OrderBy(i =>
-                                    (i.GetCardType(i.MaskedCardNo)))))
+                                    (i.oCreditCardTypeType))))
                             {
                                 this.dicFirefoxResult[cEnumsAll.eBaseSubScanType.CreditCard
                                         ] = this.dicFirefoxResult[cEnumsAll.eBaseSubScanType.CreditCard]
                                     .Cast<cCreditCard>()
                                     .OrderByDescending(i =>
-                                            (i.GetCardType(i.MaskedCardNo)))
+                                            (i.oCreditCardTypeType))
                                     .Cast<object>()
                                     .ToList();
                             }
@@ -106,13 +106,13 @@ namespace GalriTo.SecBase
                                         ] = this.dicFirefoxResult[cEnumsAll.eBaseSubScanType.CreditCard]
                                     .Cast<cCreditCard>()
                                     .OrderBy(i =>
-                                            (i.GetCardType(i.MaskedCardNo)))
+                                            (i.oCreditCardTypeType))
                                     .Cast<object>()
                                     .ToList();
                             }
                         }
                         break;
-                    case (cEnumsAll.eBaseScanType.GoogleSweep):
+                    case (cEnumsAll.eBaseScanType.GoogleChrome):
                         if (this.dicGoogleChromeResult.ContainsKey
                         (cEnumsAll.eBaseSubScanType.CreditCard))
                         {
@@ -123,13 +123,13 @@ namespace GalriTo.SecBase
                                 this.dicGoogleChromeResult[cEnumsAll.eBaseSubScanType.CreditCard]
                                 .Cast<cCreditCard>()
                                 .OrderBy(i =>
-                                    (i.GetCardType(i.MaskedCardNo)))))
+                                    (i.oCreditCardTypeType))))
                             {
                                 this.dicGoogleChromeResult[cEnumsAll.eBaseSubScanType.CreditCard
                                         ] = this.dicGoogleChromeResult[cEnumsAll.eBaseSubScanType.CreditCard]
                                     .Cast<cCreditCard>()
                                     .OrderByDescending(i =>
-                                            (i.GetCardType(i.MaskedCardNo)))
+                                            (i.oCreditCardTypeType))
                                     .Cast<object>()
                                     .ToList();
                             }
@@ -139,7 +139,7 @@ namespace GalriTo.SecBase
                                         ] = this.dicGoogleChromeResult[cEnumsAll.eBaseSubScanType.CreditCard]
                                     .Cast<cCreditCard>()
                                     .OrderBy(i =>
-                                            (i.GetCardType(i.MaskedCardNo)))
+                                            (i.oCreditCardTypeType))
                                     .Cast<object>()
                                     .ToList();
                             }
@@ -156,13 +156,13 @@ namespace GalriTo.SecBase
                                 this.dicFileFolderResult[cEnumsAll.eBaseSubScanType.CreditCard]
                                 .Cast<cCreditCard>()
                                 .OrderBy(i =>
-                                    (i.GetCardType(i.MaskedCardNo)))))
+                                    (i.oCreditCardTypeType))))
                             {
                                 this.dicFileFolderResult[cEnumsAll.eBaseSubScanType.CreditCard
                                         ] = this.dicFileFolderResult[cEnumsAll.eBaseSubScanType.CreditCard]
                                     .Cast<cCreditCard>()
                                     .OrderByDescending(i =>
-                                            (i.GetCardType(i.MaskedCardNo)))
+                                            (i.oCreditCardTypeType))
                                     .Cast<object>()
                                     .ToList();
                             }
@@ -172,13 +172,13 @@ namespace GalriTo.SecBase
                                         ] = this.dicFileFolderResult[cEnumsAll.eBaseSubScanType.CreditCard]
                                     .Cast<cCreditCard>()
                                     .OrderBy(i =>
-                                            (i.GetCardType(i.MaskedCardNo)))
+                                            (i.oCreditCardTypeType))
                                     .Cast<object>()
                                     .ToList();
                             }
                         }
                         break;
-                    case (cEnumsAll.eBaseScanType.OutlookSweep):
+                    case (cEnumsAll.eBaseScanType.Outlook):
                         if (this.dicOutlookResult.ContainsKey
                         (cEnumsAll.eBaseSubScanType.CreditCard))
                         {
@@ -189,13 +189,13 @@ namespace GalriTo.SecBase
                                 this.dicOutlookResult[cEnumsAll.eBaseSubScanType.CreditCard]
                                 .Cast<cCreditCard>()
                                 .OrderBy(i =>
-                                    (i.GetCardType(i.MaskedCardNo)))))
+                                    (i.oCreditCardTypeType))))
                             {
                                 this.dicOutlookResult[cEnumsAll.eBaseSubScanType.CreditCard
                                         ] = this.dicOutlookResult[cEnumsAll.eBaseSubScanType.CreditCard]
                                     .Cast<cCreditCard>()
                                     .OrderByDescending(i =>
-                                            (i.GetCardType(i.MaskedCardNo)))
+                                            (i.oCreditCardTypeType))
                                     .Cast<object>()
                                     .ToList();
                             }
@@ -205,7 +205,7 @@ namespace GalriTo.SecBase
                                         ] = this.dicOutlookResult[cEnumsAll.eBaseSubScanType.CreditCard]
                                     .Cast<cCreditCard>()
                                     .OrderBy(i =>
-                                            (i.GetCardType(i.MaskedCardNo)))
+                                            (i.oCreditCardTypeType))
                                     .Cast<object>()
                                     .ToList();
                             }
@@ -245,14 +245,14 @@ namespace GalriTo.SecBase
                                     this.dicFileFolderResult[cEnumsAll.eBaseSubScanType.CreditCard]
                                         .Cast<cCreditCard>()
                                         .OrderBy(i =>
-                                                     (i.FilePath)))
+                                                     (i.sFileOrSite)))
                            )
                         {
                             this.dicFileFolderResult[cEnumsAll.eBaseSubScanType.CreditCard
                                 ] = this.dicFileFolderResult[cEnumsAll.eBaseSubScanType.CreditCard]
                                     .Cast<cCreditCard>()
                                     .OrderByDescending(i =>
-                                                 (i.FilePath))
+                                                 (i.sFileOrSite))
                                     .Cast<object>()
                                     .ToList();
                         }
@@ -262,7 +262,7 @@ namespace GalriTo.SecBase
                                 ] = this.dicFileFolderResult[cEnumsAll.eBaseSubScanType.CreditCard]
                                     .Cast<cCreditCard>()
                                     .OrderBy(i =>
-                                                 (i.FilePath))
+                                                 (i.sFileOrSite))
                                     .Cast<object>()
                                     .ToList();
                         }
@@ -295,14 +295,14 @@ namespace GalriTo.SecBase
                                 this.dicFileFolderResult[cEnumsAll.eBaseSubScanType.SocialSecurity]
                                     .Cast<cSocialSecurity>()
                                     .OrderBy(i =>
-                                                 (i.FilePath)))
+                                                 (i.sFileOrSite)))
                        )
                     {
                         this.dicFileFolderResult[cEnumsAll.eBaseSubScanType.SocialSecurity
                             ] = this.dicFileFolderResult[cEnumsAll.eBaseSubScanType.SocialSecurity]
                                 .Cast<cSocialSecurity>()
                                 .OrderByDescending(i =>
-                                             (i.FilePath))
+                                             (i.sFileOrSite))
                                 .Cast<object>()
                                 .ToList();
                     }
@@ -312,7 +312,7 @@ namespace GalriTo.SecBase
                             ] = this.dicFileFolderResult[cEnumsAll.eBaseSubScanType.SocialSecurity]
                                 .Cast<cSocialSecurity>()
                                 .OrderBy(i =>
-                                             (i.FilePath))
+                                             (i.sFileOrSite))
                                 .Cast<object>()
                                 .ToList();
                     }
@@ -346,14 +346,14 @@ namespace GalriTo.SecBase
                                 this.dicFileFolderResult[cEnumsAll.eBaseSubScanType.Telephone]
                                     .Cast<cTelephone>()
                                     .OrderBy(i =>
-                                                 (i.FilePath)))
+                                                 (i.sFileOrSite)))
                        )
                     {
                         this.dicFileFolderResult[cEnumsAll.eBaseSubScanType.Telephone
                             ] = this.dicFileFolderResult[cEnumsAll.eBaseSubScanType.Telephone]
                                 .Cast<cTelephone>()
                                 .OrderByDescending(i =>
-                                             (i.FilePath))
+                                             (i.sFileOrSite))
                                 .Cast<object>()
                                 .ToList();
                     }
@@ -363,7 +363,7 @@ namespace GalriTo.SecBase
                             ] = this.dicFileFolderResult[cEnumsAll.eBaseSubScanType.Telephone]
                                 .Cast<cTelephone>()
                                 .OrderBy(i =>
-                                             (i.FilePath))
+                                             (i.sFileOrSite))
                                 .Cast<object>()
                                 .ToList();
                     }
@@ -380,7 +380,7 @@ namespace GalriTo.SecBase
 
 
         /// <summary>
-        /// True when any Internet Explorer password result has blnSelected set. Only the Passwords
+        /// True when any Internet Explorer password result has bIsSelected set. Only the Passwords
         /// category is read here, so a selected item in another category does not count. No entry,
         /// an empty list or an exception all give false.
         /// </summary>
@@ -394,7 +394,7 @@ namespace GalriTo.SecBase
                 if (this.dicInternetExplorerResult.ContainsKey(cEnumsAll.eBaseSubScanType.Passwords))
                 {
                     IsSelected = this.dicInternetExplorerResult[cEnumsAll.eBaseSubScanType.Passwords]
-                    .Cast<cPassword>().Count(i => i.blnSelected) > 0;
+                    .Cast<cPassword>().Count(i => i.bIsSelected) > 0;
 
                 }
 
@@ -422,7 +422,7 @@ namespace GalriTo.SecBase
                 if (this.dicFirefoxResult.ContainsKey(cEnumsAll.eBaseSubScanType.Passwords))
                 {
                     IsSelected = this.dicFirefoxResult[cEnumsAll.eBaseSubScanType.Passwords]
-                    .Cast<cPassword>().Count(i => i.blnSelected) > 0;
+                    .Cast<cPassword>().Count(i => i.bIsSelected) > 0;
 
                 }
 
@@ -437,7 +437,7 @@ namespace GalriTo.SecBase
         }
 
         /// <summary>
-        /// True when any Chrome password, credit card or telephone result has blnSelected set. A
+        /// True when any Chrome password, credit card or telephone result has bIsSelected set. A
         /// category missing from the dictionary, or an empty list, counts as nothing selected.
         /// </summary>
         internal bool IsGoogleChromeItemSelected()
@@ -450,7 +450,7 @@ namespace GalriTo.SecBase
                 if (this.dicGoogleChromeResult.ContainsKey(cEnumsAll.eBaseSubScanType.Passwords))
                 {
                     IsSelected = this.dicGoogleChromeResult[cEnumsAll.eBaseSubScanType.Passwords]
-                    .Cast<cPassword>().Count(i => i.blnSelected) > 0;
+                    .Cast<cPassword>().Count(i => i.bIsSelected) > 0;
 
                 }
 
@@ -461,14 +461,14 @@ namespace GalriTo.SecBase
                 if (!IsSelected && this.dicGoogleChromeResult.ContainsKey(cEnumsAll.eBaseSubScanType.CreditCard))
                 {
                     IsSelected = this.dicGoogleChromeResult[cEnumsAll.eBaseSubScanType.CreditCard]
-                    .Cast<cCreditCard>().Count(i => i.blnSelected) > 0;
+                    .Cast<cCreditCard>().Count(i => i.bIsSelected) > 0;
 
                 }
 
                 if (!IsSelected && this.dicGoogleChromeResult.ContainsKey(cEnumsAll.eBaseSubScanType.Telephone))
                 {
                     IsSelected = this.dicGoogleChromeResult[cEnumsAll.eBaseSubScanType.Telephone]
-                    .Cast<cTelephone>().Count(i => i.blnSelected) > 0;
+                    .Cast<cTelephone>().Count(i => i.bIsSelected) > 0;
 
                 }
             }

@@ -1,5 +1,5 @@
 using ICSharpCode.SharpZipLib.Zip;
-using static GalriTo.Base.cEnumsAll;
+using static GalriTo.cEnumsAll;
 using System;
 using System.Collections.Generic;
 using System.IO;
