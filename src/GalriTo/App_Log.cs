@@ -6,7 +6,6 @@ using System.Diagnostics;
 using System.Windows.Forms;
 using System.Text;
 
-using GalriTo.UIControllers.EDE;
 
 /// <summary>
 /// Writes log messages to a file whose default path comes from GlobalObjects.GetErrorLogPath().

@@ -217,6 +217,80 @@ namespace GalriTo
 
         public static int CURRENT_DB_VERSION = 0;
 
+        /// <summary>
+        /// Full registry key of the activation record: the hive name, then the company and product
+        /// names in Base64.
+        /// </summary>
+        public const string PriletiaMEDiaryRegKey = @"{0}\Software\{1}\{2}";
+
+        public static readonly string UserActivationRSubKey = Registry.CurrentUser.Name;
+
+        public static readonly string CommonActivationRSubKey = Registry.LocalMachine.Name;
+
+        /// <summary>
+        /// Name of the main window, as Application.OpenForms finds it.
+        /// </summary>
+        public const string FRM_MAIN_NAME = "frmOuterFrame";
+
+        /// <summary>
+        /// Tab id of the cleaning screen for frmOuterFrame.EnableDisableTabs.
+        /// </summary>
+        public const string TAB_INDX_CLEANER = "tabRemoveTrace";
+
+        public static bool blIspageloaded = false;
+
+        public static bool blIsOuterframeReadyfromJS = false;
+
+        public static bool bIsWmCopyData = false;
+
+        public static bool bIsNotifyIconClick = false;
+
+        public static string sArgsToolTip = string.Empty;
+
+        /// <summary>
+        /// Placeholders that language texts carry, replaced by StringLoader.GetString. Texts are
+        /// stored under upper-case codes, so the placeholders that are also codes are upper case.
+        /// </summary>
+        public const string DUMMY_PHONE = "[PHONE]";
+
+        public const string DUMMY_PRODUCT = "[PRODUCT]";
+
+        public const string DUMMY_BANK_URL = "[BANK_URL]";
+
+        public const string GUID_NUM = "[GUID_NUM]";
+
+        public const string DROP_BUTTON_NAME_TAG = "[DROP_BUTTON_NAME]";
+
+        public const string RELOAD_BUTTON_NAME_TAG = "[RELOAD_BUTTON_NAME]";
+
+        public const string TRANSFER_BUTTON_NAME_TAG = "[TRANSFER_BUTTON_NAME]";
+
+        public const string BALANCE_BUTTON_NAME_TAG = "[BALANCE_BUTTON_NAME]";
+
+        public const string PRINT_BUTTON_TAG = "[PRINT_BUTTON]";
+
+        /// <summary>
+        /// Column names of the language database's Languages table.
+        /// </summary>
+        public static class TranslationLanguage
+        {
+            public const string Code = "Code";
+
+            public const string Message = "Message";
+        }
+
+        /// <summary>
+        /// Display settings of the main window; null until a caller sets it.
+        /// </summary>
+        public static cAppConfig AppConfigSetting = null;
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public static bool UpdateAppConfig(cAppConfig oConfig)
+        {
+            AppConfigSetting = oConfig;
+            return SERIALIZE_DATA.SerializeObjToXML(oConfig, Path.Combine(GetUserAppData(), "AppConfig.xml"));
+        }
+
         [MethodImpl(MethodImplOptions.NoInlining)]
         static GlobalObjects()
         {

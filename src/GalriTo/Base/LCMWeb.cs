@@ -1,5 +1,4 @@
 using FenvoTo.ActService;
-using GalriTo.APClass;
 using GalriTo.Base;
 using System;
 using System.Drawing.Imaging;

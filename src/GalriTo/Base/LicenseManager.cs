@@ -150,7 +150,7 @@ namespace GalriTo.Base
         {
             try
             {
-                byte[] regBytes = GetCommonActivationRegValue<byte[]>(GlobalObjects.ActivationValueName, null);
+                byte[] regBytes = GetCommonActivationRegValue<byte[]>(Settings.RegistrySettings.REG_ACT_DATA, null);
                 if (regBytes != null)
                 {
                     try
@@ -176,7 +176,7 @@ namespace GalriTo.Base
                 }
                 else
                 {
-                    regBytes = GetUserActivationRegValue<byte[]>(GlobalObjects.ActivationValueName, null);
+                    regBytes = GetUserActivationRegValue<byte[]>(Settings.RegistrySettings.REG_ACT_DATA, null);
                     regDetails = GetRegDefaults();
                     SetActivationDetailsFromReg(regDetails);
                 }
@@ -208,7 +208,7 @@ namespace GalriTo.Base
                 if (oDetails != null)
                 {
                     byte[] regBytes = oDetails.ObjectToByteArray();
-                    SetCommonActivationRegValue(GlobalObjects.ActivationValueName, regBytes, RegistryValueKind.Binary);                    
+                    SetCommonActivationRegValue(Settings.RegistrySettings.REG_ACT_DATA, regBytes, RegistryValueKind.Binary);                    
                     SetDetailForUninstaller(oDetails);
                     this.regDetails = oDetails;
                     Success = true;
@@ -225,8 +225,8 @@ namespace GalriTo.Base
         {
             if (oDetails != null)
             {
-                GlobalObjects.SetCommonRegValue<int>(GlobalObjects.IsRegistered, oDetails.IsRegistered == true ? 1 : 0, RegistryValueKind.DWord);
-                GlobalObjects.SetCommonRegValue<int>(GlobalObjects.IsExprired, oDetails.IsExprired == true ? 1 : 0, RegistryValueKind.DWord);
+                GlobalObjects.SetCommonRegValue<int>(Settings.RegistrySettings.REG_ISREG, oDetails.IsRegistered == true ? 1 : 0, RegistryValueKind.DWord);
+                GlobalObjects.SetCommonRegValue<int>(Settings.RegistrySettings.REG_ISEXPIRED, oDetails.IsExprired == true ? 1 : 0, RegistryValueKind.DWord);
             }
         }
     }

@@ -1,6 +1,6 @@
 using System;
 using GalriTo.SecBase;
-using static GalriTo.Base.cEnumsAll;
+using static GalriTo.cEnumsAll;
 
 namespace GalriTo.Base
 {

@@ -1,4 +1,5 @@
 using System;
+using ZipFile = ICSharpCode.SharpZipLib.Zip.ZipFile;
 using System.IO;
 using System.IO.Compression;
 using System.Text;

@@ -520,7 +520,7 @@ namespace GalriTo.Helper
                 }
                 sFleName = NativeWin32Calls.GetShFolderPath(cEnumsAll.CSIDL.CSIDL_PROGRAM_FILES);
                 // On 64-bit the executable is looked for under the 32-bit Program Files folder.
-                if (NativeWin32Calls.GetPlatform() == NativeConstants.PlatformOs.x64)
+                if (NativeWin32Calls.GetPlatform() == cEnumsAll.Platform.x64)
                 {
                     sFleName = NativeWin32Calls.GetShFolderPath(cEnumsAll.CSIDL.CSIDL_PROGRAM_FILESX86);
                 }
@@ -533,6 +533,14 @@ namespace GalriTo.Helper
             }
             // Any exception while building the path or checking it gives false.
             return false;
+        }
+
+        /// <summary>
+        /// The whole content of a file.
+        /// </summary>
+        public byte[] FleReadAllByte(string sFle)
+        {
+            return File.ReadAllBytes(sFle);
         }
 
         public bool Is_Installed()

@@ -1,12 +1,8 @@
 using System;
 using System.Collections.Generic;
 using GalriTo.Base;
-using GalriTo.Objects;
 using Microsoft.Win32;
 using System.Windows.Forms;
-using GalriTo.Common;
-using GalriTo.IO;
-using GalriTo.FileOperation.Command;
 
 
 namespace GalriTo.Settings

@@ -189,6 +189,13 @@ namespace GalriTo.Settings
         public const string REG_X_DATETIME = "x-datetime";
         public const string REG_X_IPADDRESS = "x-ip";
         public const string REG_X_FETCH = "x-fetch";
+        public const string VAL_X_FETCH_DONE = "done";
+        public const string VAL_X_FETCH_DEFAULT = "default";
+        public const string REG_X_CCODE_VERSION = "x-ccodever";
+        public const string REG_X_CFORMAT = "x-cformat";
+        public const string REG_X_CFORMAT_TIME = "x-cformattime";
+        // The country code is appended to this name.
+        public const string REG_X_CFORMAT_PREFIX = "x-cformat_";
 
         // Seal Edit window
         public const string REG_HIDE_ALL_SEAL = "hideseal";

@@ -156,7 +156,7 @@ namespace GalriTo.Upgrader
             {
               oStreamWriter.Dispose();
               oStreamWriter = null;
-              MemoryManagement.Flush();
+              MemoryManagement.FlushMemory();
             }
             catch (Exception ex)
             {

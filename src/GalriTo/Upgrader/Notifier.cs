@@ -1,5 +1,4 @@
 using System;
-using GalriTo.Framework.Services;
 using Newtonsoft.Json;
 using Microsoft.Win32;
 using System.Xml.Serialization;

@@ -7,9 +7,6 @@ using System.Linq;
 using System.Data;
 using System.Diagnostics;
 using GalriTo.Base.BrowserBase;
-using GalriTo.Base.Interop;
-using APM_Engine.CommonClasses;
-using APM_Engine;
 using System.ServiceModel;
 
 namespace GalriTo.Upgrader
@@ -200,8 +197,8 @@ namespace GalriTo.Upgrader
                 }
 
                 List<cUpgrade> lsUpgrades = null;
-                if (!GlobalObjects.SERIALIZE_DATA.DeserializeObjectFromXML(out lsUpgrades, GlobalObjects.GetUpdateXMlPath()))
-                    return _eUpgradeResult = eUpgradeStats.Failed;
+                if (!GlobalObjects.SERIALIZE_DATA.DeserializeObjectFromXML(ref lsUpgrades, GlobalObjects.GetUpdateXMlPath()))
+                    return _eUpgradeResult = eUpgradeStats.UnknownError;
 
                 cUpgrade _oUpgrade = lsUpgrades.FirstOrDefault(x => (x.UpdateType == eUpgradeType.ApplicationUpdate ||
                     x.UpdateType == eUpgradeType.AppMandatoryUpdate || x.UpdateType == eUpgradeType.AppOpenInUrl));
@@ -214,7 +211,7 @@ namespace GalriTo.Upgrader
                     {
                         _oUpgrade.LocalSavePath = Path.Combine(GlobalObjects.GetUpdateSavePath(), _oUpgrade.Key);
                         LsUpdatesToDownload.Add(_oUpgrade);
-                        return _eUpgradeResult = eUpgradeStats.ApplicationUpdate;
+                        return _eUpgradeResult = eUpgradeStats.AppAvailable;
                     }
                 }
 
@@ -291,7 +288,7 @@ namespace GalriTo.Upgrader
                 {
                     try
                     {
-                        fileDownloader.DownloadResumableFile(oUpdate, bParseLink: true,verifyHash: verifyHash);
+                        fileDownloader.DownloadResumableFile(oUpdate, bRaiseEvents: true, bVerifyHash: verifyHash);
                     }
                     catch (Exception Ex)
                     {
@@ -337,10 +334,10 @@ namespace GalriTo.Upgrader
                             GlobalObjects.oHelper.RunPrc(x.UpgradeUrl, "");
                             bRes = true;
                             break;
-                        case eUpgradeType.DBUpdate:
+                        case eUpgradeType.DataBaseUpdate:
                             bRes = InstallDBUpdate(x);
                             break;
-                        case eUpgradeType.BannerOfferUpdate:
+                        case eUpgradeType.OfferNotification:
                             bRes = true;
                             break;
                         case eUpgradeType.IEExtensionUpdate:
@@ -432,7 +429,7 @@ namespace GalriTo.Upgrader
             try
             {
                 List<cUpgrade> lsUpgrades = null;
-                if (!GlobalObjects.SERIALIZE_DATA.DeserializeObjectFromXML(out lsUpgrades, GlobalObjects.GetUpdateXMlPath()))
+                if (!GlobalObjects.SERIALIZE_DATA.DeserializeObjectFromXML(ref lsUpgrades, GlobalObjects.GetUpdateXMlPath()))
                     return _sPhoneNo;
 
                 if (lsUpgrades != null)

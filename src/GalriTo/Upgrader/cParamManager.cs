@@ -4,8 +4,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Runtime.CompilerServices;
 using Microsoft.Win32;
-using GalriTo.Framework;
-using GalriTo.Framework.Services;
+using GalriTo.Settings;
 
 namespace GalriTo.Upgrader
 {
@@ -44,7 +43,7 @@ namespace GalriTo.Upgrader
                     if (sCountryCode == "xks")
                         sCountryCode = "us"; 
 
-                    GlobalObjects.SetCommonRegValue<string>(CLogConstants.S_REG_CLIENT_COUNTRY_CODE,
+                    GlobalObjects.SetCommonRegValue<string>(RegistrySettings.REG_X_CCODE,
                         sCountryCode, RegistryValueKind.String);
                     GlobalObjects.AppLogger.WriteLogVerbose(
                         "Country code obtained from online sourcce code {0} is valid",
@@ -66,24 +65,24 @@ namespace GalriTo.Upgrader
                 }
                 // The lookup key is the versioned format prefix plus the code, e.g. prefix + "gb".
                 // The stored format is copied even when empty.
-                string key = CLogConstants.S_REG_CLIENT_COUNTRY_FORMAT_WITH_VERSION +
+                string key = RegistrySettings.REG_X_CFORMAT_PREFIX +
                              sCountryCode;
                 string sCountryFormat = GlobalObjects.GetCommonRegValue<string>(key, "");
-                GlobalObjects.SetCommonRegValue<string>(CLogConstants.S_REG_CLIENT_COUNTRY_FORMAT_VERSION,
+                GlobalObjects.SetCommonRegValue<string>(RegistrySettings.REG_X_CFORMAT,
                     sCountryFormat, RegistryValueKind.String);
 
                 // With no stored format for this code, the code-version value is cleared and its
                 // time reset to 0.
                 if (!string.IsNullOrEmpty(sCountryFormat))
                 {
-                    GlobalObjects.SetCommonRegValue<string>(CLogConstants.S_REG_CLIENT_COUNTRY_CODE_VERSION,
+                    GlobalObjects.SetCommonRegValue<string>(RegistrySettings.REG_X_CCODE_VERSION,
                         sCountryCode, RegistryValueKind.String);
                 }
                 else
                 {
-                    GlobalObjects.SetCommonRegValue<string>(CLogConstants.S_REG_CLIENT_COUNTRY_CODE_VERSION, "",
+                    GlobalObjects.SetCommonRegValue<string>(RegistrySettings.REG_X_CCODE_VERSION, "",
                         RegistryValueKind.String);
-                    GlobalObjects.SetCommonRegValue<int>(CLogConstants.S_REG_CLIENT_COUNTRY_FORMAT_VERSION_TIME, 0,
+                    GlobalObjects.SetCommonRegValue<int>(RegistrySettings.REG_X_CFORMAT_TIME, 0,
                         RegistryValueKind.DWord);
                 }
             }
@@ -127,7 +126,7 @@ namespace GalriTo.Upgrader
                         {
                             GlobalObjects.AppLogger.WriteLogVerbose("Error downloading param from server :" + sUrl);
                             // The finally block still runs on this return. It stores the IP with
-                            // an empty timestamp and marks the run with S_VAL_DONE.
+                            // an empty timestamp and marks the run with VAL_X_FETCH_DONE.
                             return;
                         }
                         // The response is saved to disk first because cIniReader parses a file,
@@ -159,93 +158,93 @@ namespace GalriTo.Upgrader
                         // Each flag counts only when its registry value is exactly 1; a missing
                         // value reads as 0.
                         bool bUpdateCampaign = GlobalObjects.GetCommonRegValue<int>(
-                            CLogConstants.S_REG_SAVE_FO_CAMPAIGN, 0) == 1;
-                        bool bUpdateSource = GlobalObjects.GetCommonRegValue<int>(CLogConstants.S_REG_SAVE_FO_SOURCE,
+                            RegistrySettings.REG_RUNCAM, 0) == 1;
+                        bool bUpdateSource = GlobalObjects.GetCommonRegValue<int>(RegistrySettings.REG_RUNSOURCE,
                             0) == 1;
-                        bool bUpdatePixel = GlobalObjects.GetCommonRegValue<int>(CLogConstants.S_REG_SAVE_FO_PIXEL,
+                        bool bUpdatePixel = GlobalObjects.GetCommonRegValue<int>(RegistrySettings.REG_RUNPIXEL,
                             0) == 1;
 
                         oParams = new cParams()
                         {
-                            Source = dicCombinedValue.GetValueOrDefault(CLogConstants.S_REG_UTM_SOURCE, ""),
-                            Campaign = dicCombinedValue.GetValueOrDefault(CLogConstants.S_REG_UTM_CAMPAIGN, ""),
-                            Publisher = dicCombinedValue.GetValueOrDefault(CLogConstants.S_REG_UTM_PUBLISHER, ""),
-                            Medium = dicCombinedValue.GetValueOrDefault(CLogConstants.S_REG_UTM_MEDIUM, ""),
-                            X_at = dicCombinedValue.GetValueOrDefault(CLogConstants.S_REG_VAR_X_AT, ""),
-                            X_context = dicCombinedValue.GetValueOrDefault(CLogConstants.S_REG_VAR_X_CONTEXT, ""),
-                            X_Plt = dicCombinedValue.GetValueOrDefault(CLogConstants.S_REG_VAR_X_PLT, ""),
-                            X_Var1 = dicCombinedValue.GetValueOrDefault(CLogConstants.S_REG_VAR_X_VAR1, ""),
-                            Pixel = dicCombinedValue.GetValueOrDefault(CLogConstants.S_REG_UTM_PIXEL, ""),
+                            Source = dicCombinedValue.GetValueOrDefault(RegistrySettings.REG_UTMSOURCE, ""),
+                            Campaign = dicCombinedValue.GetValueOrDefault(RegistrySettings.REG_UTMCAM, ""),
+                            Publisher = dicCombinedValue.GetValueOrDefault(RegistrySettings.REG_UTMPUBLISHER, ""),
+                            Medium = dicCombinedValue.GetValueOrDefault(RegistrySettings.REG_UTMMEDIUM, ""),
+                            X_at = dicCombinedValue.GetValueOrDefault(RegistrySettings.REG_UTMXAT, ""),
+                            X_context = dicCombinedValue.GetValueOrDefault(RegistrySettings.REG_UTMXCONTEXT, ""),
+                            X_Plt = dicCombinedValue.GetValueOrDefault(RegistrySettings.REG_UTMXPLT, ""),
+                            X_Var1 = dicCombinedValue.GetValueOrDefault(RegistrySettings.REG_UTMXVAR1, ""),
+                            Pixel = dicCombinedValue.GetValueOrDefault(RegistrySettings.REG_PIXEL, ""),
                         };
 
                         //If param should be updated from JSON from server, do it here
                         if (!string.IsNullOrEmpty(oParams.Campaign) && bUpdateCampaign)
                         {
-                            GlobalObjects.SetCommonRegValue<string>(CLogConstants.S_REG_UTM_CAMPAIGN, oParams.Campaign,
+                            GlobalObjects.SetCommonRegValue<string>(RegistrySettings.REG_UTMCAM, oParams.Campaign,
                                 RegistryValueKind.String);
                         }
 
                         if (!string.IsNullOrEmpty(oParams.Source) && bUpdateSource)
                         {
-                            GlobalObjects.SetCommonRegValue<string>(CLogConstants.S_REG_UTM_SOURCE, oParams.Source,
+                            GlobalObjects.SetCommonRegValue<string>(RegistrySettings.REG_UTMSOURCE, oParams.Source,
                                 RegistryValueKind.String);
                         }
 
                         if (!string.IsNullOrEmpty(oParams.Pixel) && bUpdatePixel)
                         {
-                            GlobalObjects.SetCommonRegValue<string>(CLogConstants.S_REG_UTM_PIXEL, oParams.Pixel,
+                            GlobalObjects.SetCommonRegValue<string>(RegistrySettings.REG_PIXEL, oParams.Pixel,
                                 RegistryValueKind.String);
                         }
                         // Medium, publisher and the X_ values are always written, even when empty,
                         // replacing earlier values.
-                        GlobalObjects.SetCommonRegValue<string>(CLogConstants.S_REG_UTM_MEDIUM, oParams.Medium,
+                        GlobalObjects.SetCommonRegValue<string>(RegistrySettings.REG_UTMMEDIUM, oParams.Medium,
                             RegistryValueKind.String);
-                        GlobalObjects.SetCommonRegValue<string>(CLogConstants.S_REG_UTM_PUBLISHER, oParams.Publisher,
+                        GlobalObjects.SetCommonRegValue<string>(RegistrySettings.REG_UTMPUBLISHER, oParams.Publisher,
                             RegistryValueKind.String);
-                        GlobalObjects.SetCommonRegValue<string>(CLogConstants.S_REG_VAR_X_AT, oParams.X_at,
+                        GlobalObjects.SetCommonRegValue<string>(RegistrySettings.REG_UTMXAT, oParams.X_at,
                             RegistryValueKind.String);
-                        GlobalObjects.SetCommonRegValue<string>(CLogConstants.S_REG_VAR_X_CONTEXT, oParams.X_context,
+                        GlobalObjects.SetCommonRegValue<string>(RegistrySettings.REG_UTMXCONTEXT, oParams.X_context,
                             RegistryValueKind.String);
-                        GlobalObjects.SetCommonRegValue<string>(CLogConstants.S_REG_VAR_X_PLT, oParams.X_Plt,
+                        GlobalObjects.SetCommonRegValue<string>(RegistrySettings.REG_UTMXPLT, oParams.X_Plt,
                             RegistryValueKind.String);
-                        GlobalObjects.SetCommonRegValue<string>(CLogConstants.S_REG_VAR_X_VAR1, oParams.X_Var1,
+                        GlobalObjects.SetCommonRegValue<string>(RegistrySettings.REG_UTMXVAR1, oParams.X_Var1,
                             RegistryValueKind.String);
 
                         // The same rules apply to the user registry, so both hives end up with the
                         // same values.
                         if (!string.IsNullOrEmpty(oParams.Campaign) && bUpdateCampaign)
                         {
-                            GlobalObjects.SetUserRegValue<string>(CLogConstants.S_REG_UTM_CAMPAIGN, oParams.Campaign,
+                            GlobalObjects.SetUserRegValue<string>(RegistrySettings.REG_UTMCAM, oParams.Campaign,
                                 RegistryValueKind.String);
                         }
 
                         if (!string.IsNullOrEmpty(oParams.Source) && bUpdateSource)
                         {
-                            GlobalObjects.SetUserRegValue<string>(CLogConstants.S_REG_UTM_SOURCE, oParams.Source,
+                            GlobalObjects.SetUserRegValue<string>(RegistrySettings.REG_UTMSOURCE, oParams.Source,
                                 RegistryValueKind.String);
                         }
 
                         if (!string.IsNullOrEmpty(oParams.Pixel) && bUpdatePixel)
                         {
-                            GlobalObjects.SetUserRegValue<string>(CLogConstants.S_REG_UTM_PIXEL, oParams.Pixel,
+                            GlobalObjects.SetUserRegValue<string>(RegistrySettings.REG_PIXEL, oParams.Pixel,
                                 RegistryValueKind.String);
                         }
 
-                        GlobalObjects.SetUserRegValue<string>(CLogConstants.S_REG_UTM_MEDIUM, oParams.Medium,
+                        GlobalObjects.SetUserRegValue<string>(RegistrySettings.REG_UTMMEDIUM, oParams.Medium,
                             RegistryValueKind.String);
-                        GlobalObjects.SetUserRegValue<string>(CLogConstants.S_REG_UTM_PUBLISHER, oParams.Publisher,
+                        GlobalObjects.SetUserRegValue<string>(RegistrySettings.REG_UTMPUBLISHER, oParams.Publisher,
                             RegistryValueKind.String);
-                        GlobalObjects.SetUserRegValue<string>(CLogConstants.S_REG_VAR_X_AT, oParams.X_at,
+                        GlobalObjects.SetUserRegValue<string>(RegistrySettings.REG_UTMXAT, oParams.X_at,
                             RegistryValueKind.String);
-                        GlobalObjects.SetUserRegValue<string>(CLogConstants.S_REG_VAR_X_CONTEXT, oParams.X_context,
+                        GlobalObjects.SetUserRegValue<string>(RegistrySettings.REG_UTMXCONTEXT, oParams.X_context,
                             RegistryValueKind.String);
-                        GlobalObjects.SetUserRegValue<string>(CLogConstants.S_REG_VAR_X_PLT, oParams.X_Plt,
+                        GlobalObjects.SetUserRegValue<string>(RegistrySettings.REG_UTMXPLT, oParams.X_Plt,
                             RegistryValueKind.String);
-                        GlobalObjects.SetUserRegValue<string>(CLogConstants.S_REG_VAR_X_VAR1, oParams.X_Var1,
+                        GlobalObjects.SetUserRegValue<string>(RegistrySettings.REG_UTMXVAR1, oParams.X_Var1,
                             RegistryValueKind.String);
 
                         // Set only after every value is stored. The finally block then writes
-                        // S_VAL_DEFAULT, and S_VAL_DONE on any other path.
+                        // VAL_X_FETCH_DEFAULT, and VAL_X_FETCH_DONE on any other path.
                         bDefaultUsed = true;
                     }
 
@@ -272,20 +271,20 @@ namespace GalriTo.Upgrader
                 // Own try so a registry failure here cannot escape the finally block.
                 try
                 {
-                    GlobalObjects.SetCommonRegValue<string>(CLogConstants.S_REG_CLIENT_IP_ADDRESS, sIPAddress,
+                    GlobalObjects.SetCommonRegValue<string>(RegistrySettings.REG_X_IPADDRESS, sIPAddress,
                         RegistryValueKind.String);
-                    GlobalObjects.SetCommonRegValue<string>(CLogConstants.S_REG_TIME_ZONE_VERSION, sCurrentDataTime,
+                    GlobalObjects.SetCommonRegValue<string>(RegistrySettings.REG_X_DATETIME, sCurrentDataTime,
                         RegistryValueKind.String);
-                    GlobalObjects.SetCommonRegValue<string>(CLogConstants.S_REG_USED_DEFAULT_UTM_PARAMS,
-                        ((bDefaultUsed == false) ? CLogConstants.S_VAL_DONE : CLogConstants.S_VAL_DEFAULT),
+                    GlobalObjects.SetCommonRegValue<string>(RegistrySettings.REG_X_FETCH,
+                        ((bDefaultUsed == false) ? RegistrySettings.VAL_X_FETCH_DONE : RegistrySettings.VAL_X_FETCH_DEFAULT),
                         RegistryValueKind.String);
                     //saving to used
-                    GlobalObjects.SetUserRegValue<string>(CLogConstants.S_REG_CLIENT_IP_ADDRESS, sIPAddress,
+                    GlobalObjects.SetUserRegValue<string>(RegistrySettings.REG_X_IPADDRESS, sIPAddress,
                         RegistryValueKind.String);
-                    GlobalObjects.SetUserRegValue<string>(CLogConstants.S_REG_TIME_ZONE_VERSION, sCurrentDataTime,
+                    GlobalObjects.SetUserRegValue<string>(RegistrySettings.REG_X_DATETIME, sCurrentDataTime,
                         RegistryValueKind.String);
-                    GlobalObjects.SetUserRegValue<string>(CLogConstants.S_REG_USED_DEFAULT_UTM_PARAMS,
-                        ((bDefaultUsed == false) ? CLogConstants.S_VAL_DONE : CLogConstants.S_VAL_DEFAULT),
+                    GlobalObjects.SetUserRegValue<string>(RegistrySettings.REG_X_FETCH,
+                        ((bDefaultUsed == false) ? RegistrySettings.VAL_X_FETCH_DONE : RegistrySettings.VAL_X_FETCH_DEFAULT),
                         RegistryValueKind.String);
                 }
                 catch (Exception ex)
