@@ -43,7 +43,7 @@ namespace GalriTo.ServiceHelper
             IList<JsonProperty> properties = base.CreateProperties(type, memberSerialization);
             if (type.IsGenericType && type.GetGenericTypeDefinition() == typeof(RootObject<>))
             {
-                JsonProperty dataProperty = properties.First(p => p.UnderlyingName == "Items");
+                JsonProperty dataProperty = properties.First(p => p.UnderlyingName == "Data");
                 dataProperty.PropertyName = rootName;
             }
             return properties;
@@ -64,9 +64,9 @@ namespace GalriTo.ServiceHelper
         protected override JsonProperty CreateProperty(System.Reflection.MemberInfo member, MemberSerialization memberSerialization)
         {
             JsonProperty property = base.CreateProperty(member, memberSerialization);
-            if (property.PropertyName == "Items")
+            if (property.PropertyName == "Data")
             {
-                property.ShouldSerialize = instanceOfProblematic => false; //don't send empty items wrapper//
+                property.ShouldSerialize = instanceOfProblematic => false; //don't send empty data wrapper//
                 property.PropertyName = rootName;
             }
             return property;
