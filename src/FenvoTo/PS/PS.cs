@@ -151,8 +151,8 @@ namespace FenvoTo.PS
                 // This dialog closes before the main window switches screens and closes other
                 // windows.
                 this.Htmf_CloseDlg();
-                Program.oMainfrmRef.CloseOtherWindows("", (Control)null);
-                Program.oMainfrmRef.Htmf_ChangeScreens(new int?(2), new int?(2), false, false);
+                Program.oMainfrmRef.CloseOtherWindows("", null);
+                Program.oMainfrmRef.Htmf_ChangeScreens(2, 2, false, false);
                 Program.oMainfrmRef.ShowMainWindow();
                 // While a scan runs, the main window is shown on the switched screen, but the
                 // result screen is not opened.

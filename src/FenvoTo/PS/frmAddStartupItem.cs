@@ -1,5 +1,4 @@
 using GalriTo;
-using GalriTo.Includes;
 using GalriTo.Settings;
 using FenvoTo.UC;
 using FenvoTo.UIClass;

@@ -7,7 +7,6 @@ using System.Text;
 using System.Runtime.CompilerServices;
 
 using GalriTo;
-using PCSUtils.Log;
 namespace FenvoTo.PS
 {
     /// <summary>

@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Text;
 using System.Windows.Forms;
-using FenvoTo.GalriTo;
+using GalriTo;
 using FenvoTo.APMCore.Utility;
 using System.Security.Permissions;
 using System.Runtime.InteropServices;
@@ -51,7 +51,7 @@ namespace FenvoTo.PS
             // The region is built from Width and Height, so it must come after InitializeComponent
             // sets the size. With 650 x 455 it clips the window to a rectangle with corners
             // rounded by a 7 x 7 ellipse.
-            this.Region = System.Drawing.Region.FromHrgn(FenvoTo.GalriTo.Helper.NativeWin32Calls.CreateRoundRectRgn(0, 0, this.Width, this.Height, 7, 7));
+            this.Region = System.Drawing.Region.FromHrgn(GalriTo.Helper.NativeWin32Calls.CreateRoundRectRgn(0, 0, this.Width, this.Height, 7, 7));
             InitControl();
             // When false, a finished worker is treated as sign-up. Htmf_SignIn and
             // Htmf_CreateMyAccount set it before each request.
@@ -74,7 +74,7 @@ namespace FenvoTo.PS
             }
             catch (Exception ex)
             {
-                FenvoTo.GalriTo.GlobalObjects.AppLogger.LogException((String)"Error occurred @InitControl :", ex);
+                GalriTo.GlobalObjects.AppLogger.LogException((String)"Error occurred @InitControl :", ex);
             }
         }
 
@@ -98,7 +98,7 @@ namespace FenvoTo.PS
             }
             catch (Exception ex)
             {
-                FenvoTo.GalriTo.GlobalObjects.AppLogger.LogException((String)"Error occurred @webSignInUp_DocumentCompleted :", ex);
+                GalriTo.GlobalObjects.AppLogger.LogException((String)"Error occurred @webSignInUp_DocumentCompleted :", ex);
             }
         }
        
@@ -127,7 +127,7 @@ namespace FenvoTo.PS
             }
             catch (Exception ex)
             {
-                FenvoTo.GalriTo.GlobalObjects.AppLogger.LogException((String)"Error occurred @GetToolTiplocalizedStrings :", ex);
+                GalriTo.GlobalObjects.AppLogger.LogException((String)"Error occurred @GetToolTiplocalizedStrings :", ex);
             }
             return lstLocalizedStrings.ToArray();
         }
@@ -167,7 +167,7 @@ namespace FenvoTo.PS
             }
             catch (Exception ex)
             {
-                FenvoTo.GalriTo.GlobalObjects.AppLogger.LogException((String)"Error occurred @GetlocalizedStrings :", ex);
+                GalriTo.GlobalObjects.AppLogger.LogException((String)"Error occurred @GetlocalizedStrings :", ex);
             }
             return lstLocalizedStrings.ToArray();
         }
@@ -211,7 +211,7 @@ namespace FenvoTo.PS
             }
             catch (Exception ex)
             {
-                FenvoTo.GalriTo.GlobalObjects.AppLogger.LogException((String)"Error occurred @SetScreenAccordingToStatus :", ex);
+                GalriTo.GlobalObjects.AppLogger.LogException((String)"Error occurred @SetScreenAccordingToStatus :", ex);
             }
         }
 
@@ -226,7 +226,7 @@ namespace FenvoTo.PS
             }
             catch (Exception ex)
             {
-                FenvoTo.GalriTo.GlobalObjects.AppLogger.LogException((String)"Error occurred @Htmf_Close :", ex);
+                GalriTo.GlobalObjects.AppLogger.LogException((String)"Error occurred @Htmf_Close :", ex);
             }
         }
 
@@ -238,7 +238,7 @@ namespace FenvoTo.PS
             }
             catch (Exception ex)
             {
-                FenvoTo.GalriTo.GlobalObjects.AppLogger.LogException((String)"Error occurred @Htmf_ForgotPassword :", ex);
+                GalriTo.GlobalObjects.AppLogger.LogException((String)"Error occurred @Htmf_ForgotPassword :", ex);
             }
         }
 
@@ -272,7 +272,7 @@ namespace FenvoTo.PS
                     {
                         webSignInUp.UIThread(delegate { webSignInUp.Document.InvokeScript("ShowMessage", new object[] { GalriTo.StringLoader.GetString(GalriTo.StringKeys.sYouMustChooseAPassword) }); });
                     }
-                    else if (FenvoTo.GalriTo.Helper.NativeWin32Calls.IsConnectionAvailable())
+                    else if (GalriTo.Helper.NativeWin32Calls.IsConnectionAvailable())
                     {
                         // bIsSignIn must be set before RunWorkerAsync. DoWork reads it to pick the
                         // service call, and RunWorkerCompleted reads it to pick which page
@@ -291,7 +291,7 @@ namespace FenvoTo.PS
             }
             catch (Exception ex)
             {
-                FenvoTo.GalriTo.GlobalObjects.AppLogger.LogException((String)"Error occurred @Htmf_SignIn :", ex);
+                GalriTo.GlobalObjects.AppLogger.LogException((String)"Error occurred @Htmf_SignIn :", ex);
             }
         }
 
@@ -355,7 +355,7 @@ namespace FenvoTo.PS
                         }
                         catch (Exception ex)
                         {
-                            FenvoTo.GalriTo.GlobalObjects.AppLogger.LogException((String)"Error occurred @Htmf_CheckPasswordStrength :", ex);
+                            GalriTo.GlobalObjects.AppLogger.LogException((String)"Error occurred @Htmf_CheckPasswordStrength :", ex);
                             // After this message, the method still goes on to the password check.
                             webSignInUp.UIThread(delegate { webSignInUp.Document.InvokeScript("SignUpFailed", new object[] { "Please enter a valid name." }); });
                         }
@@ -379,7 +379,7 @@ namespace FenvoTo.PS
             }
             catch (Exception ex)
             {
-                FenvoTo.GalriTo.GlobalObjects.AppLogger.LogException((String)"Error occurred @Htmf_CheckPasswordStrength :", ex);
+                GalriTo.GlobalObjects.AppLogger.LogException((String)"Error occurred @Htmf_CheckPasswordStrength :", ex);
             }
         }
         /// <summary>
@@ -409,7 +409,7 @@ namespace FenvoTo.PS
                     {
                         webSignInUp.UIThread(delegate { webSignInUp.Document.InvokeScript("SignUpFailed", new object[] { GalriTo.StringLoader.GetString(GalriTo.StringKeys.sYouMustAcceptTheTerms) }); });
                     }
-                    else if (FenvoTo.GalriTo.Helper.NativeWin32Calls.IsConnectionAvailable())
+                    else if (GalriTo.Helper.NativeWin32Calls.IsConnectionAvailable())
                     {
                         bIsSignIn = false;
                         // false shows the busy state of the sign-up form. RunWorkerCompleted
@@ -425,7 +425,7 @@ namespace FenvoTo.PS
             }
             catch (Exception ex)
             {
-                FenvoTo.GalriTo.GlobalObjects.AppLogger.LogException((String)"Error occurred @Htmf_CreateMyAccount :", ex);
+                GalriTo.GlobalObjects.AppLogger.LogException((String)"Error occurred @Htmf_CreateMyAccount :", ex);
             }
         }
         
@@ -458,7 +458,7 @@ namespace FenvoTo.PS
             catch (Exception ex)
             {
                 bIsUpdated = false;
-                FenvoTo.GalriTo.GlobalObjects.AppLogger.LogException((String)"Error occurred @UpdateLicenseDetails :", ex);
+                GalriTo.GlobalObjects.AppLogger.LogException((String)"Error occurred @UpdateLicenseDetails :", ex);
             }
             return bIsUpdated;
         }
@@ -471,7 +471,7 @@ namespace FenvoTo.PS
             }
             catch (Exception ex)
             {
-                FenvoTo.GalriTo.GlobalObjects.AppLogger.LogException((String)"Error occurred @Htmf_LicenseAgreement :", ex);
+                GalriTo.GlobalObjects.AppLogger.LogException((String)"Error occurred @Htmf_LicenseAgreement :", ex);
             }
         }
 
@@ -483,7 +483,7 @@ namespace FenvoTo.PS
             }
             catch (Exception ex)
             {
-                FenvoTo.GalriTo.GlobalObjects.AppLogger.LogException((String)"Error occurred @Htmf_PrivacyPolicy :", ex);
+                GalriTo.GlobalObjects.AppLogger.LogException((String)"Error occurred @Htmf_PrivacyPolicy :", ex);
             }
         }
         
@@ -501,7 +501,7 @@ namespace FenvoTo.PS
             }
             catch (Exception ex)
             {
-                FenvoTo.GalriTo.GlobalObjects.AppLogger.LogException((String)"Error occurred @CloseWindow :", ex);
+                GalriTo.GlobalObjects.AppLogger.LogException((String)"Error occurred @CloseWindow :", ex);
             }
         }
 
@@ -562,7 +562,7 @@ namespace FenvoTo.PS
             }
             catch (Exception ex)
             {
-                FenvoTo.GalriTo.GlobalObjects.AppLogger.LogException((String)"Error occurred @webSignInUp_PreviewKeyDown :", ex);
+                GalriTo.GlobalObjects.AppLogger.LogException((String)"Error occurred @webSignInUp_PreviewKeyDown :", ex);
             }
         }        
 
@@ -590,7 +590,7 @@ namespace FenvoTo.PS
             }
             catch (Exception ex)
             {
-                FenvoTo.GalriTo.GlobalObjects.AppLogger.LogException((String)"Error occurred @bgCredential_DoWork :", ex);
+                GalriTo.GlobalObjects.AppLogger.LogException((String)"Error occurred @bgCredential_DoWork :", ex);
             }
         }
 
@@ -604,7 +604,7 @@ namespace FenvoTo.PS
             GalriTo.ServiceHelper.cProfile oProfile = null;
             try
             {
-                oProfile = (FenvoTo.GalriTo.ServiceHelper.cProfile)e.Result;
+                oProfile = (GalriTo.ServiceHelper.cProfile)e.Result;
                 // A positive nServiceMethodeCode selects a localized response text. Its key is
                 // built by inserting the code into the StringKeys.ResponseMsg template. Zero or
                 // less falls back to the server-offline text.
@@ -636,7 +636,7 @@ namespace FenvoTo.PS
                             // The server's sErrorMessage is the format argument of the
                             // trial-expired text. Whether a support phone number is shown picks
                             // between the two templates.
-                            MessageBox.Show(this, string.Format(GalriTo.StringLoader.GetString(FenvoTo.GalriTo.GlobalObjects.GetPhoneDisplayStatus() ? GalriTo.StringKeys.sTrialExpiredMessageWithSupportCode : GalriTo.StringKeys.sTrialExpiredMessageWithNoSupport), oProfile.sErrorMessage), GalriTo.GlobalObjects.GetProductNameDesc(), MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+                            MessageBox.Show(this, string.Format(GalriTo.StringLoader.GetString(GalriTo.GlobalObjects.GetPhoneDisplayStatus() ? GalriTo.StringKeys.sTrialExpiredMessageWithSupportCode : GalriTo.StringKeys.sTrialExpiredMessageWithNoSupport), oProfile.sErrorMessage), GalriTo.GlobalObjects.GetProductNameDesc(), MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
                         });                        
                     }
                     else
@@ -663,7 +663,7 @@ namespace FenvoTo.PS
                     {
                         this.UIThread(() =>
                         {
-                            MessageBox.Show(this, string.Format(GalriTo.StringLoader.GetString(FenvoTo.GalriTo.GlobalObjects.GetPhoneDisplayStatus() ? GalriTo.StringKeys.sSignUpTrialExpiredMessageWithSupportCode : GalriTo.StringKeys.sSignUpTrialExpiredMessageWithNoSupport), oProfile.sErrorMessage), GalriTo.GlobalObjects.GetProductNameDesc(), MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+                            MessageBox.Show(this, string.Format(GalriTo.StringLoader.GetString(GalriTo.GlobalObjects.GetPhoneDisplayStatus() ? GalriTo.StringKeys.sSignUpTrialExpiredMessageWithSupportCode : GalriTo.StringKeys.sSignUpTrialExpiredMessageWithNoSupport), oProfile.sErrorMessage), GalriTo.GlobalObjects.GetProductNameDesc(), MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
                         });
                     }
                     else
@@ -674,7 +674,7 @@ namespace FenvoTo.PS
             }
             catch (Exception ex)
             {
-                FenvoTo.GalriTo.GlobalObjects.AppLogger.LogException((String)"Error occurred @bgCredential_RunWorkerCompleted :", ex);
+                GalriTo.GlobalObjects.AppLogger.LogException((String)"Error occurred @bgCredential_RunWorkerCompleted :", ex);
             }
             finally
             {
@@ -702,7 +702,7 @@ namespace FenvoTo.PS
         {
             try
             {
-                if (FenvoTo.GalriTo.Helper.NativeWin32Calls.IsConnectionAvailable())
+                if (GalriTo.Helper.NativeWin32Calls.IsConnectionAvailable())
                 {
                     if (!GalriTo.GlobalObjects.EmailIsValid(sEmail))
                     {
@@ -754,7 +754,7 @@ namespace FenvoTo.PS
             }
             catch (Exception ex)
             {
-                FenvoTo.GalriTo.GlobalObjects.AppLogger.LogException((String)"Error occurred @SignIn :", ex);
+                GalriTo.GlobalObjects.AppLogger.LogException((String)"Error occurred @SignIn :", ex);
             }
             finally
             {
@@ -771,7 +771,7 @@ namespace FenvoTo.PS
         {
             try
             {
-                if (FenvoTo.GalriTo.Helper.NativeWin32Calls.IsConnectionAvailable())
+                if (GalriTo.Helper.NativeWin32Calls.IsConnectionAvailable())
                 {
                     if (string.IsNullOrEmpty(sConfirmPw) || sConfirmPw == GalriTo.StringLoader.GetString(GalriTo.StringKeys.sConfirmPassword))
                     {
@@ -822,7 +822,7 @@ namespace FenvoTo.PS
             }
             catch (Exception ex)
             {
-                FenvoTo.GalriTo.GlobalObjects.AppLogger.LogException((String)"Error occurred @SignUp :", ex);
+                GalriTo.GlobalObjects.AppLogger.LogException((String)"Error occurred @SignUp :", ex);
             }
             finally
             {
@@ -849,7 +849,7 @@ namespace FenvoTo.PS
             }
             catch (Exception ex)
             {
-                FenvoTo.GalriTo.GlobalObjects.AppLogger.LogException((String)"Error occurred @AsyncSignIn :", ex);
+                GalriTo.GlobalObjects.AppLogger.LogException((String)"Error occurred @AsyncSignIn :", ex);
                 return oProfile;
             }
             finally
@@ -875,7 +875,7 @@ namespace FenvoTo.PS
             }
             catch (Exception ex)
             {
-                FenvoTo.GalriTo.GlobalObjects.AppLogger.LogException((String)"Error occurred @AsyncSignUp :", ex);
+                GalriTo.GlobalObjects.AppLogger.LogException((String)"Error occurred @AsyncSignUp :", ex);
                 return oProfile;
             }
             finally

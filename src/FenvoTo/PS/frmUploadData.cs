@@ -4,7 +4,6 @@ using System.Windows.Forms;
 using GalriTo;
 using FenvoTo.Properties;
 using FenvoTo.UIClass;
-using taldeLio;
 using System.Security.Permissions;
 using System.Runtime.InteropServices;
 using GalriTo.Helper;
@@ -13,8 +12,6 @@ using System.Drawing.Printing;
 using System.Text;
 using System.Threading;
 using System.Data;
-using Microsoft.Office.Interop.Excel;
-using GalriTo.DTO;
 using System.Data.SQLite;
 using System.Runtime.CompilerServices;
 
