@@ -144,6 +144,12 @@ namespace GalriTo
 
         }
 
+        // Gets the string whose key is the given GUI string number
+        public static string GetString(int nKey)
+        {
+            return GetString(cLangTrans.TranslateGUIString(nKey));
+        }
+
         // Gets the string associated with the given key
         public static string GetString(String Key)
         {
