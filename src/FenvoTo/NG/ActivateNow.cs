@@ -6,14 +6,10 @@ using GalriTo;
 using GalriTo.Base;
 using GalriTo.Helper;
 using GalriTo.ServiceHelper;
-using GalriTo.Update;
 using FenvoTo.ActService;
 using FenvoTo.APMCore.Utility;
 using FenvoTo.APMService;
 using FenvoTo.UIClass;
-using FenvoTo.UIClass.DataAccess;
-using FenvoTo.UIClass.Utility;
-using ReportUI.APMCore;
 
 namespace FenvoTo.NG
 {

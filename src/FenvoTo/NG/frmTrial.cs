@@ -244,7 +244,7 @@ namespace FenvoTo.NG
 				{
 					// Any result whose secScanType is not None returns 3 at once, skipping the
 					// category counts.
-					if (Program.oMainfrmRef.MAINSCANNER.Data.Count((ScanResult x) => x.secScanType != SecBase.eSecScanType.None) > 0)
+					if (Program.oMainfrmRef.MAINSCANNER.Data.Count((ScanResult x) => x.secScanType != GalriTo.SecBase.eSecScanType.None) > 0)
 					{
 						return 3;
 					}

@@ -153,7 +153,7 @@ namespace FenvoTo.NG
 				{
 					// Any result tied to a security scan type sets the top level, 3, without
 					// counting categories.
-					if (Program.oMainfrmRef.MAINSCANNER.Data.Count((ScanResult x) => x.secScanType != SecBase.eSecScanType.None) > 0)
+					if (Program.oMainfrmRef.MAINSCANNER.Data.Count((ScanResult x) => x.secScanType != GalriTo.SecBase.eSecScanType.None) > 0)
 					{
 						iThreat = 3;
 					}

@@ -4,12 +4,10 @@ using System.Collections.Generic;
 using System.Windows.Forms;
 using System.IO;
 using GalriTo.Utility;
-using GalriTo.Apm60;
 using GalriTo;
 using FenvoTo.UIClass;
 using System.Security.Permissions;
 using Microsoft.Win32;
-using GalriTo.All.TransferObject;
 #endregion
 
 namespace FenvoTo.NG
@@ -73,7 +71,7 @@ namespace FenvoTo.NG
                 VerifyImagesAndShow();
                 // Written on every page load, so merely showing the tutorial records it as run,
                 // however it is later closed.
-                GlobalObjects.SetCommonRegValue(Constants.Constants.ApplicationRegKey, 1, RegistryValueKind.DWord);
+                GlobalObjects.SetCommonRegValue(Constants.GetString(44714), 1, RegistryValueKind.DWord);
                 browser.Document.InvokeScript("HideOrShowSootControl", new object[] { GlobalObjects.bIsHideAllSeal });
             }
             catch (Exception ex)
@@ -200,7 +198,7 @@ namespace FenvoTo.NG
                 {
                     bStartScan = true;
                     /* Call the UI set Tut set, whether to show first time execution*/
-                    GlobalObjects.SetCommonRegValue(Constants.Constants.ApplicationRegKey, 1, RegistryValueKind.DWord);
+                    GlobalObjects.SetCommonRegValue(Constants.GetString(44714), 1, RegistryValueKind.DWord);
                 }
                 // The sound is stopped before closing so it does not outlive the form.
                 cSoundManager.StopSystemSound();

@@ -743,6 +743,31 @@ namespace FenvoTo.UC
         }
 
 
+        public void Htmf_DisplayScanProgress(decimal nProgressPercent, int nItemsScanned)
+        {
+            webScanner.Document.InvokeScript("DisplayScanProgress", new object[] { nProgressPercent, nItemsScanned });
+        }
+
+        public void Htmf_Clean_Total(int nTotalTraceCount)
+        {
+            webScanner.Document.InvokeScript("Clean_Total", new object[] { nTotalTraceCount });
+        }
+
+        public void Htmf_Remove_ScanResults()
+        {
+            webScanner.Document.InvokeScript("Remove_ScanResults");
+        }
+
+        public void Htmf_Req_License_Confirmation()
+        {
+            webScanner.Document.InvokeScript("Req_License_Confirmation");
+        }
+
+        public void Htmf_Display_PreDefinedScanResult(int nPwCount, int nCreditCardCount, int nSocialSecurityCount, int nTelephoneCount, bool bIsScanComplete)
+        {
+            webScanner.Document.InvokeScript("Display_PreDefinedScanResult", new object[] { nPwCount, nCreditCardCount, nSocialSecurityCount, nTelephoneCount, bIsScanComplete });
+        }
+
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         private void SaveCreateAccountStatistics()
         {

@@ -24,6 +24,16 @@ namespace FenvoTo.UC
         IContainer components;
         public WebBrowser webCleaner;
 
+        /// <summary>
+        /// The cleaned-trace count that the clean-complete message shows: the last scan's CleanCount.
+        /// </summary>
+        public int nTotalBadOUCount
+        {
+            get { return GalriTo.GlobalObjects.GENERAL_SETTINGS.GetLastScanDetails().CleanCount; }
+        }
+
+        public cCleanSummary oCleanSummary = new cCleanSummary();
+
         // Methods
         [MethodImpl(MethodImplOptions.NoInlining)]
         public ucFixer()
@@ -187,6 +197,27 @@ namespace FenvoTo.UC
             base.Name = "ucFixer";
             base.Size = new Size(0x303, 0x1b7);
             base.ResumeLayout(false);
+        }
+    }
+
+    /// <summary>
+    /// String-table keys of the title and subtitle in the clean-complete message: the summary title
+    /// and the status texts of the finish screen (ucFinalize) that take no count.
+    /// </summary>
+    public class cCleanSummary
+    {
+        public string GetSummaryTitle()
+        {
+            return "msgTraceCleanerScanSummary";
+        }
+
+        public string GetSummarySubTitle()
+        {
+            if (GalriTo.GlobalObjects.GENERAL_SETTINGS.GetLastScanDetails().CleanStatus != GalriTo.cEnumsAll.eCleanStatus.CompletePending)
+            {
+                return "msgEverythingIsOK";
+            }
+            return GalriTo.cEnumsAll.eCleanType.CleanOnly == Program.oMainfrmRef.oCleanType ? "msgForCompleteResultsAcceleratePC" : "msgForBetterResultsSecureComputer";
         }
     }
 }

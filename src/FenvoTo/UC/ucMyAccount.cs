@@ -115,6 +115,14 @@ namespace FenvoTo.UC
             }
         }
         
+        public void Htmf_MyAccountInitialization(bool bLoadDetails)
+        {
+            if (bLoadDetails)
+            {
+                this.LoadDetails();
+            }
+        }
+        
         private void GetBrowserDetails()
         {
             List<InstalledBrowser> oBrowser = null;

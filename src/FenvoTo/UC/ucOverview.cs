@@ -141,7 +141,7 @@ namespace FenvoTo.UC
                         });
                         break;
                     case cEnumsAll.eCleanStatus.CompletePending:
-                        if (GlobalObjects.LicManager.regDetails.RegStatus == Base.eRegStats.Registered)
+                        if (GlobalObjects.LicManager.regDetails.RegStatus == GalriTo.Base.eRegStats.Registered)
                         {
                             webHome.UIThread(() => {
                                 webHome.Document.InvokeScript("setResults", new[]
@@ -196,6 +196,61 @@ namespace FenvoTo.UC
 		{
 			Program.oMainfrmRef.StartCompleteScan(false);
 		}
+
+        /// <summary>
+        /// Pushes the texts and the last scan's status to the page again.
+        /// </summary>
+        public void InitUC()
+        {
+            try
+            {
+                SetStrings();
+                SetStatusScreen();
+            }
+            catch (Exception ex)
+            {
+                GlobalObjects.AppLogger.LogException("InitUC", ex);
+            }
+        }
+
+        public void SetAvailableUpdate(bool bIsMandatory)
+        {
+            try
+            {
+                webHome.Document.InvokeScript("SetAvailableUpdate", new object[] { bIsMandatory });
+            }
+            catch (Exception ex)
+            {
+                GlobalObjects.AppLogger.LogException("SetAvailableUpdate", ex);
+            }
+        }
+
+        public void ShowUpdateAvailException()
+        {
+            try
+            {
+                webHome.Document.InvokeScript("ShowUpdateAvailException");
+            }
+            catch (Exception ex)
+            {
+                GlobalObjects.AppLogger.LogException("ShowUpdateAvailException", ex);
+            }
+        }
+
+        /// <summary>
+        /// sBrowser names the extensions that have an update: "IE", "Firefox" or "IEAndFirefox".
+        /// </summary>
+        public void UpdateExtension(string sBrowser)
+        {
+            try
+            {
+                webHome.Document.InvokeScript("UpdateExtension", new object[] { sBrowser });
+            }
+            catch (Exception ex)
+            {
+                GlobalObjects.AppLogger.LogException("UpdateExtension", ex);
+            }
+        }
 
         /// <summary>
         /// Loads all localized text that will be shown on the UI

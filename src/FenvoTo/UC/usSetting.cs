@@ -2,16 +2,9 @@
 
 using GalriTo;
 using GalriTo.Base;
-using GalriTo.FirstRun;
 using GalriTo.Helper;
 using GalriTo.Settings;
-using GalriTo.SL;
-using GalriTo.WebComponents;
-using GalriTo.WebComponents.DataFor;
 using FenvoTo;
-using FenvoTo.FirstRun;
-using FenvoTo.Helper.Controls;
-using FenvoTo.Helper.Controls.Form;
 using FenvoTo.PS;
 using FenvoTo.UIClass;
 using Microsoft.Win32;
@@ -119,6 +112,17 @@ namespace FenvoTo.UC
             catch (Exception ex)
             {
                 GlobalObjects.AppLogger.LogException(usGlobalStrings.Main.strLogSettingChildTab, ex);
+            }
+        }
+
+        /// <summary>
+        /// Reloads the page currently selected when the settings screen is shown.
+        /// </summary>
+        public void Init_Settings_Loader(bool bIsReload)
+        {
+            if (bIsReload)
+            {
+                ChildTabSetting();
             }
         }
 
@@ -675,13 +679,13 @@ namespace FenvoTo.UC
                         rbWeekly_CheckedChanged(this, null);
                         // Each day box mirrors one flag of the stored trigger.
                         DaysOfTheWeek oDaysOfWeek = oSettings.weeklyTrigger.DaysOfWeek;
-                        chkMonday.Checked = oDaysOfWeek.IsFlagSet(DaysOfTheWeek.Monday);
-                        chkTuesday.Checked = oDaysOfWeek.IsFlagSet(DaysOfTheWeek.Tuesday);
-                        chkWednesday.Checked = oDaysOfWeek.IsFlagSet(DaysOfTheWeek.Wednesday);
-                        chkThrusday.Checked = oDaysOfWeek.IsFlagSet(DaysOfTheWeek.Thursday);
-                        chkFriday.Checked = oDaysOfWeek.IsFlagSet(DaysOfTheWeek.Friday);
-                        chkSaturday.Checked = oDaysOfWeek.IsFlagSet(DaysOfTheWeek.Saturday);
-                        chkSunday.Checked = oDaysOfWeek.IsFlagSet(DaysOfTheWeek.Sunday);
+                        chkMonday.Checked = oDaysOfWeek.HasFlag(DaysOfTheWeek.Monday);
+                        chkTuesday.Checked = oDaysOfWeek.HasFlag(DaysOfTheWeek.Tuesday);
+                        chkWednesday.Checked = oDaysOfWeek.HasFlag(DaysOfTheWeek.Wednesday);
+                        chkThrusday.Checked = oDaysOfWeek.HasFlag(DaysOfTheWeek.Thursday);
+                        chkFriday.Checked = oDaysOfWeek.HasFlag(DaysOfTheWeek.Friday);
+                        chkSaturday.Checked = oDaysOfWeek.HasFlag(DaysOfTheWeek.Saturday);
+                        chkSunday.Checked = oDaysOfWeek.HasFlag(DaysOfTheWeek.Sunday);
                         break;
 
                 }
