@@ -95,6 +95,11 @@ public class App_Log
         return sb.ToString();
     }
 
+    public void LogInfo(string message, LogInfoTypes type = LogInfoTypes.Trace)
+    {
+        WriteLogVerbose("{0}: {1}", type, message);
+    }
+
     public void LogException(string message, Exception ex)
     {
         try
@@ -106,5 +111,10 @@ public class App_Log
         }
         catch (Exception) { }
     }
+}
+
+public enum LogInfoTypes
+{
+    Trace
 }
 }

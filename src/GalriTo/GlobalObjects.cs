@@ -1060,6 +1060,14 @@ namespace GalriTo
             return sBackUpPath;
         }
 
+        // The close nag's chat download is looked for here before it is fetched again.
+        public static string CONST_Base_Folder_Data_Path
+        {
+            get { return GetOfferSavePath(); }
+        }
+
+        public const string CONST_Folder_NortonQSDownload = "NortonQS";
+
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static string GetOfferSavePath()
         {
