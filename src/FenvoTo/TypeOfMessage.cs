@@ -1,8 +1,6 @@
 using System.ServiceModel;
 using FenvoTo.APMService;
-using FenvoTo.MessageBoxes;
 using GalriTo;
-using GalriTo.Common;
 using GalriTo.Settings;
 using GalriTo.SecBase;
 using GalriTo.Utility;

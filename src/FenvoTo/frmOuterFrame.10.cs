@@ -239,20 +239,10 @@ namespace FenvoTo
             return true;
         }
 
-        private static bool IsPasswordSelected2(cPassword X)
-        {
-            return X.bIsSelected;
-        }
-
         private static bool MarkPasswordSecured2(cPassword Y)
         {
             Y.bIsSecured = true;
             return true;
-        }
-
-        private static bool IsPasswordSelected3(cPassword X)
-        {
-            return X.bIsSelected;
         }
 
         private static bool MarkPasswordSecured3(cPassword Y)
@@ -261,20 +251,10 @@ namespace FenvoTo
             return true;
         }
 
-        private static bool IsPasswordSelected4(cPassword X)
-        {
-            return X.bIsSelected;
-        }
-
         private static bool MarkPasswordSecured4(cPassword Y)
         {
             Y.bIsSecured = true;
             return true;
-        }
-
-        private static bool IsPasswordSelected5(cPassword X)
-        {
-            return X.bIsSelected;
         }
 
         private static bool MarkPasswordSecured5(cPassword Y)
@@ -294,20 +274,10 @@ namespace FenvoTo
             return true;
         }
 
-        private static bool IsCreditCardSelected2(cCreditCard X)
-        {
-            return X.bIsSelected;
-        }
-
         private static bool MarkCreditCardSecured2(cCreditCard Y)
         {
             Y.bIsSecured = true;
             return true;
-        }
-
-        private static bool IsCreditCardSelected3(cCreditCard X)
-        {
-            return X.bIsSelected;
         }
 
         private static bool MarkCreditCardSecured3(cCreditCard Y)
@@ -327,11 +297,6 @@ namespace FenvoTo
             return true;
         }
 
-        private static bool IsSocialSecuritySelected2(cSocialSecurity X)
-        {
-            return X.bIsSelected;
-        }
-
         private static bool MarkSocialSecuritySecured2(cSocialSecurity Y)
         {
             Y.bIsSecured = true;
@@ -349,20 +314,10 @@ namespace FenvoTo
             return true;
         }
 
-        private static bool IsTelephoneSelected2(cTelephone X)
-        {
-            return X.bIsSelected;
-        }
-
         private static bool MarkTelephoneSecured2(cTelephone Y)
         {
             Y.bIsSecured = true;
             return true;
-        }
-
-        private static bool IsTelephoneSelected3(cTelephone X)
-        {
-            return X.bIsSelected;
         }
 
         private static bool MarkTelephoneSecured3(cTelephone Y)

@@ -1,6 +1,5 @@
 namespace FenvoTo {
     using System.Web;
-    using GalriTo.Modules;
     using GalriTo;
     using GalriTo.Base;
     using Newtonsoft.Json;
@@ -12,9 +11,6 @@ namespace FenvoTo {
     using System.Web.Script.Serialization;
     using GalriTo.Upgrader;
     using GalriTo.Cleaner;
-    using GalriTo.Usage;
-    using GalriTo.SilentScan;
-    using FenvoTo.PS.Scanner;
     using FenvoTo.PS;
     using FenvoTo.FRMS;
     using System.ServiceModel;

@@ -13,7 +13,9 @@ namespace FenvoTo
             APM_Results,
             APM_Cleaner,
             APM_Finish,
-            APM_ScanResult
+            APM_ScanResult,
+            MainContainer = APM_Home,
+            HelpAndSupport = NotSelected
         }
         internal enum eMainScreen
         {
@@ -22,7 +24,11 @@ namespace FenvoTo
             Scan,
             ScanMyAccount,
             Settings,
-            RegisterNow
+            RegisterNow,
+            Home = Overview,
+            Dashboard = Scan,
+            Myaccount = ScanMyAccount,
+            HelpAndSupport = RegisterNow
         }
     }
 }

@@ -12,7 +12,6 @@ using System.Windows.Forms;
 using FenvoTo.FRMS;
 using GalriTo;
 using GalriTo.Base;
-using GalriTo.Scanners.ToolBar;
 using GalriTo.Settings;
 using GalriTo.Utility;
 using FenvoTo.UIClass;

@@ -14,15 +14,11 @@ using System.Security.Permissions;
 using Microsoft.Win32;
 using System.Data;
 using FenvoTo.UC;
-using GalriTo.StartUp;
-using GalriTo.UI;
 using System.Xml.Serialization;
-using GalriTo.Analytics;
 using Microsoft.Win32.TaskScheduler;
 using System.Configuration;
 using System.ServiceModel;
 using Newtonsoft.Json;
-using GalriTo.Loggling;
 using System.Threading;
 namespace FenvoTo
 {

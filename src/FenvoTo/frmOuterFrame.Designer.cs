@@ -10,9 +10,6 @@ using Newtonsoft.Json;
 using GalriTo;
 using GalriTo.SecBase;
 using GalriTo.Settings;
-using GalriTo.WinAPI;
-using GalriTo.SecBase.NuggetMonitor;
-using GalriTo.SecBase.SecureOutlook;
 
 
 namespace FenvoTo

@@ -13,20 +13,15 @@ using System.Timers;
 using GalriTo;
 using GalriTo.Base;
 using GalriTo.Cleaner;
-using GalriTo.Repairer;
 using GalriTo.Upgrader;
 using GalriTo.Helper;
-using GalriTo.Toaster;
-using GalriTo.UI_Attributes;
 using Newtonsoft.Json;
-using GalriTo.Client_Comm;
 using FenvoTo.FRMS;
 using Timer = System.Windows.Forms.Timer;
 
 
 namespace FenvoTo
 {
-	[ComVisible(true)]
 	[PermissionSet(SecurityAction.Demand, Name = "FullTrust")]
 	public partial class frmOuterFrame : Form
 	{
@@ -55,25 +50,9 @@ namespace FenvoTo
 		bool bShowWindowOnScanComplete;
 		internal MainScanner MAINSCANNER;
 
-		enum eMainScreen
-		{
-			Overview,
-			Analysis,
-			Optimize,
-			Protect,
-			Finalize,
-			Settings,
-			Account
-		}
 		eMainScreen CurrentSelectedTab = eMainScreen.Overview;
-		enum eChildTabs
-		{
-			Overview,
-			Analysis,
-			Optimize
-		}
 
-		eChildTabs CurrentChildTab = eChildTabs.Overview;
+		eChildTabs CurrentChildTab = eChildTabs.APM_Home;
 
 		/// <summary>
 		/// indicates the type of scan being performed.
