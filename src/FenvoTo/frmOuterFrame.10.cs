@@ -14,55 +14,24 @@ namespace FenvoTo
 {
     public partial class frmOuterFrame : Form
     {
-        private sealed class ShowDialogState
+        /// <summary>
+        /// Thread-pool callback: res is the URL to ping. Only whether the request succeeds
+        /// matters, because the body is never read. Any failure is logged together with the URL
+        /// and never rethrown, so a dead URL cannot crash the calling thread.
+        /// </summary>
+        private void cbb(object res)
         {
-            public frmOuterFrame owner;
-
-            public bool value;
-
-            /// <summary>
-            /// Creates the native handle before anything touches the form, but only when value is
-            /// true. If the form is not really visible, value is forced to false and the main
-            /// dialog is loaded first, so bux always runs after LoadMainDlg in that case.
-            /// </summary>
-            public void Run()
+            string sUrl = (string)res;
+            try
             {
-                if (value && !this.owner.IsHandleCreated)
-                {
-                    this.owner.CreateHandle();
-                }
-                if (!this.owner.ReallyVisible)
-                {
-                    this.value = false;
-                    this.owner.LoadMainDlg();
-                }
-                this.owner.bux(this.value);
+                HttpWebRequest httpWebRequest = (HttpWebRequest)WebRequest.Create(sUrl);
+                HttpWebResponse httpWebResponse = (HttpWebResponse)httpWebRequest.GetResponse();
+                Stream responseStream = httpWebResponse.GetResponseStream();
+                responseStream.Dispose();
             }
-        }
-
-        private sealed class UrlPingState
-        {
-            public string sUrl;
-
-            /// <summary>
-            /// The object parameter fits a thread-pool callback and is never read. Only whether the
-            /// request succeeds matters, because the body is never read. Any failure is logged
-            /// together with the URL and never rethrown, so a dead URL cannot crash the calling
-            /// thread.
-            /// </summary>
-            public void PingUrl(object res)
+            catch (Exception ex)
             {
-                try
-                {
-                    HttpWebRequest httpWebRequest = (HttpWebRequest)WebRequest.Create(this.sUrl);
-                    HttpWebResponse httpWebResponse = (HttpWebResponse)httpWebRequest.GetResponse();
-                    Stream responseStream = httpWebResponse.GetResponseStream();
-                    responseStream.Dispose();
-                }
-                catch (Exception ex)
-                {
-                    GlobalObjects.AppLogger.LogException(string.Format(x2e4SAFyXo7xT4t2H1.x18ZyIKtY(99286), this.sUrl), ex);
-                }
+                GlobalObjects.AppLogger.LogException(string.Format(x2e4SAFyXo7xT4t2H1.x18ZyIKtY(99286), sUrl), ex);
             }
         }
 
@@ -82,26 +51,28 @@ namespace FenvoTo
             }
         }
 
-        private sealed class SubScanProgressState
+        private void ShowUploadProgress(cEnumsAll.eBaseSubScanType oBaseSubScanType, int nCount)
         {
-            public frmOuterFrame owner;
+            HtmlDocument document = this.oFixerUC.webCleaner.Document;
+            string scriptName = x2e4SAFyXo7xT4t2H1.x18ZyIKtY(114670);
+            object[] array = new object[3];
+            array[0] = StringLoader.GetString(x2e4SAFyXo7xT4t2H1.x18ZyIKtY(180802));
+            array[1] = StringLoader.GetString(EnumHelper.TitleOf(oBaseSubScanType));
+            // The count goes through a localized format string, so the wording and position of
+            // the number come from the resources.
+            array[2] = string.Format(StringLoader.GetString(x2e4SAFyXo7xT4t2H1.x18ZyIKtY(180830)), nCount);
+            document.InvokeScript(scriptName, array);
+        }
 
-            public cEnumsAll.eBaseSubScanType oBaseSubScanType;
-
-            public int nCount;
-
-            public void ReportProgress()
-            {
-                HtmlDocument document = this.owner.oFixerUC.webCleaner.Document;
-                string scriptName = x2e4SAFyXo7xT4t2H1.x18ZyIKtY(114670);
-                object[] array = new object[3];
-                array[0] = StringLoader.GetString(x2e4SAFyXo7xT4t2H1.x18ZyIKtY(180802));
-                array[1] = StringLoader.GetString(EnumHelper.TitleOf(this.oBaseSubScanType));
-                // The count goes through a localized format string, so the wording and position of
-                // the number come from the resources.
-                array[2] = string.Format(StringLoader.GetString(x2e4SAFyXo7xT4t2H1.x18ZyIKtY(180830)), this.nCount);
-                document.InvokeScript(scriptName, array);
-            }
+        private void ShowRegistryCount(cEnumsAll.eBaseScanType oBaseScanType, int nCount)
+        {
+            HtmlDocument document = this.oFixerUC.webCleaner.Document;
+            string scriptName = x2e4SAFyXo7xT4t2H1.x18ZyIKtY(114670);
+            object[] array = new object[3];
+            array[0] = StringLoader.GetString(x2e4SAFyXo7xT4t2H1.x18ZyIKtY(171080));
+            array[1] = StringLoader.GetString(EnumHelper.TitleOf(oBaseScanType));
+            array[2] = string.Format(StringLoader.GetString(x2e4SAFyXo7xT4t2H1.x18ZyIKtY(170964)), nCount);
+            document.InvokeScript(scriptName, array);
         }
 
         private sealed class ScanProgressState
@@ -115,19 +86,9 @@ namespace FenvoTo
             public int nCount;
 
             /// <summary>
-            /// ReportScanType and ReportPath call the same script with the same caption. Each call
-            /// overwrites what the other last showed.
+            /// ReportPath calls the same script with the same caption as ShowRegistryCount. Each
+            /// call overwrites what the other last showed.
             /// </summary>
-            public void ReportScanType()
-            {
-                HtmlDocument document = this.owner.oFixerUC.webCleaner.Document;
-                string scriptName = x2e4SAFyXo7xT4t2H1.x18ZyIKtY(114670);
-                object[] array = new object[3];
-                array[0] = StringLoader.GetString(x2e4SAFyXo7xT4t2H1.x18ZyIKtY(171080));
-                array[1] = StringLoader.GetString(EnumHelper.TitleOf(this.oBaseScanType));
-                array[2] = string.Format(StringLoader.GetString(x2e4SAFyXo7xT4t2H1.x18ZyIKtY(170964)), this.nCount);
-                document.InvokeScript(scriptName, array);
-            }
             public void ReportPath()
             {
                 HtmlDocument document = this.owner.oFixerUC.webCleaner.Document;
@@ -142,21 +103,17 @@ namespace FenvoTo
             }
         }
 
-        private sealed class ScanStartState
+        /// <summary>
+        /// Shows the scan section that has just started on the scanner page. nCount is not shown.
+        /// </summary>
+        private void NagScanSectionChangedTab(cEnumsAll.eBaseScanType oBaseScanType, long nCount)
         {
-            public frmOuterFrame owner;
-
-            public cEnumsAll.eBaseScanType oBaseScanType;
-
-            public void ReportScanStart()
-            {
-                HtmlDocument document = this.owner.oAnalysisUC.webScanner.Document;
-                string scriptName = x2e4SAFyXo7xT4t2H1.x18ZyIKtY(180874);
-                object[] array = new object[2];
-                array[0] = StringLoader.GetString(x2e4SAFyXo7xT4t2H1.x18ZyIKtY(171902));
-                array[1] = StringLoader.GetString(EnumHelper.TitleOf(this.oBaseScanType));
-                document.InvokeScript(scriptName, array);
-            }
+            HtmlDocument document = this.oAnalysisUC.webScanner.Document;
+            string scriptName = x2e4SAFyXo7xT4t2H1.x18ZyIKtY(180874);
+            object[] array = new object[2];
+            array[0] = StringLoader.GetString(x2e4SAFyXo7xT4t2H1.x18ZyIKtY(171902));
+            array[1] = StringLoader.GetString(EnumHelper.TitleOf(oBaseScanType));
+            document.InvokeScript(scriptName, array);
         }
 
         private sealed class SubScanState
@@ -189,9 +146,12 @@ namespace FenvoTo
             }
         }
 
-        private sealed partial class DownloadState
+        /// <summary>
+        /// GetAllImages' download step: fetches sUrl into sLocalPath.
+        /// </summary>
+        private void DownloadImage(string sLocalPath, string sUrl)
         {
-            public DownloadManager oDownloadManager;
+            new DownloadManager().DownloadFile(sUrl, sLocalPath);
         }
 
         /// <summary>
@@ -332,12 +292,12 @@ namespace FenvoTo
         /// </summary>
         private static bool HasSecScanType(ScanResult x)
         {
-            return x.secScanType != SecBase.eSecScanType.None;
+            return x.secScanType != GalriTo.SecBase.eSecScanType.None;
         }
 
         private static bool HasNoSecScanType(ScanResult x)
         {
-            return x.secScanType == SecBase.eSecScanType.None;
+            return x.secScanType == GalriTo.SecBase.eSecScanType.None;
         }
 
         /// <summary>
@@ -422,7 +382,7 @@ namespace FenvoTo
         /// <summary>
         /// SILENT_APP is cleared first so that later code treats the app as interactive again.
         /// </summary>
-        private void RestoreFromTray()
+        private void Default_BringToFront()
         {
             GlobalObjects.SILENT_APP = false;
             base.ShowInTaskbar = true;

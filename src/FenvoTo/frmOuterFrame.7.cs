@@ -437,7 +437,7 @@ namespace FenvoTo
             bool bResult = false;
             try 
             {
-                Action oLaunchTutorialTask = delegate()
+                System.Action oLaunchTutorialTask = delegate()
                 {
                     if (UIHelper.DisableAdPageGlobal(false))
                     {

@@ -325,7 +325,7 @@ namespace FenvoTo
 				{
 					string sArgs = string.Empty;
 					//Get the args from regs/
-					sArgs = Convert.ToString(GlobalObjects.GetUserRegValue(GlobalDefs.Const_QAValue, string.Empty));
+					sArgs = Convert.ToString(GlobalObjects.GetUserRegValue<string>(GlobalDefs.Const_QAValue, string.Empty));
 					// WM_MAININSTANCESHOW carries no arguments, so they are read from a user
 					// registry value and split on '~'. For example, "/clickone~x~tip" gives
 					// ["/clickone","x","tip"]. An empty value gives one empty entry, which matches
