@@ -182,7 +182,7 @@ namespace FenvoTo
 			{
 				this.webMainContainer.Document.InvokeScript("setVersion", new object[]
 				{
-					GlobalObjects.GetOsDescription(),
+					GlobalObjects.GetOSFriendlyName(),
 					Application.ProductVersion
 				});
 				if (GlobalObjects.GENERAL_SETTINGS.nRegStatus == 1)

@@ -95,12 +95,12 @@ namespace FenvoTo
 				new Thread(new ThreadStart(delegate
 				{
 					cStaticEncDecShecduleScanProt cStaticEncDecShecduleScanProt = new cStaticEncDecShecduleScanProt();
-					string sOSInformation = GlobalObjects.GetOSInformation();
+					string sOSInformation = GlobalObjects.GetOSFriendlyName();
 					int version = Process.GetCurrentProcess().MainModule.FileVersionInfo.FileVersion.Split(new char[]
 					{
 						'.'
 					})[0].ToInt32(0);
-					string sISO = GlobalObjects.CURRENT_LANG.sISO;
+					string sISO = GlobalObjects.GENERAL_SETTINGS.CurrentLanguage.ShortNameAbv;
 					int result;
 					if (cStaticEncDecShecduleScanProt.SaveInitialScanDetails(sOSInformation, version, sISO, 0, out result))
 					{

@@ -198,7 +198,7 @@ namespace FenvoTo
                             // loop moves to the next one.
                             if (!IsPathInsideFolder(offerFolder, savePath))
                             {
-                                GlobalObjects.AppLogger.WriteLogVerbose("Save path is outside the offer folder, will not download :" + uf.FileName);
+                                GlobalObjects.AppLogger.WriteLogVerbose("Save path is outside the offer folder, will not download :" + uf.Key);
                                 return;
                             }
 
@@ -208,7 +208,7 @@ namespace FenvoTo
                         }
                         catch (System.Exception ex)
                         {
-                            GlobalObjects.AppLogger.LogException("Exception in downloading the xml for :" + uf.FileName, ex);
+                            GlobalObjects.AppLogger.LogException("Exception in downloading the xml for :" + uf.Key, ex);
                         }
                     });
                 }

@@ -45,6 +45,25 @@ namespace GalriTo.Settings
         public LanguageSettings CurrentLanguage;
         public List<LanguageSettings> LanguageSettings;
         #region GETSET Properties
+        /// <summary>
+        /// The licence state as the main page shows it: 1 activated, 2 trial, 0 not activated.
+        /// </summary>
+        public int nRegStatus
+        {
+            get
+            {
+                switch (GlobalObjects.LicManager.regDetails.RegStatus)
+                {
+                    case eRegStats.Registered:
+                        return 1;
+                    case eRegStats.Trial:
+                        return 2;
+                    default:
+                        return 0;
+                }
+            }
+        }
+
         public bool AutoLaunch
         {
             get

@@ -71,6 +71,18 @@ namespace GalriTo.Upgrader
         /// </summary>
         [XmlElement("ExeParams", IsNullable = true)]
         public string ExeParams { get; set; }
+
+        [XmlIgnore]
+        public bool AllowRetry { get; set; }
+    }
+
+    /// <summary>
+    /// Where Notifier.InstallLocationReg says an offer's install location is looked for; 0, the
+    /// default, is a file path.
+    /// </summary>
+    public enum eRegLocation
+    {
+        x86 = 1
     }
 
     [System.Serializable]
