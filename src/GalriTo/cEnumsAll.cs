@@ -239,12 +239,6 @@ namespace GalriTo
         /// <summary>
         /// Screen ids passed to frmOuterFrame.Htmf_ChangeScreens.
         /// </summary>
-        public enum eScreenNames
-        {
-            Results = 2,
-            Settings
-        }
-
         public enum eSettingSubScr
         {
             CustomSettings

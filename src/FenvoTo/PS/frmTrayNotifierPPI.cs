@@ -217,7 +217,7 @@ namespace FenvoTo.PS
                 // This notifier closes before the main window is brought to the result state.
                 Htmf_CloseDlg();
                 Program.oMainfrmRef.CloseOtherWindows("", null);
-                Program.oMainfrmRef.Htmf_ChangeScreens((int)GalriTo.GlobalObjects.ScreenState.Result, (int)GalriTo.GlobalObjects.ScreenState.Result, false, false);
+                Program.oMainfrmRef.Htmf_ChangeScreens((int)frmOuterFrame.eMainScreen.Scan, (int)frmOuterFrame.eMainScreen.Scan, false, false);
                 Program.oMainfrmRef.ShowMainWindow();
 
                 // While a scan is running, the main window is shown but ShowResultScreen is not

@@ -142,7 +142,7 @@ namespace FenvoTo.PS
                 Program.oMainfrmRef.CloseOtherWindows("", null);
                 // This switches the main window to the result state and shows it; ShowResultScreen
                 // is not called here.
-                Program.oMainfrmRef.Htmf_ChangeScreens((int)GalriTo.GlobalObjects.ScreenState.Result, (int)GalriTo.GlobalObjects.ScreenState.Result, false, false);
+                Program.oMainfrmRef.Htmf_ChangeScreens((int)frmOuterFrame.eMainScreen.Scan, (int)frmOuterFrame.eMainScreen.Scan, false, false);
                 Program.oMainfrmRef.ShowMainWindow();
             }
             catch (Exception Ex)

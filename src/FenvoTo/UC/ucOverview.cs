@@ -299,7 +299,7 @@ namespace FenvoTo.UC
                 // Other windows are closed before the screen changes, so the results screen is not
                 // left behind one of them.
                 Program.oMainfrmRef.CloseOtherWindows("", null);
-                Program.oMainfrmRef.Htmf_ChangeScreens((int)cEnumsAll.eScreenNames.Results, 2, false, false);
+                Program.oMainfrmRef.Htmf_ChangeScreens((int)frmOuterFrame.eMainScreen.Scan, 2, false, false);
 				
                 Program.oMainfrmRef.ShowMainWindow();
             }
@@ -313,7 +313,7 @@ namespace FenvoTo.UC
                 Program.oMainfrmRef.CloseOtherWindows("", null);
                 // The settings screen is told it was opened for a custom scan before it is shown.
                 Program.oMainfrmRef.oSettingUC.FromCustomScan(true);
-                Program.oMainfrmRef.Htmf_ChangeScreens((int)cEnumsAll.eScreenNames.Settings, (int)cEnumsAll.eSettingSubScr.CustomSettings, false, true);
+                Program.oMainfrmRef.Htmf_ChangeScreens((int)frmOuterFrame.eMainScreen.Settings, (int)cEnumsAll.eSettingSubScr.CustomSettings, false, true);
 
                 Program.oMainfrmRef.ShowMainWindow();
             }
@@ -325,7 +325,7 @@ namespace FenvoTo.UC
         public void Htmf_FixNow() {
             try {
                 //if Scan Status is complete pending i.e no traces fixed during the last scan, go to the traces list
-                Program.oMainfrmRef.Htmf_ChangeScreens((int)cEnumsAll.eScreenNames.Results, 2, false, false);
+                Program.oMainfrmRef.Htmf_ChangeScreens((int)frmOuterFrame.eMainScreen.Scan, 2, false, false);
 
                 Program.oMainfrmRef.ShowMainWindow();
 
