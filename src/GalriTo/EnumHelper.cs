@@ -91,5 +91,7 @@ namespace GalriTo
         public eSubTypes SubCatagory { get; set; }
 
         public bool SelectedState { get; set; }
+
+        public REG_RESULT_TYPE eRegscnType { get; set; }
     }
 }

@@ -295,7 +295,8 @@ namespace GalriTo
 
         public enum eOfficeBitness
         {
-            Office32Bit
+            Office32Bit,
+            Office64Bit
         }
 
         /// <summary>

@@ -10,6 +10,15 @@ namespace GalriTo.Base
     /// </summary>
     public class cProgressArgs
     {
+        /// <summary>
+        /// What produced a scan result (MainScanner.Data).
+        /// </summary>
+        public enum ScanTypes
+        {
+            Security,
+            Registry
+        }
+
         private long totalProgressValue;
         private long currentProgressValue;
         private String currentScanPath;

@@ -4,11 +4,7 @@ using System.Linq;
 using System.Windows.Forms;
 
 using GalriTo.Base;
-using GalriTo.OE;
-using GalriTo.SecBase.PasswordBase;
-using GalriTo.SecBase.PasswordBase.Chromium;
 using FenvoTo.APMCore.Cleaner;
-using Excel = Microsoft.Office.Interop.Excel;
 
 namespace GalriTo.SecBase
 {

@@ -16,10 +16,7 @@ using System.Data.SQLite;
 using System.Diagnostics.CodeAnalysis;
 using System.Net.NetworkInformation;
 using GalriTo;
-using Excel = Microsoft.Office.Interop.Excel;
 using System.Xml.XPath;
-using Message = GalriTo.Message;
-using taldelio;
 
 namespace GalriTo.SecBase
 {

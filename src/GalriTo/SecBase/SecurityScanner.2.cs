@@ -1,11 +1,6 @@
 using System;
 using System.Collections.Generic;
-using GalriTo.Licence;
 using GalriTo.Base;
-using GalriTo.Application;
-using GalriTo.Data;
-using GalriTo.Scan;
-using GalriTo.Encryption;
 using ICSharpCode.SharpZipLib.Zip;
 using System.Runtime.CompilerServices;
 
@@ -199,23 +194,22 @@ namespace GalriTo.SecBase
         #region "Clean delegates"
 
         /// <summary>
-        /// Setting this only stores the flag; nothing here pauses work, so the clean loop has to
-        /// poll it.
+        /// The cleaner's own pause flag, which its file and mail loops poll.
         /// </summary>
         public bool PauseClean
         {
-            get { return aho; }
-            set { aho = value; }
+            get { return oCleaner.bIsPaused; }
+            set { oCleaner.bIsPaused = value; }
         }
 
         /// <summary>
-        /// Like PauseClean, this only stores the flag. ResetMainScanArea does not clear it, so it
-        /// stays set until a caller sets it back.
+        /// The cleaner's own stop flag. ResetMainScanArea does not clear it; the cleaner's
+        /// ResetCleanData does, at the start of the next clean.
         /// </summary>
         public bool StopClean
         {
-            get { return ahp; }
-            set { ahp = value; }
+            get { return oCleaner.bIsStopped; }
+            set { oCleaner.bIsStopped = value; }
         }
 
 
@@ -232,7 +226,7 @@ namespace GalriTo.SecBase
             {
                 // One read of the field serves as the starting snapshot; each retry replaces it
                 // with the value CompareExchange returned.
-                delScanInitiated ScanInitiatedEvent2 = agf;
+                delScanInitiated ScanInitiatedEvent2 = scanInitiatedHandler;
                 delScanInitiated ScanInitiatedEvent3;
                 do
                 {
@@ -241,11 +235,11 @@ namespace GalriTo.SecBase
                     // one with value appended, which keeps the snapshot valid to compare against.
                     // A null value gives back the same list, so the swap then changes nothing.
                     delScanInitiated ScanInitiatedEvent4 = (delScanInitiated)System.Delegate.Combine(ScanInitiatedEvent3, value);
-                    // CompareExchange stores the combined list only if agf still holds the
+                    // CompareExchange stores the combined list only if scanInitiatedHandler still holds the
                     // snapshot in ScanInitiatedEvent3. If another thread subscribed or
                     // unsubscribed in between, the returned value differs, and the loop retries on
                     // the fresh list, so no concurrent change is lost.
-                    ScanInitiatedEvent2 = System.Threading.Interlocked.CompareExchange<delScanInitiated>(ref agf, ScanInitiatedEvent4, ScanInitiatedEvent3);
+                    ScanInitiatedEvent2 = System.Threading.Interlocked.CompareExchange<delScanInitiated>(ref scanInitiatedHandler, ScanInitiatedEvent4, ScanInitiatedEvent3);
                 }
                 while ((ScanInitiatedEvent2 != ScanInitiatedEvent3));
             }
@@ -253,7 +247,7 @@ namespace GalriTo.SecBase
             // racing on different threads both take effect.
             remove
             {
-                delScanInitiated ScanInitiatedEvent2 = agf;
+                delScanInitiated ScanInitiatedEvent2 = scanInitiatedHandler;
                 delScanInitiated ScanInitiatedEvent3;
                 do
                 {
@@ -263,7 +257,7 @@ namespace GalriTo.SecBase
                     // result is null and the field becomes null, so code raising the event has to
                     // check for null first.
                     delScanInitiated ScanInitiatedEvent4 = (delScanInitiated)System.Delegate.Remove(ScanInitiatedEvent3, value);
-                    ScanInitiatedEvent2 = System.Threading.Interlocked.CompareExchange<delScanInitiated>(ref agf, ScanInitiatedEvent4, ScanInitiatedEvent3);
+                    ScanInitiatedEvent2 = System.Threading.Interlocked.CompareExchange<delScanInitiated>(ref scanInitiatedHandler, ScanInitiatedEvent4, ScanInitiatedEvent3);
                 }
                 while ((ScanInitiatedEvent2 != ScanInitiatedEvent3));
             }
@@ -274,30 +268,30 @@ namespace GalriTo.SecBase
         /// </summary>
         public event delScanSectionChanged ScanSectionChanged
         {
-            // Same lock-free subscribe pattern as ScanInitiated, on agg.
+            // Same lock-free subscribe pattern as ScanInitiated, on scanSectionChangedHandler.
             add
             {
-                delScanSectionChanged ScanSectionChangedEvent2 = agg;
+                delScanSectionChanged ScanSectionChangedEvent2 = scanSectionChangedHandler;
                 delScanSectionChanged ScanSectionChangedEvent3;
                 do
                 {
                     ScanSectionChangedEvent3 = ScanSectionChangedEvent2;
                     delScanSectionChanged ScanSectionChangedEvent4 = (delScanSectionChanged)System.Delegate.Combine(ScanSectionChangedEvent3, value);
-                    ScanSectionChangedEvent2 = System.Threading.Interlocked.CompareExchange<delScanSectionChanged>(ref agg, ScanSectionChangedEvent4, ScanSectionChangedEvent3);
+                    ScanSectionChangedEvent2 = System.Threading.Interlocked.CompareExchange<delScanSectionChanged>(ref scanSectionChangedHandler, ScanSectionChangedEvent4, ScanSectionChangedEvent3);
                 }
                 while ((ScanSectionChangedEvent2 != ScanSectionChangedEvent3));
             }
-            // Same lock-free unsubscribe pattern as ScanInitiated; an unknown handler leaves agg
+            // Same lock-free unsubscribe pattern as ScanInitiated; an unknown handler leaves scanSectionChangedHandler
             // unchanged.
             remove
             {
-                delScanSectionChanged ScanSectionChangedEvent2 = agg;
+                delScanSectionChanged ScanSectionChangedEvent2 = scanSectionChangedHandler;
                 delScanSectionChanged ScanSectionChangedEvent3;
                 do
                 {
                     ScanSectionChangedEvent3 = ScanSectionChangedEvent2;
                     delScanSectionChanged ScanSectionChangedEvent4 = (delScanSectionChanged)System.Delegate.Remove(ScanSectionChangedEvent3, value);
-                    ScanSectionChangedEvent2 = System.Threading.Interlocked.CompareExchange<delScanSectionChanged>(ref agg, ScanSectionChangedEvent4, ScanSectionChangedEvent3);
+                    ScanSectionChangedEvent2 = System.Threading.Interlocked.CompareExchange<delScanSectionChanged>(ref scanSectionChangedHandler, ScanSectionChangedEvent4, ScanSectionChangedEvent3);
                 }
                 while ((ScanSectionChangedEvent2 != ScanSectionChangedEvent3));
             }
@@ -308,28 +302,28 @@ namespace GalriTo.SecBase
         /// </summary>
         public event delScanSectionComplete ScanSectionComplete
         {
-            // Same lock-free subscribe pattern as ScanInitiated, on agh.
+            // Same lock-free subscribe pattern as ScanInitiated, on scanSectionCompleteHandler.
             add
             {
-                delScanSectionComplete ScanSectionCompleteEvent2 = agh;
+                delScanSectionComplete ScanSectionCompleteEvent2 = scanSectionCompleteHandler;
                 delScanSectionComplete ScanSectionCompleteEvent3;
                 do
                 {
                     ScanSectionCompleteEvent3 = ScanSectionCompleteEvent2;
                     delScanSectionComplete ScanSectionCompleteEvent4 = (delScanSectionComplete)System.Delegate.Combine(ScanSectionCompleteEvent3, value);
-                    ScanSectionCompleteEvent2 = System.Threading.Interlocked.CompareExchange<delScanSectionComplete>(ref agh, ScanSectionCompleteEvent4, ScanSectionCompleteEvent3);
+                    ScanSectionCompleteEvent2 = System.Threading.Interlocked.CompareExchange<delScanSectionComplete>(ref scanSectionCompleteHandler, ScanSectionCompleteEvent4, ScanSectionCompleteEvent3);
                 }
                 while ((ScanSectionCompleteEvent2 != ScanSectionCompleteEvent3));
             }
             remove
             {
-                delScanSectionComplete ScanSectionCompleteEvent2 = agh;
+                delScanSectionComplete ScanSectionCompleteEvent2 = scanSectionCompleteHandler;
                 delScanSectionComplete ScanSectionCompleteEvent3;
                 do
                 {
                     ScanSectionCompleteEvent3 = ScanSectionCompleteEvent2;
                     delScanSectionComplete ScanSectionCompleteEvent4 = (delScanSectionComplete)System.Delegate.Remove(ScanSectionCompleteEvent3, value);
-                    ScanSectionCompleteEvent2 = System.Threading.Interlocked.CompareExchange<delScanSectionComplete>(ref agh, ScanSectionCompleteEvent4, ScanSectionCompleteEvent3);
+                    ScanSectionCompleteEvent2 = System.Threading.Interlocked.CompareExchange<delScanSectionComplete>(ref scanSectionCompleteHandler, ScanSectionCompleteEvent4, ScanSectionCompleteEvent3);
                 }
                 while ((ScanSectionCompleteEvent2 != ScanSectionCompleteEvent3));
             }
@@ -340,28 +334,28 @@ namespace GalriTo.SecBase
         /// </summary>
         public event delItemsFound ItemsFound
         {
-            // Same lock-free subscribe pattern as ScanInitiated, on agi.
+            // Same lock-free subscribe pattern as ScanInitiated, on itemsFoundHandler.
             add
             {
-                delItemsFound ItemsFoundEvent2 = agi;
+                delItemsFound ItemsFoundEvent2 = itemsFoundHandler;
                 delItemsFound ItemsFoundEvent3;
                 do
                 {
                     ItemsFoundEvent3 = ItemsFoundEvent2;
                     delItemsFound ItemsFoundEvent4 = (delItemsFound)System.Delegate.Combine(ItemsFoundEvent3, value);
-                    ItemsFoundEvent2 = System.Threading.Interlocked.CompareExchange<delItemsFound>(ref agi, ItemsFoundEvent4, ItemsFoundEvent3);
+                    ItemsFoundEvent2 = System.Threading.Interlocked.CompareExchange<delItemsFound>(ref itemsFoundHandler, ItemsFoundEvent4, ItemsFoundEvent3);
                 }
                 while ((ItemsFoundEvent2 != ItemsFoundEvent3));
             }
             remove
             {
-                delItemsFound ItemsFoundEvent2 = agi;
+                delItemsFound ItemsFoundEvent2 = itemsFoundHandler;
                 delItemsFound ItemsFoundEvent3;
                 do
                 {
                     ItemsFoundEvent3 = ItemsFoundEvent2;
                     delItemsFound ItemsFoundEvent4 = (delItemsFound)System.Delegate.Remove(ItemsFoundEvent3, value);
-                    ItemsFoundEvent2 = System.Threading.Interlocked.CompareExchange<delItemsFound>(ref agi, ItemsFoundEvent4, ItemsFoundEvent3);
+                    ItemsFoundEvent2 = System.Threading.Interlocked.CompareExchange<delItemsFound>(ref itemsFoundHandler, ItemsFoundEvent4, ItemsFoundEvent3);
                 }
                 while ((ItemsFoundEvent2 != ItemsFoundEvent3));
             }
@@ -372,29 +366,29 @@ namespace GalriTo.SecBase
         /// </summary>
         public event delScanProgress ScanProgress
         {
-            // Same lock-free subscribe pattern as ScanInitiated, on agj. Handlers run in the order
+            // Same lock-free subscribe pattern as ScanInitiated, on scanProgressHandler. Handlers run in the order
             // they were added.
             add
             {
-                delScanProgress ScanProgressEvent2 = agj;
+                delScanProgress ScanProgressEvent2 = scanProgressHandler;
                 delScanProgress ScanProgressEvent3;
                 do
                 {
                     ScanProgressEvent3 = ScanProgressEvent2;
                     delScanProgress ScanProgressEvent4 = (delScanProgress)System.Delegate.Combine(ScanProgressEvent3, value);
-                    ScanProgressEvent2 = System.Threading.Interlocked.CompareExchange<delScanProgress>(ref agj, ScanProgressEvent4, ScanProgressEvent3);
+                    ScanProgressEvent2 = System.Threading.Interlocked.CompareExchange<delScanProgress>(ref scanProgressHandler, ScanProgressEvent4, ScanProgressEvent3);
                 }
                 while ((ScanProgressEvent2 != ScanProgressEvent3));
             }
             remove
             {
-                delScanProgress ScanProgressEvent2 = agj;
+                delScanProgress ScanProgressEvent2 = scanProgressHandler;
                 delScanProgress ScanProgressEvent3;
                 do
                 {
                     ScanProgressEvent3 = ScanProgressEvent2;
                     delScanProgress ScanProgressEvent4 = (delScanProgress)System.Delegate.Remove(ScanProgressEvent3, value);
-                    ScanProgressEvent2 = System.Threading.Interlocked.CompareExchange<delScanProgress>(ref agj, ScanProgressEvent4, ScanProgressEvent3);
+                    ScanProgressEvent2 = System.Threading.Interlocked.CompareExchange<delScanProgress>(ref scanProgressHandler, ScanProgressEvent4, ScanProgressEvent3);
                 }
                 while ((ScanProgressEvent2 != ScanProgressEvent3));
             }
@@ -405,28 +399,28 @@ namespace GalriTo.SecBase
         /// </summary>
         public event delScanCompleted ScanCompleted
         {
-            // Same lock-free subscribe pattern as ScanInitiated, on agk.
+            // Same lock-free subscribe pattern as ScanInitiated, on scanCompletedHandler.
             add
             {
-                delScanCompleted ScanCompletedEvent2 = agk;
+                delScanCompleted ScanCompletedEvent2 = scanCompletedHandler;
                 delScanCompleted ScanCompletedEvent3;
                 do
                 {
                     ScanCompletedEvent3 = ScanCompletedEvent2;
                     delScanCompleted ScanCompletedEvent4 = (delScanCompleted)System.Delegate.Combine(ScanCompletedEvent3, value);
-                    ScanCompletedEvent2 = System.Threading.Interlocked.CompareExchange<delScanCompleted>(ref agk, ScanCompletedEvent4, ScanCompletedEvent3);
+                    ScanCompletedEvent2 = System.Threading.Interlocked.CompareExchange<delScanCompleted>(ref scanCompletedHandler, ScanCompletedEvent4, ScanCompletedEvent3);
                 }
                 while ((ScanCompletedEvent2 != ScanCompletedEvent3));
             }
             remove
             {
-                delScanCompleted ScanCompletedEvent2 = agk;
+                delScanCompleted ScanCompletedEvent2 = scanCompletedHandler;
                 delScanCompleted ScanCompletedEvent3;
                 do
                 {
                     ScanCompletedEvent3 = ScanCompletedEvent2;
                     delScanCompleted ScanCompletedEvent4 = (delScanCompleted)System.Delegate.Remove(ScanCompletedEvent3, value);
-                    ScanCompletedEvent2 = System.Threading.Interlocked.CompareExchange<delScanCompleted>(ref agk, ScanCompletedEvent4, ScanCompletedEvent3);
+                    ScanCompletedEvent2 = System.Threading.Interlocked.CompareExchange<delScanCompleted>(ref scanCompletedHandler, ScanCompletedEvent4, ScanCompletedEvent3);
                 }
                 while ((ScanCompletedEvent2 != ScanCompletedEvent3));
             }
@@ -437,28 +431,28 @@ namespace GalriTo.SecBase
         /// </summary>
         public event delItemFound ItemFound
         {
-            // Same lock-free subscribe pattern as ScanInitiated, on agl.
+            // Same lock-free subscribe pattern as ScanInitiated, on itemFoundHandler.
             add
             {
-                delItemFound ItemFoundEvent2 = agl;
+                delItemFound ItemFoundEvent2 = itemFoundHandler;
                 delItemFound ItemFoundEvent3;
                 do
                 {
                     ItemFoundEvent3 = ItemFoundEvent2;
                     delItemFound ItemFoundEvent4 = (delItemFound)System.Delegate.Combine(ItemFoundEvent3, value);
-                    ItemFoundEvent2 = System.Threading.Interlocked.CompareExchange<delItemFound>(ref agl, ItemFoundEvent4, ItemFoundEvent3);
+                    ItemFoundEvent2 = System.Threading.Interlocked.CompareExchange<delItemFound>(ref itemFoundHandler, ItemFoundEvent4, ItemFoundEvent3);
                 }
                 while ((ItemFoundEvent2 != ItemFoundEvent3));
             }
             remove
             {
-                delItemFound ItemFoundEvent2 = agl;
+                delItemFound ItemFoundEvent2 = itemFoundHandler;
                 delItemFound ItemFoundEvent3;
                 do
                 {
                     ItemFoundEvent3 = ItemFoundEvent2;
                     delItemFound ItemFoundEvent4 = (delItemFound)System.Delegate.Remove(ItemFoundEvent3, value);
-                    ItemFoundEvent2 = System.Threading.Interlocked.CompareExchange<delItemFound>(ref agl, ItemFoundEvent4, ItemFoundEvent3);
+                    ItemFoundEvent2 = System.Threading.Interlocked.CompareExchange<delItemFound>(ref itemFoundHandler, ItemFoundEvent4, ItemFoundEvent3);
                 }
                 while ((ItemFoundEvent2 != ItemFoundEvent3));
             }
@@ -469,28 +463,28 @@ namespace GalriTo.SecBase
         /// </summary>
         public event delFinalizeInitialized FinalizeInitialized
         {
-            // Same lock-free subscribe pattern as ScanInitiated, on agm.
+            // Same lock-free subscribe pattern as ScanInitiated, on finalizeInitializedHandler.
             add
             {
-                delFinalizeInitialized FinalizeInitializedEvent2 = agm;
+                delFinalizeInitialized FinalizeInitializedEvent2 = finalizeInitializedHandler;
                 delFinalizeInitialized FinalizeInitializedEvent3;
                 do
                 {
                     FinalizeInitializedEvent3 = FinalizeInitializedEvent2;
                     delFinalizeInitialized FinalizeInitializedEvent4 = (delFinalizeInitialized)System.Delegate.Combine(FinalizeInitializedEvent3, value);
-                    FinalizeInitializedEvent2 = System.Threading.Interlocked.CompareExchange<delFinalizeInitialized>(ref agm, FinalizeInitializedEvent4, FinalizeInitializedEvent3);
+                    FinalizeInitializedEvent2 = System.Threading.Interlocked.CompareExchange<delFinalizeInitialized>(ref finalizeInitializedHandler, FinalizeInitializedEvent4, FinalizeInitializedEvent3);
                 }
                 while ((FinalizeInitializedEvent2 != FinalizeInitializedEvent3));
             }
             remove
             {
-                delFinalizeInitialized FinalizeInitializedEvent2 = agm;
+                delFinalizeInitialized FinalizeInitializedEvent2 = finalizeInitializedHandler;
                 delFinalizeInitialized FinalizeInitializedEvent3;
                 do
                 {
                     FinalizeInitializedEvent3 = FinalizeInitializedEvent2;
                     delFinalizeInitialized FinalizeInitializedEvent4 = (delFinalizeInitialized)System.Delegate.Remove(FinalizeInitializedEvent3, value);
-                    FinalizeInitializedEvent2 = System.Threading.Interlocked.CompareExchange<delFinalizeInitialized>(ref agm, FinalizeInitializedEvent4, FinalizeInitializedEvent3);
+                    FinalizeInitializedEvent2 = System.Threading.Interlocked.CompareExchange<delFinalizeInitialized>(ref finalizeInitializedHandler, FinalizeInitializedEvent4, FinalizeInitializedEvent3);
                 }
                 while ((FinalizeInitializedEvent2 != FinalizeInitializedEvent3));
             }
@@ -501,28 +495,28 @@ namespace GalriTo.SecBase
         /// </summary>
         public event delFinalizeProgress FinalizeProgress
         {
-            // Same lock-free subscribe pattern as ScanInitiated, on agn.
+            // Same lock-free subscribe pattern as ScanInitiated, on finalizeProgressHandler.
             add
             {
-                delFinalizeProgress FinalizeProgressEvent2 = agn;
+                delFinalizeProgress FinalizeProgressEvent2 = finalizeProgressHandler;
                 delFinalizeProgress FinalizeProgressEvent3;
                 do
                 {
                     FinalizeProgressEvent3 = FinalizeProgressEvent2;
                     delFinalizeProgress FinalizeProgressEvent4 = (delFinalizeProgress)System.Delegate.Combine(FinalizeProgressEvent3, value);
-                    FinalizeProgressEvent2 = System.Threading.Interlocked.CompareExchange<delFinalizeProgress>(ref agn, FinalizeProgressEvent4, FinalizeProgressEvent3);
+                    FinalizeProgressEvent2 = System.Threading.Interlocked.CompareExchange<delFinalizeProgress>(ref finalizeProgressHandler, FinalizeProgressEvent4, FinalizeProgressEvent3);
                 }
                 while ((FinalizeProgressEvent2 != FinalizeProgressEvent3));
             }
             remove
             {
-                delFinalizeProgress FinalizeProgressEvent2 = agn;
+                delFinalizeProgress FinalizeProgressEvent2 = finalizeProgressHandler;
                 delFinalizeProgress FinalizeProgressEvent3;
                 do
                 {
                     FinalizeProgressEvent3 = FinalizeProgressEvent2;
                     delFinalizeProgress FinalizeProgressEvent4 = (delFinalizeProgress)System.Delegate.Remove(FinalizeProgressEvent3, value);
-                    FinalizeProgressEvent2 = System.Threading.Interlocked.CompareExchange<delFinalizeProgress>(ref agn, FinalizeProgressEvent4, FinalizeProgressEvent3);
+                    FinalizeProgressEvent2 = System.Threading.Interlocked.CompareExchange<delFinalizeProgress>(ref finalizeProgressHandler, FinalizeProgressEvent4, FinalizeProgressEvent3);
                 }
                 while ((FinalizeProgressEvent2 != FinalizeProgressEvent3));
             }
@@ -533,28 +527,28 @@ namespace GalriTo.SecBase
         /// </summary>
         public event delFinalizeComplete FinalizeComplete
         {
-            // Same lock-free subscribe pattern as ScanInitiated, on ago.
+            // Same lock-free subscribe pattern as ScanInitiated, on finalizeCompleteHandler.
             add
             {
-                delFinalizeComplete FinalizeCompleteEvent2 = ago;
+                delFinalizeComplete FinalizeCompleteEvent2 = finalizeCompleteHandler;
                 delFinalizeComplete FinalizeCompleteEvent3;
                 do
                 {
                     FinalizeCompleteEvent3 = FinalizeCompleteEvent2;
                     delFinalizeComplete FinalizeCompleteEvent4 = (delFinalizeComplete)System.Delegate.Combine(FinalizeCompleteEvent3, value);
-                    FinalizeCompleteEvent2 = System.Threading.Interlocked.CompareExchange<delFinalizeComplete>(ref ago, FinalizeCompleteEvent4, FinalizeCompleteEvent3);
+                    FinalizeCompleteEvent2 = System.Threading.Interlocked.CompareExchange<delFinalizeComplete>(ref finalizeCompleteHandler, FinalizeCompleteEvent4, FinalizeCompleteEvent3);
                 }
                 while ((FinalizeCompleteEvent2 != FinalizeCompleteEvent3));
             }
             remove
             {
-                delFinalizeComplete FinalizeCompleteEvent2 = ago;
+                delFinalizeComplete FinalizeCompleteEvent2 = finalizeCompleteHandler;
                 delFinalizeComplete FinalizeCompleteEvent3;
                 do
                 {
                     FinalizeCompleteEvent3 = FinalizeCompleteEvent2;
                     delFinalizeComplete FinalizeCompleteEvent4 = (delFinalizeComplete)System.Delegate.Remove(FinalizeCompleteEvent3, value);
-                    FinalizeCompleteEvent2 = System.Threading.Interlocked.CompareExchange<delFinalizeComplete>(ref ago, FinalizeCompleteEvent4, FinalizeCompleteEvent3);
+                    FinalizeCompleteEvent2 = System.Threading.Interlocked.CompareExchange<delFinalizeComplete>(ref finalizeCompleteHandler, FinalizeCompleteEvent4, FinalizeCompleteEvent3);
                 }
                 while ((FinalizeCompleteEvent2 != FinalizeCompleteEvent3));
             }
@@ -565,28 +559,28 @@ namespace GalriTo.SecBase
         /// </summary>
         public event delCleanInitialized CleanInitiated
         {
-            // Same lock-free subscribe pattern as ScanInitiated, on agp.
+            // Same lock-free subscribe pattern as ScanInitiated, on cleanInitializedHandler.
             add
             {
-                delCleanInitialized CleanInitializedEvent2 = agp;
+                delCleanInitialized CleanInitializedEvent2 = cleanInitializedHandler;
                 delCleanInitialized CleanInitializedEvent3;
                 do
                 {
                     CleanInitializedEvent3 = CleanInitializedEvent2;
                     delCleanInitialized CleanInitializedEvent4 = (delCleanInitialized)System.Delegate.Combine(CleanInitializedEvent3, value);
-                    CleanInitializedEvent2 = System.Threading.Interlocked.CompareExchange<delCleanInitialized>(ref agp, CleanInitializedEvent4, CleanInitializedEvent3);
+                    CleanInitializedEvent2 = System.Threading.Interlocked.CompareExchange<delCleanInitialized>(ref cleanInitializedHandler, CleanInitializedEvent4, CleanInitializedEvent3);
                 }
                 while ((CleanInitializedEvent2 != CleanInitializedEvent3));
             }
             remove
             {
-                delCleanInitialized CleanInitializedEvent2 = agp;
+                delCleanInitialized CleanInitializedEvent2 = cleanInitializedHandler;
                 delCleanInitialized CleanInitializedEvent3;
                 do
                 {
                     CleanInitializedEvent3 = CleanInitializedEvent2;
                     delCleanInitialized CleanInitializedEvent4 = (delCleanInitialized)System.Delegate.Remove(CleanInitializedEvent3, value);
-                    CleanInitializedEvent2 = System.Threading.Interlocked.CompareExchange<delCleanInitialized>(ref agp, CleanInitializedEvent4, CleanInitializedEvent3);
+                    CleanInitializedEvent2 = System.Threading.Interlocked.CompareExchange<delCleanInitialized>(ref cleanInitializedHandler, CleanInitializedEvent4, CleanInitializedEvent3);
                 }
                 while ((CleanInitializedEvent2 != CleanInitializedEvent3));
             }
@@ -597,28 +591,28 @@ namespace GalriTo.SecBase
         /// </summary>
         public event delCleanProgress CleanProgress
         {
-            // Same lock-free subscribe pattern as ScanInitiated, on agq.
+            // Same lock-free subscribe pattern as ScanInitiated, on cleanProgressHandler.
             add
             {
-                delCleanProgress CleanProgressEvent2 = agq;
+                delCleanProgress CleanProgressEvent2 = cleanProgressHandler;
                 delCleanProgress CleanProgressEvent3;
                 do
                 {
                     CleanProgressEvent3 = CleanProgressEvent2;
                     delCleanProgress CleanProgressEvent4 = (delCleanProgress)System.Delegate.Combine(CleanProgressEvent3, value);
-                    CleanProgressEvent2 = System.Threading.Interlocked.CompareExchange<delCleanProgress>(ref agq, CleanProgressEvent4, CleanProgressEvent3);
+                    CleanProgressEvent2 = System.Threading.Interlocked.CompareExchange<delCleanProgress>(ref cleanProgressHandler, CleanProgressEvent4, CleanProgressEvent3);
                 }
                 while ((CleanProgressEvent2 != CleanProgressEvent3));
             }
             remove
             {
-                delCleanProgress CleanProgressEvent2 = agq;
+                delCleanProgress CleanProgressEvent2 = cleanProgressHandler;
                 delCleanProgress CleanProgressEvent3;
                 do
                 {
                     CleanProgressEvent3 = CleanProgressEvent2;
                     delCleanProgress CleanProgressEvent4 = (delCleanProgress)System.Delegate.Remove(CleanProgressEvent3, value);
-                    CleanProgressEvent2 = System.Threading.Interlocked.CompareExchange<delCleanProgress>(ref agq, CleanProgressEvent4, CleanProgressEvent3);
+                    CleanProgressEvent2 = System.Threading.Interlocked.CompareExchange<delCleanProgress>(ref cleanProgressHandler, CleanProgressEvent4, CleanProgressEvent3);
                 }
                 while ((CleanProgressEvent2 != CleanProgressEvent3));
             }
@@ -629,29 +623,29 @@ namespace GalriTo.SecBase
         /// </summary>
         public event delCleanCompleted CleanCompleted
         {
-            // Same lock-free subscribe pattern as ScanInitiated, on agr. Adding the same handler
+            // Same lock-free subscribe pattern as ScanInitiated, on cleanCompletedHandler. Adding the same handler
             // twice makes it run twice, and one remove takes out only one copy.
             add
             {
-                delCleanCompleted CleanCompletedEvent2 = agr;
+                delCleanCompleted CleanCompletedEvent2 = cleanCompletedHandler;
                 delCleanCompleted CleanCompletedEvent3;
                 do
                 {
                     CleanCompletedEvent3 = CleanCompletedEvent2;
                     delCleanCompleted CleanCompletedEvent4 = (delCleanCompleted)System.Delegate.Combine(CleanCompletedEvent3, value);
-                    CleanCompletedEvent2 = System.Threading.Interlocked.CompareExchange<delCleanCompleted>(ref agr, CleanCompletedEvent4, CleanCompletedEvent3);
+                    CleanCompletedEvent2 = System.Threading.Interlocked.CompareExchange<delCleanCompleted>(ref cleanCompletedHandler, CleanCompletedEvent4, CleanCompletedEvent3);
                 }
                 while ((CleanCompletedEvent2 != CleanCompletedEvent3));
             }
             remove
             {
-                delCleanCompleted CleanCompletedEvent2 = agr;
+                delCleanCompleted CleanCompletedEvent2 = cleanCompletedHandler;
                 delCleanCompleted CleanCompletedEvent3;
                 do
                 {
                     CleanCompletedEvent3 = CleanCompletedEvent2;
                     delCleanCompleted CleanCompletedEvent4 = (delCleanCompleted)System.Delegate.Remove(CleanCompletedEvent3, value);
-                    CleanCompletedEvent2 = System.Threading.Interlocked.CompareExchange<delCleanCompleted>(ref agr, CleanCompletedEvent4, CleanCompletedEvent3);
+                    CleanCompletedEvent2 = System.Threading.Interlocked.CompareExchange<delCleanCompleted>(ref cleanCompletedHandler, CleanCompletedEvent4, CleanCompletedEvent3);
                 }
                 while ((CleanCompletedEvent2 != CleanCompletedEvent3));
             }

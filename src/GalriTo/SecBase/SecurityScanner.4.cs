@@ -4,10 +4,7 @@ using System.IO;
 using System.Linq;
 using System.Runtime.CompilerServices;
 using GalriTo.Base;
-using GalriTo.DataBase;
-using FenvoTo.APMCore;
 using FenvoTo.APMCore.Cleaner;
-using FenvoTo.APMCore.Utils;
 
 namespace GalriTo.SecBase
 {
@@ -50,50 +47,46 @@ namespace GalriTo.SecBase
 
                 if (dicFileFolderResult.ContainsKey(cEnumsAll.eBaseSubScanType.Passwords))
                 {
-                    // Each file result becomes a dictionary first, so two chosen items with the
-                    // same Url throw here. The exception is caught below, and every list filled
-                    // before that point stays filled.
+                    // Each chosen file result becomes an entry from its guid to its file path, the
+                    // form the cleaner secures and reports back by guid.
                     oCleaner.dicFles =
-                        oCleaner.dicFles.Union(dicFileFolderResult[cEnumsAll.eBaseSubScanType.Passwords].Cast<cPassword>().Where(ipass => ipass.bIsSelected).ToDictionary(ipass => ipass.Url, ipass => ipass.Login))
+                        oCleaner.dicFles.Union(dicFileFolderResult[cEnumsAll.eBaseSubScanType.Passwords].Cast<cPassword>().Where(ipass => ipass.bIsSelected).ToDictionary(ipass => ipass.sGuid, ipass => ipass.sFileOrSite))
                             .ToDictionary(ipass => ipass.Key, ipass => ipass.Value);
                 }
                 if (dicFileFolderResult.ContainsKey(cEnumsAll.eBaseSubScanType.CreditCard))
                 {
-                    // Card, social security and phone entries use the found value as both key and
-                    // value. The same number appearing in two places therefore collapses to one
-                    // entry only across the Union, and throws within one result list.
                     oCleaner.dicFles =
-                        oCleaner.dicFles.Union(dicFileFolderResult[cEnumsAll.eBaseSubScanType.CreditCard].Cast<cCreditCard>().Where(ipass => ipass.bIsSelected).ToDictionary(ipass => ipass.Number, ipass => ipass.Number))
+                        oCleaner.dicFles.Union(dicFileFolderResult[cEnumsAll.eBaseSubScanType.CreditCard].Cast<cCreditCard>().Where(ipass => ipass.bIsSelected).ToDictionary(ipass => ipass.sGuid, ipass => ipass.sFileOrSite))
                             .ToDictionary(ipass => ipass.Key, ipass => ipass.Value);
                 }
                 if (dicFileFolderResult.ContainsKey(cEnumsAll.eBaseSubScanType.SocialSecurity))
                 {
                     oCleaner.dicFles =
-                        oCleaner.dicFles.Union(dicFileFolderResult[cEnumsAll.eBaseSubScanType.SocialSecurity].Cast<cSocialSecurity>().Where(ipass => ipass.bIsSelected).ToDictionary(ipass => ipass.Complete, ipass => ipass.Complete))
+                        oCleaner.dicFles.Union(dicFileFolderResult[cEnumsAll.eBaseSubScanType.SocialSecurity].Cast<cSocialSecurity>().Where(ipass => ipass.bIsSelected).ToDictionary(ipass => ipass.sGuid, ipass => ipass.sFileOrSite))
                             .ToDictionary(ipass => ipass.Key, ipass => ipass.Value);
                 }
                 if (dicFileFolderResult.ContainsKey(cEnumsAll.eBaseSubScanType.Telephone))
                 {
                     oCleaner.dicFles =
-                        oCleaner.dicFles.Union(dicFileFolderResult[cEnumsAll.eBaseSubScanType.Telephone].Cast<cTelephone>().Where(ipass => ipass.bIsSelected).ToDictionary(ipass => ipass.Number, ipass => ipass.Number))
+                        oCleaner.dicFles.Union(dicFileFolderResult[cEnumsAll.eBaseSubScanType.Telephone].Cast<cTelephone>().Where(ipass => ipass.bIsSelected).ToDictionary(ipass => ipass.sGuid, ipass => ipass.sFileOrSite))
                             .ToDictionary(ipass => ipass.Key, ipass => ipass.Value);
                 }
 
                 if (dicOutlookResult.ContainsKey(cEnumsAll.eBaseSubScanType.Passwords))
                 {
-                    dicOutlookResult[cEnumsAll.eBaseSubScanType.Passwords].Cast<cPassword>().Where(ipass => ipass.bIsSelected).All(ipass => true);
+                    dicOutlookResult[cEnumsAll.eBaseSubScanType.Passwords].Cast<cPassword>().Where(ipass => ipass.bIsSelected).All(ipass => { oCleaner.dicOutlook[ipass.sGuid] = ipass.oOutlookResult; return true; });
                 }
                 if (dicOutlookResult.ContainsKey(cEnumsAll.eBaseSubScanType.CreditCard))
                 {
-                    dicOutlookResult[cEnumsAll.eBaseSubScanType.CreditCard].Cast<cCreditCard>().Where(ipass => ipass.bIsSelected).All(ipass => true);
+                    dicOutlookResult[cEnumsAll.eBaseSubScanType.CreditCard].Cast<cCreditCard>().Where(ipass => ipass.bIsSelected).All(ipass => { oCleaner.dicOutlook[ipass.sGuid] = ipass.oOutlookResult; return true; });
                 }
                 if (dicOutlookResult.ContainsKey(cEnumsAll.eBaseSubScanType.SocialSecurity))
                 {
-                    dicOutlookResult[cEnumsAll.eBaseSubScanType.SocialSecurity].Cast<cSocialSecurity>().Where(ipass => ipass.bIsSelected).All(ipass => true);
+                    dicOutlookResult[cEnumsAll.eBaseSubScanType.SocialSecurity].Cast<cSocialSecurity>().Where(ipass => ipass.bIsSelected).All(ipass => { oCleaner.dicOutlook[ipass.sGuid] = ipass.oOutlookResult; return true; });
                 }
                 if (dicOutlookResult.ContainsKey(cEnumsAll.eBaseSubScanType.Telephone))
                 {
-                    dicOutlookResult[cEnumsAll.eBaseSubScanType.Telephone].Cast<cTelephone>().Where(ipass => ipass.bIsSelected).All(ipass => true);
+                    dicOutlookResult[cEnumsAll.eBaseSubScanType.Telephone].Cast<cTelephone>().Where(ipass => ipass.bIsSelected).All(ipass => { oCleaner.dicOutlook[ipass.sGuid] = ipass.oOutlookResult; return true; });
                 }
             }
             catch (Exception ex)
@@ -109,8 +102,8 @@ namespace GalriTo.SecBase
             {
                 // The check lets the cleaner raise this event with no listener attached. A
                 // listener's exception is logged and not passed back to the cleaner.
-                if (agp != null)
-                    agp(nCount);
+                if (cleanInitializedHandler != null)
+                    cleanInitializedHandler(nCount);
             }
             catch (Exception ex)
             {
@@ -125,8 +118,8 @@ namespace GalriTo.SecBase
             {
                 // Same as above: no listener is allowed, and listener exceptions stop here instead
                 // of reaching the cleaner.
-                if (agq != null)
-                    agq(oBaseScanType, sPath, nCount);
+                if (cleanProgressHandler != null)
+                    cleanProgressHandler(oBaseScanType, sPath, nCount);
             }
             catch (Exception ex)
             {

@@ -1,17 +1,7 @@
 using FenvoTo.APMCore.Cleaner;
 using GalriTo.Base;
-using GalriTo.BrowserClean;
-using GalriTo.DAL;
-using GalriTo.GridBase;
 using GalriTo.Helper;
-using GalriTo.Scanner.Base;
-using GalriTo.Scanner.FileFolder;
-using GalriTo.Scanner.Outlook;
-using GalriTo.Scanner.WebBrowser;
-using GalriTo.Service.Helper.CopyMoveDeleteRename;
 using GalriTo.Settings;
-using GalriTo.Settings.Base;
-using GalriTo.UI.Helper;
 using ICSharpCode.SharpZipLib.BZip2;
 using ICSharpCode.SharpZipLib.Zip;
 using ICSharpCode.SharpZipLib.Zip.Compression.Streams;

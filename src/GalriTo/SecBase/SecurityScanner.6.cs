@@ -29,146 +29,137 @@ namespace GalriTo.SecBase
 				if (dicInternetExplorerResult.ContainsKey(cEnumsAll.eBaseSubScanType.Passwords))
 				{
 					// some saved passwords were found for this data type
-					nSecureCount += Enumerable.Cast<Base.cPassword>(dicInternetExplorerResult[cEnumsAll.eBaseSubScanType.Passwords]).Count(c => SaveDataIE.GetPasswordStatus(c) == SaveDataIE.eStatus.OK);
-					// Both counters get the same number, the count of items whose status is OK.
+					nSecureCount += Enumerable.Cast<Base.cPassword>(dicInternetExplorerResult[cEnumsAll.eBaseSubScanType.Passwords]).Count(c => c.bIsSecured);
+					// The secure counter counts secured items and the clean counter cleaned ones.
 					// The counters are added to and never reset, so the caller's starting values
-					// carry through. Example: 5 saved passwords with 2 OK add 2 to each counter
-					// and leave a 2-item list.
-					nCleanCount += Enumerable.Cast<Base.cPassword>(dicInternetExplorerResult[cEnumsAll.eBaseSubScanType.Passwords]).Count(c => SaveDataIE.GetPasswordStatus(c) == SaveDataIE.eStatus.OK);
-					// The list is replaced with a new List<object> holding only the OK items. If
-					// none are OK, the key stays with an empty list rather than being removed.
+					// carry through.
+					nCleanCount += Enumerable.Cast<Base.cPassword>(dicInternetExplorerResult[cEnumsAll.eBaseSubScanType.Passwords]).Count(c => c.bIsCleaned);
+					// The list is replaced with a new List<object> holding only the items not
+					// cleaned. If none remain, the key stays with an empty list rather than being
+					// removed.
 					// Cast throws if any element is not a cPassword, and the catch below handles
 					// it.
-					dicInternetExplorerResult[cEnumsAll.eBaseSubScanType.Passwords] = Enumerable.Cast<object>(Enumerable.Cast<Base.cPassword>(dicInternetExplorerResult[cEnumsAll.eBaseSubScanType.Passwords]).Where(c => SaveDataIE.GetPasswordStatus(c) == SaveDataIE.eStatus.OK)).ToList();
-					Enumerable.Cast<Base.cPassword>(dicInternetExplorerResult[cEnumsAll.eBaseSubScanType.Passwords]).All(c => SaveDataIE.GetPasswordStatus(c) == SaveDataIE.eStatus.OK);
+					dicInternetExplorerResult[cEnumsAll.eBaseSubScanType.Passwords] = Enumerable.Cast<object>(Enumerable.Cast<Base.cPassword>(dicInternetExplorerResult[cEnumsAll.eBaseSubScanType.Passwords]).Where(c => !c.bIsCleaned)).ToList();
+					Enumerable.Cast<Base.cPassword>(dicInternetExplorerResult[cEnumsAll.eBaseSubScanType.Passwords]).All(c => !c.bIsCleaned);
 				}
 
 				if (dicGoogleChromeResult.ContainsKey(cEnumsAll.eBaseSubScanType.Passwords))
 				{
 					// some saved Chrome passwords were found for this data type
-					nSecureCount += Enumerable.Cast<Base.cPassword>(dicGoogleChromeResult[cEnumsAll.eBaseSubScanType.Passwords]).Count(c => SaveDataChr.GetPasswordStatus(c) == SaveDataChr.eStatus.OK);
-					nCleanCount += Enumerable.Cast<Base.cPassword>(dicGoogleChromeResult[cEnumsAll.eBaseSubScanType.Passwords]).Count(c => SaveDataChr.GetPasswordStatus(c) == SaveDataChr.eStatus.OK);
-					dicGoogleChromeResult[cEnumsAll.eBaseSubScanType.Passwords] = Enumerable.Cast<object>(Enumerable.Cast<Base.cPassword>(dicGoogleChromeResult[cEnumsAll.eBaseSubScanType.Passwords]).Where(c => SaveDataChr.GetPasswordStatus(c) == SaveDataChr.eStatus.OK)).ToList();
-					Enumerable.Cast<Base.cPassword>(dicGoogleChromeResult[cEnumsAll.eBaseSubScanType.Passwords]).All(c => SaveDataChr.GetPasswordStatus(c) == SaveDataChr.eStatus.OK);
+					nSecureCount += Enumerable.Cast<Base.cPassword>(dicGoogleChromeResult[cEnumsAll.eBaseSubScanType.Passwords]).Count(c => c.bIsSecured);
+					nCleanCount += Enumerable.Cast<Base.cPassword>(dicGoogleChromeResult[cEnumsAll.eBaseSubScanType.Passwords]).Count(c => c.bIsCleaned);
+					dicGoogleChromeResult[cEnumsAll.eBaseSubScanType.Passwords] = Enumerable.Cast<object>(Enumerable.Cast<Base.cPassword>(dicGoogleChromeResult[cEnumsAll.eBaseSubScanType.Passwords]).Where(c => !c.bIsCleaned)).ToList();
+					Enumerable.Cast<Base.cPassword>(dicGoogleChromeResult[cEnumsAll.eBaseSubScanType.Passwords]).All(c => !c.bIsCleaned);
 				}
 
-				// Chrome credit cards are judged by SaveDataChr.GetPasswordStatus, the same check
-				// used for Chrome passwords.
 				if (dicGoogleChromeResult.ContainsKey(cEnumsAll.eBaseSubScanType.CreditCard))
 				{
 					// some saved Chrome Credit Cards were found for this data type
-					nSecureCount += Enumerable.Cast<Base.cCreditCard>(dicGoogleChromeResult[cEnumsAll.eBaseSubScanType.CreditCard]).Count(c => SaveDataChr.GetPasswordStatus(c) == SaveDataChr.eStatus.OK);
-					nCleanCount += Enumerable.Cast<Base.cCreditCard>(dicGoogleChromeResult[cEnumsAll.eBaseSubScanType.CreditCard]).Count(c => SaveDataChr.GetPasswordStatus(c) == SaveDataChr.eStatus.OK);
-					dicGoogleChromeResult[cEnumsAll.eBaseSubScanType.CreditCard] = Enumerable.Cast<object>(Enumerable.Cast<Base.cCreditCard>(dicGoogleChromeResult[cEnumsAll.eBaseSubScanType.CreditCard]).Where(c => SaveDataChr.GetPasswordStatus(c) == SaveDataChr.eStatus.OK)).ToList();
-					Enumerable.Cast<Base.cCreditCard>(dicGoogleChromeResult[cEnumsAll.eBaseSubScanType.CreditCard]).All(c => SaveDataChr.GetPasswordStatus(c) == SaveDataChr.eStatus.OK);
+					nSecureCount += Enumerable.Cast<Base.cCreditCard>(dicGoogleChromeResult[cEnumsAll.eBaseSubScanType.CreditCard]).Count(c => c.bIsSecured);
+					nCleanCount += Enumerable.Cast<Base.cCreditCard>(dicGoogleChromeResult[cEnumsAll.eBaseSubScanType.CreditCard]).Count(c => c.bIsCleaned);
+					dicGoogleChromeResult[cEnumsAll.eBaseSubScanType.CreditCard] = Enumerable.Cast<object>(Enumerable.Cast<Base.cCreditCard>(dicGoogleChromeResult[cEnumsAll.eBaseSubScanType.CreditCard]).Where(c => !c.bIsCleaned)).ToList();
+					Enumerable.Cast<Base.cCreditCard>(dicGoogleChromeResult[cEnumsAll.eBaseSubScanType.CreditCard]).All(c => !c.bIsCleaned);
 				}
 
-				// Chrome telephones are also judged by SaveDataChr.GetPasswordStatus.
 				if (dicGoogleChromeResult.ContainsKey(cEnumsAll.eBaseSubScanType.Telephone))
 				{
 					// some saved Chrome Telephones were found for this data type
-					nSecureCount += Enumerable.Cast<Base.cTelephone>(dicGoogleChromeResult[cEnumsAll.eBaseSubScanType.Telephone]).Count(c => SaveDataChr.GetPasswordStatus(c) == SaveDataChr.eStatus.OK);
-					nCleanCount += Enumerable.Cast<Base.cTelephone>(dicGoogleChromeResult[cEnumsAll.eBaseSubScanType.Telephone]).Count(c => SaveDataChr.GetPasswordStatus(c) == SaveDataChr.eStatus.OK);
-					dicGoogleChromeResult[cEnumsAll.eBaseSubScanType.Telephone] = Enumerable.Cast<object>(Enumerable.Cast<Base.cTelephone>(dicGoogleChromeResult[cEnumsAll.eBaseSubScanType.Telephone]).Where(c => SaveDataChr.GetPasswordStatus(c) == SaveDataChr.eStatus.OK)).ToList();
-					Enumerable.Cast<Base.cTelephone>(dicGoogleChromeResult[cEnumsAll.eBaseSubScanType.Telephone]).All(c => SaveDataChr.GetPasswordStatus(c) == SaveDataChr.eStatus.OK);
+					nSecureCount += Enumerable.Cast<Base.cTelephone>(dicGoogleChromeResult[cEnumsAll.eBaseSubScanType.Telephone]).Count(c => c.bIsSecured);
+					nCleanCount += Enumerable.Cast<Base.cTelephone>(dicGoogleChromeResult[cEnumsAll.eBaseSubScanType.Telephone]).Count(c => c.bIsCleaned);
+					dicGoogleChromeResult[cEnumsAll.eBaseSubScanType.Telephone] = Enumerable.Cast<object>(Enumerable.Cast<Base.cTelephone>(dicGoogleChromeResult[cEnumsAll.eBaseSubScanType.Telephone]).Where(c => !c.bIsCleaned)).ToList();
+					Enumerable.Cast<Base.cTelephone>(dicGoogleChromeResult[cEnumsAll.eBaseSubScanType.Telephone]).All(c => !c.bIsCleaned);
 				}
 
 				if (dicFirefoxResult.ContainsKey(cEnumsAll.eBaseSubScanType.Passwords))
 				{
 					// some saved Firefox passwords were found for this data type
-					nSecureCount += Enumerable.Cast<Base.cPassword>(dicFirefoxResult[cEnumsAll.eBaseSubScanType.Passwords]).Count(c => SaveDataFox.GetPasswordStatus(c) == SaveDataFox.eStatus.OK);
-					nCleanCount += Enumerable.Cast<Base.cPassword>(dicFirefoxResult[cEnumsAll.eBaseSubScanType.Passwords]).Count(c => SaveDataFox.GetPasswordStatus(c) == SaveDataFox.eStatus.OK);
-					dicFirefoxResult[cEnumsAll.eBaseSubScanType.Passwords] = Enumerable.Cast<object>(Enumerable.Cast<Base.cPassword>(dicFirefoxResult[cEnumsAll.eBaseSubScanType.Passwords]).Where(c => SaveDataFox.GetPasswordStatus(c) == SaveDataFox.eStatus.OK)).ToList();
-					Enumerable.Cast<Base.cPassword>(dicFirefoxResult[cEnumsAll.eBaseSubScanType.Passwords]).All(c => SaveDataFox.GetPasswordStatus(c) == SaveDataFox.eStatus.OK);
+					nSecureCount += Enumerable.Cast<Base.cPassword>(dicFirefoxResult[cEnumsAll.eBaseSubScanType.Passwords]).Count(c => c.bIsSecured);
+					nCleanCount += Enumerable.Cast<Base.cPassword>(dicFirefoxResult[cEnumsAll.eBaseSubScanType.Passwords]).Count(c => c.bIsCleaned);
+					dicFirefoxResult[cEnumsAll.eBaseSubScanType.Passwords] = Enumerable.Cast<object>(Enumerable.Cast<Base.cPassword>(dicFirefoxResult[cEnumsAll.eBaseSubScanType.Passwords]).Where(c => !c.bIsCleaned)).ToList();
+					Enumerable.Cast<Base.cPassword>(dicFirefoxResult[cEnumsAll.eBaseSubScanType.Passwords]).All(c => !c.bIsCleaned);
 				}
 
 				//iterate through the file and file folder data types - see if there were any vulnerabilities
 				if (dicFileFolderResult.ContainsKey(cEnumsAll.eBaseSubScanType.Passwords))
 				{
 					// some saved passwords were found for this data type
-					nSecureCount += Enumerable.Cast<Base.cPassword>(dicFileFolderResult[cEnumsAll.eBaseSubScanType.Passwords]).Count(c => c.fileInformation.passwordStatus == cEnumsAll.ePasswordStatus.OK);
-					// File and folder items are judged by their own
-					// fileInformation.passwordStatus, not by a browser status check. A null
-					// fileInformation throws inside the lambda and ends the whole pass in the
-					// catch.
-					nCleanCount += Enumerable.Cast<Base.cPassword>(dicFileFolderResult[cEnumsAll.eBaseSubScanType.Passwords]).Count(c => c.fileInformation.passwordStatus == cEnumsAll.ePasswordStatus.OK);
-					// ToList copies the items before filtering. The result holds the same OK items
+					nSecureCount += Enumerable.Cast<Base.cPassword>(dicFileFolderResult[cEnumsAll.eBaseSubScanType.Passwords]).Count(c => c.bIsSecured);
+					nCleanCount += Enumerable.Cast<Base.cPassword>(dicFileFolderResult[cEnumsAll.eBaseSubScanType.Passwords]).Count(c => c.bIsCleaned);
+					// ToList copies the items before filtering. The result holds the same items
 					// as filtering directly would.
-					dicFileFolderResult[cEnumsAll.eBaseSubScanType.Passwords] = Enumerable.Cast<object>(Enumerable.Cast<Base.cPassword>(dicFileFolderResult[cEnumsAll.eBaseSubScanType.Passwords]).ToList().Where(c => c.fileInformation.passwordStatus == cEnumsAll.ePasswordStatus.OK)).ToList();
+					dicFileFolderResult[cEnumsAll.eBaseSubScanType.Passwords] = Enumerable.Cast<object>(Enumerable.Cast<Base.cPassword>(dicFileFolderResult[cEnumsAll.eBaseSubScanType.Passwords]).ToList().Where(c => !c.bIsCleaned)).ToList();
 
-					Enumerable.Cast<Base.cPassword>(dicFileFolderResult[cEnumsAll.eBaseSubScanType.Passwords]).All(c => c.fileInformation.passwordStatus == cEnumsAll.ePasswordStatus.OK);
+					Enumerable.Cast<Base.cPassword>(dicFileFolderResult[cEnumsAll.eBaseSubScanType.Passwords]).All(c => !c.bIsCleaned);
 				}
 
 				if (dicFileFolderResult.ContainsKey(cEnumsAll.eBaseSubScanType.CreditCard))
 				{
 					// some saved Credit Cards were found for this data type
-					nSecureCount += Enumerable.Cast<Base.cCreditCard>(dicFileFolderResult[cEnumsAll.eBaseSubScanType.CreditCard]).Count(c => c.fileInformation.passwordStatus == cEnumsAll.ePasswordStatus.OK);
-					nCleanCount += Enumerable.Cast<Base.cCreditCard>(dicFileFolderResult[cEnumsAll.eBaseSubScanType.CreditCard]).Count(c => c.fileInformation.passwordStatus == cEnumsAll.ePasswordStatus.OK);
-					dicFileFolderResult[cEnumsAll.eBaseSubScanType.CreditCard] = Enumerable.Cast<object>(Enumerable.Cast<Base.cCreditCard>(dicFileFolderResult[cEnumsAll.eBaseSubScanType.CreditCard]).ToList().Where(c => c.fileInformation.passwordStatus == cEnumsAll.ePasswordStatus.OK)).ToList();
+					nSecureCount += Enumerable.Cast<Base.cCreditCard>(dicFileFolderResult[cEnumsAll.eBaseSubScanType.CreditCard]).Count(c => c.bIsSecured);
+					nCleanCount += Enumerable.Cast<Base.cCreditCard>(dicFileFolderResult[cEnumsAll.eBaseSubScanType.CreditCard]).Count(c => c.bIsCleaned);
+					dicFileFolderResult[cEnumsAll.eBaseSubScanType.CreditCard] = Enumerable.Cast<object>(Enumerable.Cast<Base.cCreditCard>(dicFileFolderResult[cEnumsAll.eBaseSubScanType.CreditCard]).ToList().Where(c => !c.bIsCleaned)).ToList();
 
-					Enumerable.Cast<Base.cCreditCard>(dicFileFolderResult[cEnumsAll.eBaseSubScanType.CreditCard]).All(c => c.fileInformation.passwordStatus == cEnumsAll.ePasswordStatus.OK);
+					Enumerable.Cast<Base.cCreditCard>(dicFileFolderResult[cEnumsAll.eBaseSubScanType.CreditCard]).All(c => !c.bIsCleaned);
 				}
 
 				if (dicFileFolderResult.ContainsKey(cEnumsAll.eBaseSubScanType.SocialSecurity))
 				{
 					// some saved SocialSecurity were found for this data type
-					nSecureCount += Enumerable.Cast<Base.cSocialSecurity>(dicFileFolderResult[cEnumsAll.eBaseSubScanType.SocialSecurity]).Count(c => c.fileInformation.passwordStatus == cEnumsAll.ePasswordStatus.OK);
-					nCleanCount += Enumerable.Cast<Base.cSocialSecurity>(dicFileFolderResult[cEnumsAll.eBaseSubScanType.SocialSecurity]).Count(c => c.fileInformation.passwordStatus == cEnumsAll.ePasswordStatus.OK);
-					dicFileFolderResult[cEnumsAll.eBaseSubScanType.SocialSecurity] = Enumerable.Cast<object>(Enumerable.Cast<Base.cSocialSecurity>(dicFileFolderResult[cEnumsAll.eBaseSubScanType.SocialSecurity]).Where(c => c.fileInformation.passwordStatus == cEnumsAll.ePasswordStatus.OK)).ToList();
+					nSecureCount += Enumerable.Cast<Base.cSocialSecurity>(dicFileFolderResult[cEnumsAll.eBaseSubScanType.SocialSecurity]).Count(c => c.bIsSecured);
+					nCleanCount += Enumerable.Cast<Base.cSocialSecurity>(dicFileFolderResult[cEnumsAll.eBaseSubScanType.SocialSecurity]).Count(c => c.bIsCleaned);
+					dicFileFolderResult[cEnumsAll.eBaseSubScanType.SocialSecurity] = Enumerable.Cast<object>(Enumerable.Cast<Base.cSocialSecurity>(dicFileFolderResult[cEnumsAll.eBaseSubScanType.SocialSecurity]).Where(c => !c.bIsCleaned)).ToList();
 
-					Enumerable.Cast<Base.cSocialSecurity>(dicFileFolderResult[cEnumsAll.eBaseSubScanType.SocialSecurity]).All(c => c.fileInformation.passwordStatus == cEnumsAll.ePasswordStatus.OK);
+					Enumerable.Cast<Base.cSocialSecurity>(dicFileFolderResult[cEnumsAll.eBaseSubScanType.SocialSecurity]).All(c => !c.bIsCleaned);
 				}
 
 				if (dicFileFolderResult.ContainsKey(cEnumsAll.eBaseSubScanType.Telephone))
 				{
 					// some saved Telephones were found for this data type
-					nSecureCount += Enumerable.Cast<Base.cTelephone>(dicFileFolderResult[cEnumsAll.eBaseSubScanType.Telephone]).Count(c => c.fileInformation.passwordStatus == cEnumsAll.ePasswordStatus.OK);
-					nCleanCount += Enumerable.Cast<Base.cTelephone>(dicFileFolderResult[cEnumsAll.eBaseSubScanType.Telephone]).Count(c => c.fileInformation.passwordStatus == cEnumsAll.ePasswordStatus.OK);
-					dicFileFolderResult[cEnumsAll.eBaseSubScanType.Telephone] = Enumerable.Cast<object>(Enumerable.Cast<Base.cTelephone>(dicFileFolderResult[cEnumsAll.eBaseSubScanType.Telephone]).Where(c => c.fileInformation.passwordStatus == cEnumsAll.ePasswordStatus.OK)).ToList();
+					nSecureCount += Enumerable.Cast<Base.cTelephone>(dicFileFolderResult[cEnumsAll.eBaseSubScanType.Telephone]).Count(c => c.bIsSecured);
+					nCleanCount += Enumerable.Cast<Base.cTelephone>(dicFileFolderResult[cEnumsAll.eBaseSubScanType.Telephone]).Count(c => c.bIsCleaned);
+					dicFileFolderResult[cEnumsAll.eBaseSubScanType.Telephone] = Enumerable.Cast<object>(Enumerable.Cast<Base.cTelephone>(dicFileFolderResult[cEnumsAll.eBaseSubScanType.Telephone]).Where(c => !c.bIsCleaned)).ToList();
 
-					Enumerable.Cast<Base.cTelephone>(dicFileFolderResult[cEnumsAll.eBaseSubScanType.Telephone]).All(c => c.fileInformation.passwordStatus == cEnumsAll.ePasswordStatus.OK);
+					Enumerable.Cast<Base.cTelephone>(dicFileFolderResult[cEnumsAll.eBaseSubScanType.Telephone]).All(c => !c.bIsCleaned);
 				}
 
-				// Outlook items use the same fileInformation.passwordStatus rule as file and
-				// folder items.
 				if (dicOutlookResult.ContainsKey(cEnumsAll.eBaseSubScanType.Passwords))
 				{
 					// some saved passwords were found for this data type
-					nSecureCount += Enumerable.Cast<Base.cPassword>(dicOutlookResult[cEnumsAll.eBaseSubScanType.Passwords]).Count(c => c.fileInformation.passwordStatus == cEnumsAll.ePasswordStatus.OK);
-					nCleanCount += Enumerable.Cast<Base.cPassword>(dicOutlookResult[cEnumsAll.eBaseSubScanType.Passwords]).Count(c => c.fileInformation.passwordStatus == cEnumsAll.ePasswordStatus.OK);
-					dicOutlookResult[cEnumsAll.eBaseSubScanType.Passwords] = Enumerable.Cast<object>(Enumerable.Cast<Base.cPassword>(dicOutlookResult[cEnumsAll.eBaseSubScanType.Passwords]).ToList().Where(c => c.fileInformation.passwordStatus == cEnumsAll.ePasswordStatus.OK)).ToList();
+					nSecureCount += Enumerable.Cast<Base.cPassword>(dicOutlookResult[cEnumsAll.eBaseSubScanType.Passwords]).Count(c => c.bIsSecured);
+					nCleanCount += Enumerable.Cast<Base.cPassword>(dicOutlookResult[cEnumsAll.eBaseSubScanType.Passwords]).Count(c => c.bIsCleaned);
+					dicOutlookResult[cEnumsAll.eBaseSubScanType.Passwords] = Enumerable.Cast<object>(Enumerable.Cast<Base.cPassword>(dicOutlookResult[cEnumsAll.eBaseSubScanType.Passwords]).ToList().Where(c => !c.bIsCleaned)).ToList();
 
-					Enumerable.Cast<Base.cPassword>(dicOutlookResult[cEnumsAll.eBaseSubScanType.Passwords]).All(c => c.fileInformation.passwordStatus == cEnumsAll.ePasswordStatus.OK);
+					Enumerable.Cast<Base.cPassword>(dicOutlookResult[cEnumsAll.eBaseSubScanType.Passwords]).All(c => !c.bIsCleaned);
 				}
 
 				if (dicOutlookResult.ContainsKey(cEnumsAll.eBaseSubScanType.CreditCard))
 				{
 					// some saved Credit Cards were found for this data type
-					nSecureCount += Enumerable.Cast<Base.cCreditCard>(dicOutlookResult[cEnumsAll.eBaseSubScanType.CreditCard]).Count(c => c.fileInformation.passwordStatus == cEnumsAll.ePasswordStatus.OK);
-					nCleanCount += Enumerable.Cast<Base.cCreditCard>(dicOutlookResult[cEnumsAll.eBaseSubScanType.CreditCard]).Count(c => c.fileInformation.passwordStatus == cEnumsAll.ePasswordStatus.OK);
-					dicOutlookResult[cEnumsAll.eBaseSubScanType.CreditCard] = Enumerable.Cast<object>(Enumerable.Cast<Base.cCreditCard>(dicOutlookResult[cEnumsAll.eBaseSubScanType.CreditCard]).ToList().Where(c => c.fileInformation.passwordStatus == cEnumsAll.ePasswordStatus.OK)).ToList();
+					nSecureCount += Enumerable.Cast<Base.cCreditCard>(dicOutlookResult[cEnumsAll.eBaseSubScanType.CreditCard]).Count(c => c.bIsSecured);
+					nCleanCount += Enumerable.Cast<Base.cCreditCard>(dicOutlookResult[cEnumsAll.eBaseSubScanType.CreditCard]).Count(c => c.bIsCleaned);
+					dicOutlookResult[cEnumsAll.eBaseSubScanType.CreditCard] = Enumerable.Cast<object>(Enumerable.Cast<Base.cCreditCard>(dicOutlookResult[cEnumsAll.eBaseSubScanType.CreditCard]).ToList().Where(c => !c.bIsCleaned)).ToList();
 
-					Enumerable.Cast<Base.cCreditCard>(dicOutlookResult[cEnumsAll.eBaseSubScanType.CreditCard]).All(c => c.fileInformation.passwordStatus == cEnumsAll.ePasswordStatus.OK);
+					Enumerable.Cast<Base.cCreditCard>(dicOutlookResult[cEnumsAll.eBaseSubScanType.CreditCard]).All(c => !c.bIsCleaned);
 				}
 
 				if (dicOutlookResult.ContainsKey(cEnumsAll.eBaseSubScanType.SocialSecurity))
 				{
 					// some saved SocialSecurity were found for this data type
-					nSecureCount += Enumerable.Cast<Base.cSocialSecurity>(dicOutlookResult[cEnumsAll.eBaseSubScanType.SocialSecurity]).Count(c => c.fileInformation.passwordStatus == cEnumsAll.ePasswordStatus.OK);
-					nCleanCount += Enumerable.Cast<Base.cSocialSecurity>(dicOutlookResult[cEnumsAll.eBaseSubScanType.SocialSecurity]).Count(c => c.fileInformation.passwordStatus == cEnumsAll.ePasswordStatus.OK);
-					dicOutlookResult[cEnumsAll.eBaseSubScanType.SocialSecurity] = Enumerable.Cast<object>(Enumerable.Cast<Base.cSocialSecurity>(dicOutlookResult[cEnumsAll.eBaseSubScanType.SocialSecurity]).Where(c => c.fileInformation.passwordStatus == cEnumsAll.ePasswordStatus.OK)).ToList();
+					nSecureCount += Enumerable.Cast<Base.cSocialSecurity>(dicOutlookResult[cEnumsAll.eBaseSubScanType.SocialSecurity]).Count(c => c.bIsSecured);
+					nCleanCount += Enumerable.Cast<Base.cSocialSecurity>(dicOutlookResult[cEnumsAll.eBaseSubScanType.SocialSecurity]).Count(c => c.bIsCleaned);
+					dicOutlookResult[cEnumsAll.eBaseSubScanType.SocialSecurity] = Enumerable.Cast<object>(Enumerable.Cast<Base.cSocialSecurity>(dicOutlookResult[cEnumsAll.eBaseSubScanType.SocialSecurity]).Where(c => !c.bIsCleaned)).ToList();
 
-					Enumerable.Cast<Base.cSocialSecurity>(dicOutlookResult[cEnumsAll.eBaseSubScanType.SocialSecurity]).All(c => c.fileInformation.passwordStatus == cEnumsAll.ePasswordStatus.OK);
+					Enumerable.Cast<Base.cSocialSecurity>(dicOutlookResult[cEnumsAll.eBaseSubScanType.SocialSecurity]).All(c => !c.bIsCleaned);
 				}
 
 				if (dicOutlookResult.ContainsKey(cEnumsAll.eBaseSubScanType.Telephone))
 				{
 					// some saved Telephones were found for this data type
-					nSecureCount += Enumerable.Cast<Base.cTelephone>(dicOutlookResult[cEnumsAll.eBaseSubScanType.Telephone]).Count(c => c.fileInformation.passwordStatus == cEnumsAll.ePasswordStatus.OK);
-					nCleanCount += Enumerable.Cast<Base.cTelephone>(dicOutlookResult[cEnumsAll.eBaseSubScanType.Telephone]).Count(c => c.fileInformation.passwordStatus == cEnumsAll.ePasswordStatus.OK);
-					dicOutlookResult[cEnumsAll.eBaseSubScanType.Telephone] = Enumerable.Cast<object>(Enumerable.Cast<Base.cTelephone>(dicOutlookResult[cEnumsAll.eBaseSubScanType.Telephone]).Where(c => c.fileInformation.passwordStatus == cEnumsAll.ePasswordStatus.OK)).ToList();
+					nSecureCount += Enumerable.Cast<Base.cTelephone>(dicOutlookResult[cEnumsAll.eBaseSubScanType.Telephone]).Count(c => c.bIsSecured);
+					nCleanCount += Enumerable.Cast<Base.cTelephone>(dicOutlookResult[cEnumsAll.eBaseSubScanType.Telephone]).Count(c => c.bIsCleaned);
+					dicOutlookResult[cEnumsAll.eBaseSubScanType.Telephone] = Enumerable.Cast<object>(Enumerable.Cast<Base.cTelephone>(dicOutlookResult[cEnumsAll.eBaseSubScanType.Telephone]).Where(c => !c.bIsCleaned)).ToList();
 
-					Enumerable.Cast<Base.cTelephone>(dicOutlookResult[cEnumsAll.eBaseSubScanType.Telephone]).All(c => c.fileInformation.passwordStatus == cEnumsAll.ePasswordStatus.OK);
+					Enumerable.Cast<Base.cTelephone>(dicOutlookResult[cEnumsAll.eBaseSubScanType.Telephone]).All(c => !c.bIsCleaned);
 				}
 			}
 

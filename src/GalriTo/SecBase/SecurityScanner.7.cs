@@ -1,5 +1,4 @@
 using GalriTo.Base;
-using GalriTo.Format;
 using System;
 using System.Collections.Generic;
 using System.Data.SQLite;
@@ -8,21 +7,12 @@ using System.Runtime.Serialization.Formatters.Binary;
 using System.Security;
 using System.Windows.Forms;
 using Microsoft.Win32;
-using GalriTo.Base.DeepScan;
-using GalriTo.Base.BrowserHistory;
-using GalriTo.Base.BrowserCookies;
-using IXRANO.Utility;
-using IXRANO.Utility.TrackErasure;
 using GalriTo;
 using System.Management;
 using System.Security.Principal;
 using System.Net.NetworkInformation;
-using IXRANO.Utility.PCTools;
-using GalriTo.Database;
-using IXRANO.Utility.Pc;
 using System.ServiceProcess;
 using System.Web;
-using IXRANO.Utility.Registry;
 
 namespace GalriTo.SecBase
 {
@@ -32,7 +22,7 @@ namespace GalriTo.SecBase
     /// catches its own exceptions, logs them and returns a fallback value, so these queries never
     /// throw to the caller.
     /// </summary>
-    public class SecurityScanner
+    public partial class SecurityScanner
     {
         /// <summary>
         /// Each dictionary maps a sub scan type to the items found for it. The methods below assume

@@ -1,10 +1,4 @@
 using GalriTo.Base;
-using GalriTo.SecBase.Forensic;
-using GalriTo.SecBase.GoogleChrome;
-using GalriTo.SecBase.InternetExplorer;
-using GalriTo.SecBase.MozillaFirefox;
-using GalriTo.SecBase.Outlook;
-using GalriTo.Utilities;
 using Microsoft.VisualBasic.FileIO;
 using System;
 using System.Collections.Generic;
@@ -13,8 +7,6 @@ using System.Runtime.CompilerServices;
 using System.Security.Principal;
 using System.Windows.Forms;
 using static GalriTo.cEnumsAll;
-using static GalriTo.Base.cExtensions;
-using static GalriTo.Base.cFileFolder;
 using cTelephone = GalriTo.Base.cTelephone;
 
 namespace GalriTo.SecBase

@@ -9,11 +9,8 @@ using System.Web;
 
 using System.Security.Principal;
 using GalriTo.Base;
-using GalriTo.ConsoleApp.Base;
-using cUtil;
 
 using System.Windows.Forms;
-using GalriTo.Dialog;
 
 namespace GalriTo.SecBase
 {

@@ -226,7 +226,7 @@ namespace GalriTo.SecBase
                 string SysDrive = string.Empty;
                 // On x64 the 32-bit Program Files and system folders are added too. Otherwise the
                 // drivers folder under the system directory is used.
-                if (NativeWin32Calls.OSArch.x64 == NativeWin32Calls.GetPlatform())
+                if (cEnumsAll.Platform.x64 == NativeWin32Calls.GetPlatform())
                 {
                     RetValue.Add(NativeWin32Calls.GetShFolderPath(cEnumsAll.CSIDL.CSIDL_PROGRAM_FILESX86));//x86
                     RetValue.Add(NativeWin32Calls.GetShFolderPath(cEnumsAll.CSIDL.CSIDL_SYSTEMX86));//x86

@@ -6,16 +6,13 @@ using GalriTo;
 using System.Data.SQLite;
 using GalriTo.Base.FileBase;
 using System.Data;
-using GalriTo.Base.Security;
 using GalriTo.Base;
 using GalriTo.Base.BrowserBase;
 using GalriTo.Base.BrowserBase.Firefox;
 using GalriTo.Base.MSOutlook;
-using GalriTo.Base.MSOutlook.OutlookDecoder;
 
 using static GalriTo.cEnumsAll;
 using static GalriTo.GlobalObjects;
-using static GalriTo.GlobalObjects.GENERAL_SETTINGS;
 using System.Runtime.CompilerServices;
 
 namespace FenvoTo.APMCore.Cleaner
@@ -47,6 +44,10 @@ namespace FenvoTo.APMCore.Cleaner
         public Dictionary<string, string> dicFles;
         public Dictionary<string, cOutlookResult> dicOutlook;
         public bool bIsStopped;
+        /// <summary>
+        /// While set, the file and mail loops wait before their next item.
+        /// </summary>
+        public bool bIsPaused;
         private int nCount;
 
         public cSecureOutlook oSecureOutlook;
@@ -289,6 +290,7 @@ namespace FenvoTo.APMCore.Cleaner
                         // rest. Only files that SecureFile reports as secured are counted.
                         try
                         {
+                            WaitWhilePaused();
                             if (bIsStopped)
                                 break;
                            
@@ -298,6 +300,8 @@ namespace FenvoTo.APMCore.Cleaner
                                 nCount += 1;
                                 if (CleanSectionItem != null)
                                     CleanSectionItem(eBaseScanType.FileFolder, eBaseSubScanType.None, oFile.Key);
+                                if (CleanSection != null)
+                                    CleanSection(eBaseScanType.FileFolder, Convert.ToString(nCount), nCount);
                             }
                         }
                         catch (Exception ex)
@@ -367,8 +371,11 @@ namespace FenvoTo.APMCore.Cleaner
                 {
                     try
                     {
+                        WaitWhilePaused();
                         if (bIsStopped)
                             break;
+                        if (CleanSection != null)
+                            CleanSection(eBaseScanType.Outlook, "", nCount);
                         // Several dicOutlook entries can share one sEntryId, such as a mail and
                         // its attachments. Once that id has been secured, the remaining entries
                         // for it are only reported, not secured again.
@@ -411,6 +418,12 @@ namespace FenvoTo.APMCore.Cleaner
                 if (lSecuredAttachmentPath != null)
                     lSecuredAttachmentPath = null;
             }
+        }
+
+        private void WaitWhilePaused()
+        {
+            while (bIsPaused && !bIsStopped)
+                System.Threading.Thread.Sleep(200);
         }
 
         private void oSecureOutlook_CleanSectionItem(eBaseScanType oBaseScanType, eBaseSubScanType oBaseSubScanType, string sGuid)

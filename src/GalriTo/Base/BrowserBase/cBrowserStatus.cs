@@ -1,11 +1,9 @@
 namespace GalriTo.Base.BrowserBase
 {
-using GalriTo.UIControllers.EDE;
 using System;
 using System.Diagnostics;
 using System.IO;
 using System.Linq;
-using GalriTo.UIControllers.EDE.EDEUI;
 using Microsoft.Win32;
 using Newtonsoft.Json.Linq;
 

@@ -2,7 +2,7 @@ namespace GalriTo.Base.BrowserBase
 {
     using GalriTo;
     using GalriTo.DBObjects;
-    using GlobalObjects;
+    using static GalriTo.GlobalObjects;
     using PRyNfW6mjuaTGj2S0j;
     using System;
     using System.Collections.Generic;

@@ -28,7 +28,7 @@ namespace GalriTo.Base.FileBase
                 lstSecuredFle = new List<string>();
                 // The folder is deleted whether or not compression succeeds; Directory.Delete
                 // throws if files remain, and the catch below logs it.
-                if (cGzipCompression.CompressDiWithPw(sSecureDirPat, GlobalObjects.LicManager.regDetails.sMasterPw, GalriTo.Properties.Resources.sZipExt))
+                if (cGzipCompression.CompressDiWithPw(sSecureDirPat, GlobalObjects.LicManager.regDetails.sMasterPw))
                     Directory.Delete(sSecureDirPat);
                 else
                 {
@@ -89,7 +89,7 @@ namespace GalriTo.Base.FileBase
                 // A missing folder leaves nothing to do.
                 if (Directory.Exists(sSecureDpat))
                 {
-                    if (cGzipCompression.CompressDiWithPw(sSecureDpat, sMasterPwd, GalriTo.Properties.Resources.sZipExt))
+                    if (cGzipCompression.CompressDiWithPw(sSecureDpat, sMasterPwd))
                     {
                         var _files = Directory.GetFiles(sSecureDpat);
                         foreach (var _file in _files)

@@ -22,7 +22,6 @@ using Redemption;
 #region ICSharpCode.SharpZipLib
 
 using GalriTo.Base.FileBase;
-using GalriTo.MSOfficeBase.MSOutlook;
 using GalriTo.MSOutlook;
 using GalriTo.Base.FileBase.CSV;
 using GalriTo.Base.FileBase.Doc;
