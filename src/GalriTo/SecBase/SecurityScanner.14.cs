@@ -102,6 +102,7 @@ namespace GalriTo.SecBase
                         AddFilesToScan(sFolder);
                 }
                 oScanOutlook.lstOtlookMails.Clear();
+                oScanOutlook.bIsScanStop = false;
                 if (bScanOutlook && !_oProcessAsyncBackgroundWorker.CancellationPending)
                     oScanOutlook.GetAllOutlookMailToScan();
 
