@@ -320,7 +320,7 @@ namespace FenvoTo.PS
 						webResults.Document.InvokeScript("ShowHideTotalTrace", new object[0]);
 					});
 				}
-				MemoryManagement.Flush();
+				MemoryManagement.FlushMemory();
 			}
 			catch (Exception ex)
 			{
@@ -427,7 +427,7 @@ namespace FenvoTo.PS
 						webResults.Document.InvokeScript("ShowHideTotalTrace", new object[0]);
 					});
 				}
-				MemoryManagement.Flush();
+				MemoryManagement.FlushMemory();
 			}
 			catch (Exception ex)
 			{
@@ -525,7 +525,7 @@ namespace FenvoTo.PS
 					}
 				}
 				SetResultRowCount(nCount, "SocialSecurity");
-				MemoryManagement.Flush();
+				MemoryManagement.FlushMemory();
 			}
 			catch (Exception ex)
 			{

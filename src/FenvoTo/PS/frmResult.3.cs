@@ -105,7 +105,7 @@ namespace FenvoTo.PS
                         NoResult(AppLiterals.sNotFound);
                 }
                 SetResultRowCount(nCount, AppLiterals.sNotFound);
-                MemoryManagement.Flush();
+                MemoryManagement.FlushMemory();
             }
             catch (Exception ex)
             {

@@ -417,7 +417,7 @@ namespace GalriTo.Base.FileBase
                                                 {
                                                     Scan(sFlePat, oBaseRegex.ToString());
                                                     oBaseRegex.Length = 0;
-                                                    MemoryManagement.Flush();
+                                                    MemoryManagement.FlushMemory();
                                                     Thread.Sleep(1);
                                                 }
                                                 return true;
@@ -473,7 +473,7 @@ namespace GalriTo.Base.FileBase
                                                         {
                                                             Scan(sFlePat, oBaseRegex.ToString());
                                                             oBaseRegex.Length = 0;
-                                                            MemoryManagement.Flush();
+                                                            MemoryManagement.FlushMemory();
                                                             System.Threading.Thread.Sleep(1);
                                                         }
                                                     }
@@ -556,7 +556,7 @@ namespace GalriTo.Base.FileBase
                                                 {
                                                     Scan(sFlePat, oBaseRegex.ToString());
                                                     oBaseRegex.Length = 0;
-                                                    MemoryManagement.Flush();
+                                                    MemoryManagement.FlushMemory();
                                                     System.Threading.Thread.Sleep(1);
                                                 }
                                                 return true;
@@ -613,7 +613,7 @@ namespace GalriTo.Base.FileBase
                                                             Scan(sFlePat, oBaseRegex.ToString());
                                                             rowCount = 0;
                                                             oBaseRegex.Length = 0;
-                                                            MemoryManagement.Flush();
+                                                            MemoryManagement.FlushMemory();
                                                             System.Threading.Thread.Sleep(1);
                                                         }
                                                     }
