@@ -1594,8 +1594,8 @@ namespace FenvoTo.APMService
     }
 
     /// <summary>
-    /// No caller reads or sets a member of this contract; whatever the service sends is kept in
-    /// ExtensionData.
+    /// A site login sent to the service for import (ImportUserSites); other members the service
+    /// sends are kept in ExtensionData.
     /// </summary>
     [global::System.Runtime.Serialization.DataContractAttribute(Name = "SaveSitePassword", Namespace = "http://schemas.datacontract.org/2004/07/PasswordManager.Core.Entity")]
     [global::System.SerializableAttribute()]
@@ -1605,6 +1605,18 @@ namespace FenvoTo.APMService
     {
         [global::System.NonSerializedAttribute()]
         private global::System.Runtime.Serialization.ExtensionDataObject extensionDataField;
+
+        [global::System.Runtime.Serialization.OptionalFieldAttribute()]
+        private string PwField;
+
+        [global::System.Runtime.Serialization.OptionalFieldAttribute()]
+        private string UrlField;
+
+        [global::System.Runtime.Serialization.OptionalFieldAttribute()]
+        private int UserIdField;
+
+        [global::System.Runtime.Serialization.OptionalFieldAttribute()]
+        private string UserNameField;
 
         [global::System.ComponentModel.Browsable(false)]
         public global::System.Runtime.Serialization.ExtensionDataObject ExtensionData
@@ -1619,7 +1631,85 @@ namespace FenvoTo.APMService
             }
         }
 
+        [global::System.Runtime.Serialization.DataMemberAttribute()]
+        public string Pw
+        {
+            get
+            {
+                return this.PwField;
+            }
+            set
+            {
+                if ((object.ReferenceEquals(this.PwField, value) != true))
+                {
+                    this.PwField = value;
+                    this.RaisePropertyChanged("Pw");
+                }
+            }
+        }
+
+        [global::System.Runtime.Serialization.DataMemberAttribute()]
+        public string Url
+        {
+            get
+            {
+                return this.UrlField;
+            }
+            set
+            {
+                if ((object.ReferenceEquals(this.UrlField, value) != true))
+                {
+                    this.UrlField = value;
+                    this.RaisePropertyChanged("Url");
+                }
+            }
+        }
+
+        [global::System.Runtime.Serialization.DataMemberAttribute()]
+        public int UserId
+        {
+            get
+            {
+                return this.UserIdField;
+            }
+            set
+            {
+                if ((this.UserIdField.Equals(value) != true))
+                {
+                    this.UserIdField = value;
+                    this.RaisePropertyChanged("UserId");
+                }
+            }
+        }
+
+        [global::System.Runtime.Serialization.DataMemberAttribute()]
+        public string UserName
+        {
+            get
+            {
+                return this.UserNameField;
+            }
+            set
+            {
+                if ((object.ReferenceEquals(this.UserNameField, value) != true))
+                {
+                    this.UserNameField = value;
+                    this.RaisePropertyChanged("UserName");
+                }
+            }
+        }
+
         public event global::System.ComponentModel.PropertyChangedEventHandler PropertyChanged;
+
+        [global::System.Diagnostics.CodeAnalysis.SuppressMessageAttribute("Microsoft.Design", "CA1030:UseEventsWhereAppropriate")]
+        protected void RaisePropertyChanged(string propertyName)
+        {
+            global::System.ComponentModel.PropertyChangedEventHandler propertyChanged = this.PropertyChanged;
+            if ((propertyChanged != null))
+            {
+                propertyChanged(this, new global::System.ComponentModel.PropertyChangedEventArgs(propertyName));
+            }
+        }
     }
 
     /// <summary>
@@ -1681,8 +1771,8 @@ namespace FenvoTo.APMService
     }
 
     /// <summary>
-    /// No caller reads or sets a member of this contract; whatever the service sends is kept in
-    /// ExtensionData.
+    /// A credit card sent to the service for import (ImportCreditCardProfiles); other members
+    /// the service sends are kept in ExtensionData.
     /// </summary>
     [global::System.Runtime.Serialization.DataContractAttribute(Name = "ImportCreditCard", Namespace = "http://schemas.datacontract.org/2004/07/PasswordManager.Core.Entity")]
     [global::System.SerializableAttribute()]
@@ -1692,6 +1782,21 @@ namespace FenvoTo.APMService
     {
         [global::System.NonSerializedAttribute()]
         private global::System.Runtime.Serialization.ExtensionDataObject extensionDataField;
+
+        [global::System.Runtime.Serialization.OptionalFieldAttribute()]
+        private string CardNumberField;
+
+        [global::System.Runtime.Serialization.OptionalFieldAttribute()]
+        private string ExpiryMonthField;
+
+        [global::System.Runtime.Serialization.OptionalFieldAttribute()]
+        private string ExpiryYearField;
+
+        [global::System.Runtime.Serialization.OptionalFieldAttribute()]
+        private string NameOnCardField;
+
+        [global::System.Runtime.Serialization.OptionalFieldAttribute()]
+        private int UserIdField;
 
         [global::System.ComponentModel.Browsable(false)]
         public global::System.Runtime.Serialization.ExtensionDataObject ExtensionData
@@ -1706,7 +1811,102 @@ namespace FenvoTo.APMService
             }
         }
 
+        [global::System.Runtime.Serialization.DataMemberAttribute()]
+        public string CardNumber
+        {
+            get
+            {
+                return this.CardNumberField;
+            }
+            set
+            {
+                if ((object.ReferenceEquals(this.CardNumberField, value) != true))
+                {
+                    this.CardNumberField = value;
+                    this.RaisePropertyChanged("CardNumber");
+                }
+            }
+        }
+
+        [global::System.Runtime.Serialization.DataMemberAttribute()]
+        public string ExpiryMonth
+        {
+            get
+            {
+                return this.ExpiryMonthField;
+            }
+            set
+            {
+                if ((object.ReferenceEquals(this.ExpiryMonthField, value) != true))
+                {
+                    this.ExpiryMonthField = value;
+                    this.RaisePropertyChanged("ExpiryMonth");
+                }
+            }
+        }
+
+        [global::System.Runtime.Serialization.DataMemberAttribute()]
+        public string ExpiryYear
+        {
+            get
+            {
+                return this.ExpiryYearField;
+            }
+            set
+            {
+                if ((object.ReferenceEquals(this.ExpiryYearField, value) != true))
+                {
+                    this.ExpiryYearField = value;
+                    this.RaisePropertyChanged("ExpiryYear");
+                }
+            }
+        }
+
+        [global::System.Runtime.Serialization.DataMemberAttribute()]
+        public string NameOnCard
+        {
+            get
+            {
+                return this.NameOnCardField;
+            }
+            set
+            {
+                if ((object.ReferenceEquals(this.NameOnCardField, value) != true))
+                {
+                    this.NameOnCardField = value;
+                    this.RaisePropertyChanged("NameOnCard");
+                }
+            }
+        }
+
+        [global::System.Runtime.Serialization.DataMemberAttribute()]
+        public int UserId
+        {
+            get
+            {
+                return this.UserIdField;
+            }
+            set
+            {
+                if ((this.UserIdField.Equals(value) != true))
+                {
+                    this.UserIdField = value;
+                    this.RaisePropertyChanged("UserId");
+                }
+            }
+        }
+
         public event global::System.ComponentModel.PropertyChangedEventHandler PropertyChanged;
+
+        [global::System.Diagnostics.CodeAnalysis.SuppressMessageAttribute("Microsoft.Design", "CA1030:UseEventsWhereAppropriate")]
+        protected void RaisePropertyChanged(string propertyName)
+        {
+            global::System.ComponentModel.PropertyChangedEventHandler propertyChanged = this.PropertyChanged;
+            if ((propertyChanged != null))
+            {
+                propertyChanged(this, new global::System.ComponentModel.PropertyChangedEventArgs(propertyName));
+            }
+        }
     }
 
     /// <summary>

@@ -1,6 +1,9 @@
 using System;
+using System.Collections.Generic;
+using System.Linq;
 using FenvoTo.APMService;
 using GalriTo;
+using GalriTo.Base;
 using GalriTo.ServiceHelper;
 
 namespace FenvoTo.APMCore.Utility
@@ -86,6 +89,38 @@ namespace FenvoTo.APMCore.Utility
         {
             ReturnModelOfboolean oResult = Call(c => c.SaveCreateAccountStatistics(new AccountStats { ClickState = true, CreateDate = DateTime.Now }));
             return oResult != null && oResult.ReturnValue;
+        }
+
+        /// <summary>
+        /// Sends the selected items of one kind (cPassword, cCreditCard, cSocialSecurity or
+        /// cTelephone) to the user's vault. True when the service reports no exception and
+        /// SUCESS; other kinds are not sent and give false.
+        /// </summary>
+        public bool UploadToVault(int nUserId, cEnumsAll.eBaseSubScanType oType, List<object> lstItems)
+        {
+            ReturnModelOfint oResult;
+            switch (oType)
+            {
+                case cEnumsAll.eBaseSubScanType.Passwords:
+                    SaveSitePassword[] arrSites = lstItems.Cast<cPassword>().Select(o => new SaveSitePassword { UserId = nUserId, Url = o.sFileOrSite, UserName = o.sUserName, Pw = o.sPw }).ToArray();
+                    oResult = Call(c => c.ImportUserSites(arrSites));
+                    break;
+                case cEnumsAll.eBaseSubScanType.CreditCard:
+                    ImportCreditCard[] arrCards = lstItems.Cast<cCreditCard>().Select(o => new ImportCreditCard { UserId = nUserId, CardNumber = o.sCreditCardNumber, NameOnCard = o.sCardHolderName, ExpiryMonth = o.sExpiryMonth, ExpiryYear = o.sExpiryYear }).ToArray();
+                    oResult = Call(c => c.ImportCreditCardProfiles(arrCards));
+                    break;
+                case cEnumsAll.eBaseSubScanType.SocialSecurity:
+                    string[] arrSsn = lstItems.Cast<cSocialSecurity>().Select(o => o.sSocialSecurityNumber).ToArray();
+                    oResult = Call(c => c.ImportPersonalProfile(new ImportProfile { UserId = nUserId, ProfileName = GlobalObjects.GetProductName(), SocialSecurityNumber = arrSsn }));
+                    break;
+                case cEnumsAll.eBaseSubScanType.Telephone:
+                    string[] arrPhones = lstItems.Cast<cTelephone>().Select(o => o.sTelephoneNumber).ToArray();
+                    oResult = Call(c => c.ImportPersonalProfile(new ImportProfile { UserId = nUserId, ProfileName = GlobalObjects.GetProductName(), PhoneNumber = arrPhones }));
+                    break;
+                default:
+                    return false;
+            }
+            return oResult != null && !oResult.IsExceptionOccured && oResult.ErrorCode == (int)ResultCodes.SUCESS;
         }
 
         /// <summary>
