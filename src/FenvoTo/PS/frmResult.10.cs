@@ -13,9 +13,8 @@ namespace FenvoTo.PS
     
     /// <summary>
     /// Applies bStat to every finding whose sGuid is in lstGuilds. Findings not in the list are
-    /// left unchanged, but each one whose selection differs from bStat is appended to
-    /// lstItmResultDetailFilePSs. Exceptions are logged, not rethrown, so any changes made before
-    /// the failure stay in place.
+    /// left unchanged. Exceptions are logged, not rethrown, so any changes made before the
+    /// failure stay in place.
     /// </summary>
     [MethodImpl(MethodImplOptions.NoInlining)]
     private void SetAllFileSelectedStatusResult(List<string> lstGuilds, bool bStat)
@@ -62,7 +61,6 @@ namespace FenvoTo.PS
 				    {
 					    // The All delegate always returns true, so All visits every item that
 					    // passes the filter and never stops early.
-					    this.lstItmResultDetailFilePSs.Add(this.FillDataForListViewFromCBasPSsTypes(x));
 					    lstFles.Add(x.sFileOrSite);
 					    return true;
 				    });
@@ -89,7 +87,6 @@ namespace FenvoTo.PS
 					    return result;
 				    }).All(delegate (cCreditCard x)
 				    {
-					    this.lstItmResultDetailFilePSs.Add(this.FillDataForListViewFromCBasPSsTypes(x));
 					    lstFles.Add(x.sFileOrSite);
 					    return true;
 				    });
@@ -116,7 +113,6 @@ namespace FenvoTo.PS
 					    return result;
 				    }).All(delegate (cSocialSecurity x)
 				    {
-					    this.lstItmResultDetailFilePSs.Add(this.FillDataForListViewFromCBasPSsTypes(x));
 					    lstFles.Add(x.sFileOrSite);
 					    return true;
 				    });
@@ -143,7 +139,6 @@ namespace FenvoTo.PS
 					    return result;
 				    }).All(delegate (cTelephone x)
 				    {
-					    this.lstItmResultDetailFilePSs.Add(this.FillDataForListViewFromCBasPSsTypes(x));
 					    lstFles.Add(x.sFileOrSite);
 					    return true;
 				    });
@@ -173,7 +168,6 @@ namespace FenvoTo.PS
 				    return result;
 			    }).All(delegate (cPassword x)
 			    {
-				    this.lstItmResultDetailFilePSs.Add(this.FillDataForListViewFromCBasPSsTypes(x));
 				    return true;
 			    });
 		    }
@@ -197,7 +191,6 @@ namespace FenvoTo.PS
 				    return result;
 			    }).All(delegate (cCreditCard x)
 			    {
-				    this.lstItmResultDetailFilePSs.Add(this.FillDataForListViewFromCBasPSsTypes(x));
 				    return true;
 			    });
 		    }
@@ -221,7 +214,6 @@ namespace FenvoTo.PS
 				    return result;
 			    }).All(delegate (cSocialSecurity x)
 			    {
-				    this.lstItmResultDetailFilePSs.Add(this.FillDataForListViewFromCBasPSsTypes(x));
 				    return true;
 			    });
 		    }
@@ -245,7 +237,6 @@ namespace FenvoTo.PS
 				    return result;
 			    }).All(delegate (cTelephone x)
 			    {
-				    this.lstItmResultDetailFilePSs.Add(this.FillDataForListViewFromCBasPSsTypes(x));
 				    return true;
 			    });
 		    }

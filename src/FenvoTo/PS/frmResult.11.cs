@@ -66,7 +66,7 @@ namespace FenvoTo.PS
 											return dateTime.HasValue && lstGuids.Contains(x.sGuid);
 										}).All(delegate(cPassword x)
 										{
-											Program.oMainfrmRef.gvPasswords.SetResult(x.sGuid, true);
+											x.bIsSelected = true;
 											return true;
 										});
 									}
@@ -81,7 +81,7 @@ namespace FenvoTo.PS
 											return dateTime.HasValue && lstGuids.Contains(x.sGuid);
 										}).All(delegate(cCreditCard x)
 										{
-											Program.oMainfrmRef.gvCreditCard.SetResult(x.sGuid, true);
+											x.bIsSelected = true;
 											return true;
 										});
 									}
@@ -96,7 +96,7 @@ namespace FenvoTo.PS
 											return dateTime.HasValue && lstGuids.Contains(x.sGuid);
 										}).All(delegate(cSocialSecurity x)
 										{
-											Program.oMainfrmRef.gvSocialSecurity.SetResult(x.sGuid, true);
+											x.bIsSelected = true;
 											return true;
 										});
 									}
@@ -111,7 +111,7 @@ namespace FenvoTo.PS
 											return dateTime.HasValue && lstGuids.Contains(x.sGuid);
 										}).All(delegate(cTelephone x)
 										{
-											Program.oMainfrmRef.gvTelephone.SetResult(x.sGuid, true);
+											x.bIsSelected = true;
 											return true;
 										});
 									}
@@ -119,13 +119,12 @@ namespace FenvoTo.PS
 							}
 							break;
 
-						// Cancel: each given id is set back to checked through SetResult on the
-						// telephone list.
+						// Cancel: each given id's check box on the page is set back to checked.
 						case DialogResult.Cancel:
 
 							lstGuids.All(delegate (string x)
 							{
-								Program.oMainfrmRef.gvTelephone.SetResult(x, true);
+								webResults.Document.InvokeScript("doSetCheckBox", new object[] { x, true });
 								return true;
 							});
 							break;
@@ -147,7 +146,7 @@ namespace FenvoTo.PS
 									return dateTime.HasValue && lstGuids.Contains(x.sGuid);
 								}).All(delegate(cPassword x)
 								{
-									Program.oMainfrmRef.gvPasswords.SetResult(x.sGuid, false);
+									x.bIsSelected = false;
 									return true;
 								});
 							}
@@ -162,7 +161,7 @@ namespace FenvoTo.PS
 									return dateTime.HasValue && lstGuids.Contains(x.sGuid);
 								}).All(delegate(cCreditCard x)
 								{
-									Program.oMainfrmRef.gvCreditCard.SetResult(x.sGuid, false);
+									x.bIsSelected = false;
 									return true;
 								});
 							}
@@ -177,7 +176,7 @@ namespace FenvoTo.PS
 									return dateTime.HasValue && lstGuids.Contains(x.sGuid);
 								}).All(delegate(cSocialSecurity x)
 								{
-									Program.oMainfrmRef.gvSocialSecurity.SetResult(x.sGuid, false);
+									x.bIsSelected = false;
 									return true;
 								});
 							}
@@ -192,7 +191,7 @@ namespace FenvoTo.PS
 									return dateTime.HasValue && lstGuids.Contains(x.sGuid);
 								}).All(delegate(cTelephone x)
 								{
-									Program.oMainfrmRef.gvTelephone.SetResult(x.sGuid, false);
+									x.bIsSelected = false;
 									return true;
 								});
 							}
@@ -234,7 +233,7 @@ namespace FenvoTo.PS
 								return dateTime.HasValue && lstGuilds.Contains(x.sGuid);
 							}).All(delegate (cPassword x)
 							{
-								Program.oMainfrmRef.gvPasswords.SetResult(x.sGuid, bStat);
+								x.bIsSelected = bStat;
 								return true;
 							});
 						}
@@ -249,7 +248,7 @@ namespace FenvoTo.PS
 								return dateTime.HasValue && lstGuilds.Contains(x.sGuid);
 							}).All(delegate (cCreditCard x)
 							{
-								Program.oMainfrmRef.gvCreditCard.SetResult(x.sGuid, bStat);
+								x.bIsSelected = bStat;
 								return true;
 							});
 						}
@@ -264,7 +263,7 @@ namespace FenvoTo.PS
 								return dateTime.HasValue && lstGuilds.Contains(x.sGuid);
 							}).All(delegate (cSocialSecurity x)
 							{
-								Program.oMainfrmRef.gvSocialSecurity.SetResult(x.sGuid, bStat);
+								x.bIsSelected = bStat;
 								return true;
 							});
 						}
@@ -279,7 +278,7 @@ namespace FenvoTo.PS
 								return dateTime.HasValue && lstGuilds.Contains(x.sGuid);
 							}).All(delegate (cTelephone x)
 							{
-								Program.oMainfrmRef.gvTelephone.SetResult(x.sGuid, bStat);
+								x.bIsSelected = bStat;
 								return true;
 							});
 						}
@@ -297,7 +296,7 @@ namespace FenvoTo.PS
 						return dateTime.HasValue && lstGuilds.Contains(x.sGuid);
 					}).All(delegate (cPassword x)
 					{
-						Program.oMainfrmRef.gvPasswords.SetResult(x.sGuid, bStat);
+						x.bIsSelected = bStat;
 						return true;
 					});
 				}
@@ -310,7 +309,7 @@ namespace FenvoTo.PS
 						return dateTime.HasValue && lstGuilds.Contains(x.sGuid);
 					}).All(delegate (cCreditCard x)
 					{
-						Program.oMainfrmRef.gvCreditCard.SetResult(x.sGuid, bStat);
+						x.bIsSelected = bStat;
 						return true;
 					});
 				}
@@ -323,7 +322,7 @@ namespace FenvoTo.PS
 						return dateTime.HasValue && lstGuilds.Contains(x.sGuid);
 					}).All(delegate (cSocialSecurity x)
 					{
-						Program.oMainfrmRef.gvSocialSecurity.SetResult(x.sGuid, bStat);
+						x.bIsSelected = bStat;
 						return true;
 					});
 				}
@@ -336,7 +335,7 @@ namespace FenvoTo.PS
 						return dateTime.HasValue && lstGuilds.Contains(x.sGuid);
 					}).All(delegate (cTelephone x)
 					{
-						Program.oMainfrmRef.gvTelephone.SetResult(x.sGuid, bStat);
+						x.bIsSelected = bStat;
 						return true;
 					});
 				}

@@ -14,7 +14,7 @@ using System.Windows.Forms;
 using GalriTo;
 using GalriTo.Base;
 using static GalriTo.cEnumsAll;
-using GalriTo.GlobalObjects;
+using static GalriTo.GlobalObjects;
 using FenvoTo.UIClass;
 
 namespace FenvoTo.PS
@@ -23,7 +23,7 @@ namespace FenvoTo.PS
     {
 
         /// <summary>
-        /// Counts the selected Outlook items that can be removed, across passwords, credit cards,
+        /// Counts the selected Outlook items whose id is in lstGuids, across passwords, credit cards,
         /// social security and phone numbers. A kind missing from dicOutlookResult adds nothing, so
         /// an empty dictionary gives 0. For example, 2 such passwords and 1 card give 3.
         /// </summary>
@@ -35,53 +35,51 @@ namespace FenvoTo.PS
             try
             {
                 lstMailEntryIds = new List<string>();
-                // oInnerMainSubScan is set when the form loads, so this switch follows the
-                // sub-scan that was active then.
+                // This switch follows the inner tab shown (oInnerMainSubScan).
                 switch (oInnerMainSubScan)
                 {
                     case GalriTo.cEnumsAll.eBaseSubScanType.Passwords:
                         if (Program.oMainfrmRef.MAINSCANNER.oSecurityScanner.dicOutlookResult.ContainsKey(cEnumsAll.eBaseSubScanType.Passwords))
                         {
-                            ((IEnumerable)Program.oMainfrmRef.MAINSCANNER.oSecurityScanner.dicOutlookResult[cEnumsAll.eBaseSubScanType.Passwords]).Cast<cPassword>().Where(x => x.eOptionallyAvailableResult == eOptionallyAvailableResult.YouCanUseITonLynxOrPurchaseRegistration).All(x => x.bIsSelected == true);
+                            ((IEnumerable)Program.oMainfrmRef.MAINSCANNER.oSecurityScanner.dicOutlookResult[cEnumsAll.eBaseSubScanType.Passwords]).Cast<cPassword>().Where(x => !lstGuids.Contains(x.sGuid)).All(x => x.bIsSelected == true);
                         }
                         break;
                     case GalriTo.cEnumsAll.eBaseSubScanType.CreditCard:
                         if (Program.oMainfrmRef.MAINSCANNER.oSecurityScanner.dicOutlookResult.ContainsKey(cEnumsAll.eBaseSubScanType.CreditCard))
                         {
-                            ((IEnumerable)Program.oMainfrmRef.MAINSCANNER.oSecurityScanner.dicOutlookResult[cEnumsAll.eBaseSubScanType.CreditCard]).Cast<cCreditCard>().Where(x => x.eOptionallyAvailableResult == eOptionallyAvailableResult.YouCanUseITonLynxOrPurchaseRegistration).All(x => x.bIsSelected == true);
+                            ((IEnumerable)Program.oMainfrmRef.MAINSCANNER.oSecurityScanner.dicOutlookResult[cEnumsAll.eBaseSubScanType.CreditCard]).Cast<cCreditCard>().Where(x => !lstGuids.Contains(x.sGuid)).All(x => x.bIsSelected == true);
                         }
                         break;
                     case GalriTo.cEnumsAll.eBaseSubScanType.SocialSecurity:
                         if (Program.oMainfrmRef.MAINSCANNER.oSecurityScanner.dicOutlookResult.ContainsKey(cEnumsAll.eBaseSubScanType.SocialSecurity))
                         {
-                            ((IEnumerable)Program.oMainfrmRef.MAINSCANNER.oSecurityScanner.dicOutlookResult[cEnumsAll.eBaseSubScanType.SocialSecurity]).Cast<cSocialSecurity>().Where(x => x.eOptionallyAvailableResult == eOptionallyAvailableResult.YouCanUseITonLynxOrPurchaseRegistration).All(x => x.bIsSelected == true);
+                            ((IEnumerable)Program.oMainfrmRef.MAINSCANNER.oSecurityScanner.dicOutlookResult[cEnumsAll.eBaseSubScanType.SocialSecurity]).Cast<cSocialSecurity>().Where(x => !lstGuids.Contains(x.sGuid)).All(x => x.bIsSelected == true);
                         }
                         break;
                     case GalriTo.cEnumsAll.eBaseSubScanType.Telephone:
                         if (Program.oMainfrmRef.MAINSCANNER.oSecurityScanner.dicOutlookResult.ContainsKey(cEnumsAll.eBaseSubScanType.Telephone))
                         {
-                            ((IEnumerable)Program.oMainfrmRef.MAINSCANNER.oSecurityScanner.dicOutlookResult[cEnumsAll.eBaseSubScanType.Telephone]).Cast<cTelephone>().Where(x => x.eOptionallyAvailableResult == eOptionallyAvailableResult.YouCanUseITonLynxOrPurchaseRegistration).All(x => x.bIsSelected == true);
+                            ((IEnumerable)Program.oMainfrmRef.MAINSCANNER.oSecurityScanner.dicOutlookResult[cEnumsAll.eBaseSubScanType.Telephone]).Cast<cTelephone>().Where(x => !lstGuids.Contains(x.sGuid)).All(x => x.bIsSelected == true);
                         }
                         break;
                 }
 
-                // Only items marked eRemove.CanBeSelected and currently selected are counted. A
-                // selected item that can't be removed is left out of the total.
+                // Only items whose id is in lstGuids and that are currently selected are counted.
                 if (Program.oMainfrmRef.MAINSCANNER.oSecurityScanner.dicOutlookResult.ContainsKey(cEnumsAll.eBaseSubScanType.Passwords))
                 {
-                    xx += ((IEnumerable)Program.oMainfrmRef.MAINSCANNER.oSecurityScanner.dicOutlookResult[cEnumsAll.eBaseSubScanType.Passwords]).Cast<cPassword>().Count(x => x.eRemove == eRemove.CanBeSelected && x.bIsSelected == true);
+                    xx += ((IEnumerable)Program.oMainfrmRef.MAINSCANNER.oSecurityScanner.dicOutlookResult[cEnumsAll.eBaseSubScanType.Passwords]).Cast<cPassword>().Count(x => lstGuids.Contains(x.sGuid) && x.bIsSelected == true);
                 }
                 if (Program.oMainfrmRef.MAINSCANNER.oSecurityScanner.dicOutlookResult.ContainsKey(cEnumsAll.eBaseSubScanType.CreditCard))
                 {
-                    xx += ((IEnumerable)Program.oMainfrmRef.MAINSCANNER.oSecurityScanner.dicOutlookResult[cEnumsAll.eBaseSubScanType.CreditCard]).Cast<cCreditCard>().Count(x => x.eRemove == eRemove.CanBeSelected && x.bIsSelected == true);
+                    xx += ((IEnumerable)Program.oMainfrmRef.MAINSCANNER.oSecurityScanner.dicOutlookResult[cEnumsAll.eBaseSubScanType.CreditCard]).Cast<cCreditCard>().Count(x => lstGuids.Contains(x.sGuid) && x.bIsSelected == true);
                 }
                 if (Program.oMainfrmRef.MAINSCANNER.oSecurityScanner.dicOutlookResult.ContainsKey(cEnumsAll.eBaseSubScanType.SocialSecurity))
                 {
-                    xx += ((IEnumerable)Program.oMainfrmRef.MAINSCANNER.oSecurityScanner.dicOutlookResult[cEnumsAll.eBaseSubScanType.SocialSecurity]).Cast<cSocialSecurity>().Count(x => x.eRemove == eRemove.CanBeSelected && x.bIsSelected == true);
+                    xx += ((IEnumerable)Program.oMainfrmRef.MAINSCANNER.oSecurityScanner.dicOutlookResult[cEnumsAll.eBaseSubScanType.SocialSecurity]).Cast<cSocialSecurity>().Count(x => lstGuids.Contains(x.sGuid) && x.bIsSelected == true);
                 }
                 if (Program.oMainfrmRef.MAINSCANNER.oSecurityScanner.dicOutlookResult.ContainsKey(cEnumsAll.eBaseSubScanType.Telephone))
                 {
-                    xx += ((IEnumerable)Program.oMainfrmRef.MAINSCANNER.oSecurityScanner.dicOutlookResult[cEnumsAll.eBaseSubScanType.Telephone]).Cast<cTelephone>().Count(x => x.eRemove == eRemove.CanBeSelected && x.bIsSelected == true);
+                    xx += ((IEnumerable)Program.oMainfrmRef.MAINSCANNER.oSecurityScanner.dicOutlookResult[cEnumsAll.eBaseSubScanType.Telephone]).Cast<cTelephone>().Count(x => lstGuids.Contains(x.sGuid) && x.bIsSelected == true);
                 }
                 return xx;
             }
@@ -109,10 +107,6 @@ namespace FenvoTo.PS
                 // sHeight is "327" and sMargingTop is "163", using integer division.
                 string sHeight = string.Format("{0}", Height - 281);
                 string sMargingTop = string.Format("{0}", (Height - 281) / 2);
-
-                // MainSubScan is copied once here. Later changes to it don't reach the Outlook
-                // count until the form loads again.
-                webResults.UIThread(new Action(() => { oInnerMainSubScan = MainSubScan; }));
 
                 webResults.UIThread(new Action(() =>
                 {

@@ -108,7 +108,7 @@ namespace FenvoTo.PS
 			{
 				bIsShowUncheckMessage = true;
 				SetResult();
-				Htmf_LeftScanTab((int)oLeftMainScan, bIsFromLeftTab: true);
+				Htmf_LeftScanTab((int)oLeftMainScan, bIsFromScan: true);
 				SetSelectedTraces();
 			}
 			catch (Exception ex)
@@ -172,7 +172,7 @@ namespace FenvoTo.PS
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public void ShowActivateNow()
 		{
-			Program.oMainfrmRef.ShowHelpMenuItem(eHelpMenu.RegisterNow, bRedirect: false, bShow: true);
+			Program.oMainfrmRef.ShowHelpMenuItem(eHelpMenu.RegisterNow, false, true);
 		}
 
 		/// <summary>
@@ -320,7 +320,7 @@ namespace FenvoTo.PS
 						webResults.Document.InvokeScript("ShowHideTotalTrace", new object[0]);
 					});
 				}
-				MemoryManagement.Flush();
+				MemoryManagement.FlushMemory();
 			}
 			catch (Exception ex)
 			{
@@ -427,7 +427,7 @@ namespace FenvoTo.PS
 						webResults.Document.InvokeScript("ShowHideTotalTrace", new object[0]);
 					});
 				}
-				MemoryManagement.Flush();
+				MemoryManagement.FlushMemory();
 			}
 			catch (Exception ex)
 			{
@@ -525,7 +525,7 @@ namespace FenvoTo.PS
 					}
 				}
 				SetResultRowCount(nCount, "SocialSecurity");
-				MemoryManagement.Flush();
+				MemoryManagement.FlushMemory();
 			}
 			catch (Exception ex)
 			{

@@ -9,13 +9,9 @@ using System.Text;
 using System.Windows.Forms;
 using GalriTo;
 using GalriTo.Base;
-using FenvoTo.Controllers;
-using Utility.Log;
 
 namespace FenvoTo.PS
 {
-    [PermissionSet(SecurityAction.Demand, Name = "FullTrust")]
-    [ComVisible(true)]
     public partial class frmResult : Form
     {
         /// <summary>
@@ -35,10 +31,8 @@ namespace FenvoTo.PS
                 string sColName = StringLoader.GetString("name");
                 int nCount = 0;
                 int nRowNumber = 0;
-                ShowHideLoading(AppLiterals.sNotFound, true);
-                // Document.Write appends in call order, so the header and the scripts must be
-                // written before any row markup.
-                webResults.UIThread(() => webResults.Document.Write(AppHtmlLoadRemainData.htmFW_Easy_Table_Header));
+                ShowHideLoading("Telephones", true);
+                webResults.UIThread(() => webResults.Document.InvokeScript("ClearAll", new object[0]));
                 cEnumsAll.eResultTableType oResultTableType = cEnumsAll.eResultTableType.Browser;
                 switch (oLeftMainScan)
                 {
@@ -67,9 +61,7 @@ namespace FenvoTo.PS
                         dictData = new Dictionary<cEnumsAll.eBaseSubScanType, List<object>>(Program.oMainfrmRef.MAINSCANNER.oSecurityScanner.dicOutlookResult);
                         break;
                 }
-                webResults.UIThread(() => webResults.Document.Write(AppHtmlLoadRemainData.htmFW_FileTracesJs + AppHtmlLoadRemainData.htmFW_FileTracesJs_SelectSingle
-                        + GalriTo.Helper.OutlookTracesTable_FW_Header(sColName, Program.oMainfrmRef.MAINSCANNER.oSecurityScanner.bIncludeFileTraces, Program.oMainfrmRef.MAINSCANNER.oSecurityScanner.bIncludeOutlookTraces, oResultTableType)
-                        + AppHtmlLoadRemainData.htmFW_Easy_Table_Close));
+                webResults.UIThread(() => webResults.Document.InvokeScript("SetHeaderCount", new object[] { StringLoader.GetString("Type"), sColName }));
 
                 if (dictData != null)
                 {
@@ -82,30 +74,21 @@ namespace FenvoTo.PS
                         // exception is logged and nothing more is written.
                         dictData[cEnumsAll.eBaseSubScanType.Telephone].Cast<cTelephone>().All((row) =>
                          {
-                             // 1-based display number, so three rows are shown as 1, 2 and 3.
+                             oStringBuilder.Append(HTML_WebScript.GetWebPageResult_Telephone(nRowNumber, row, oResultTableType));
                              nRowNumber = nRowNumber + 1;
-                             oStringBuilder.Append($"<tr class=\"apmTr\">");
-                             // The checkbox id and value are the row's sGuid, which
-                             // ModifyScanResult hands back to identify the entry. bIsSelected
-                             // decides the initial checked state.
-                             oStringBuilder.Append($"<td width=\"2%\"><input class='include-file-trace-row' type='checkbox'  id='{row.sGuid}' onclick=\"ModifyScanResult('{row.sGuid}')\"  value='{row.sGuid}' {((row.bIsSelected) ? "checked" : "")} /></td>");
-                             oStringBuilder.Append($"<td width=\"8%\">{nRowNumber}</td>");
-                             oStringBuilder.Append($"<td width=\"25%\">{AdvApm.Security.DispelString(row.sAuthor)}</td>");
-                             oStringBuilder.Append($"<td width=\"65%\">{AdvApm.Security.DispelString(row.sFileOrSite)}</td>");
-                             oStringBuilder.Append($"</tr>");
                              nCount = nCount + 1;
                              return true;
                          });
 
-                        // All rows go to the document in a single Write.
+                        // All rows go to the page in a single SetResult.
                         if (oStringBuilder.ToString().Length > 0)
-                            webResults.UIThread(() => webResults.Document.Write(oStringBuilder.ToString()));
+                            webResults.UIThread(() => webResults.Document.InvokeScript("SetResult", new object[] { oStringBuilder.ToString() }));
                     }
                     else
-                        NoResult(AppLiterals.sNotFound);
+                        NoResult("Telephones");
                 }
-                SetResultRowCount(nCount, AppLiterals.sNotFound);
-                MemoryManagement.Flush();
+                SetResultRowCount(nCount, "Telephones");
+                MemoryManagement.FlushMemory();
             }
             catch (Exception ex)
             {
@@ -171,39 +154,39 @@ namespace FenvoTo.PS
                 else
                     lsSelectedSetting = GlobalObjects.GENERAL_SETTINGS.LsScanSettings;
 
-                // For any inner tab not listed here, such as Telephone, all five counts stay 0 and
-                // every entry is hidden.
+                // For any inner tab not listed here all five counts stay 0 and every entry is
+                // hidden.
                 switch (oInnerMainSubScan)
                 {
-                    case cEnumsAll.eBaseSubScanType.Certificates:
-                        // Source codes map to the menu ids below: IE to FC1, FF to FC2, CH to FC3,
-                        // FL to FC4 and OL to FC5.
-                        nScanExplorer = lsSelectedSetting.Count(p => p.oScanType == "IE" && p.nScanCertificate == (int)cEnumsAll.eYesnoDefault.YES);
-                        nScanFirefox = lsSelectedSetting.Count(p => p.oScanType == "FF" && p.nScanCertificate == (int)cEnumsAll.eYesnoDefault.YES);
-                        nScanChrome = lsSelectedSetting.Count(p => p.oScanType == "CH" && p.nScanCertificate == (int)cEnumsAll.eYesnoDefault.YES);
-                        nScanFiles = lsSelectedSetting.Count(p => p.oScanType == "FL" && p.nScanCertificate == (int)cEnumsAll.eYesnoDefault.YES);
-                        nScanOutlook = lsSelectedSetting.Count(p => p.oScanType == "OL" && p.nScanCertificate == (int)cEnumsAll.eYesnoDefault.YES);
-                        break;
                     case cEnumsAll.eBaseSubScanType.Passwords:
-                        nScanExplorer = lsSelectedSetting.Count(p => p.oScanType == "IE" && p.nScanPassword == (int)cEnumsAll.eYesnoDefault.YES);
-                        nScanFirefox = lsSelectedSetting.Count(p => p.oScanType == "FF" && p.nScanPassword == (int)cEnumsAll.eYesnoDefault.YES);
-                        nScanChrome = lsSelectedSetting.Count(p => p.oScanType == "CH" && p.nScanPassword == (int)cEnumsAll.eYesnoDefault.YES);
-                        nScanFiles = lsSelectedSetting.Count(p => p.oScanType == "FL" && p.nScanPassword == (int)cEnumsAll.eYesnoDefault.YES);
-                        nScanOutlook = lsSelectedSetting.Count(p => p.oScanType == "OL" && p.nScanPassword == (int)cEnumsAll.eYesnoDefault.YES);
+                        // The menu ids map to the sources: FC1 Internet Explorer, FC2 Firefox, FC3
+                        // Chrome, FC4 files and folders, FC5 Outlook.
+                        nScanExplorer = lsSelectedSetting.Count(IsPasswordOfInternetExplorerSelected);
+                        nScanFirefox = lsSelectedSetting.Count(IsPasswordOfFirefoxSelected);
+                        nScanChrome = lsSelectedSetting.Count(IsPasswordOfGoogleChromeSelected);
+                        nScanFiles = lsSelectedSetting.Count(IsPasswordOfFileFolderSelected);
+                        nScanOutlook = lsSelectedSetting.Count(IsPasswordOfOutlookSelected);
                         break;
-                    case cEnumsAll.eBaseSubScanType.MessengerTraces:
-                        nScanExplorer = lsSelectedSetting.Count(p => p.oScanType == "IE" && p.nScanPrivateMessenger == (int)cEnumsAll.eYesnoDefault.YES);
-                        nScanFirefox = lsSelectedSetting.Count(p => p.oScanType == "FF" && p.nScanPrivateMessenger == (int)cEnumsAll.eYesnoDefault.YES);
-                        nScanChrome = lsSelectedSetting.Count(p => p.oScanType == "CH" && p.nScanPrivateMessenger == (int)cEnumsAll.eYesnoDefault.YES);
-                        nScanFiles = lsSelectedSetting.Count(p => p.oScanType == "FL" && p.nScanPrivateMessenger == (int)cEnumsAll.eYesnoDefault.YES);
-                        nScanOutlook = lsSelectedSetting.Count(p => p.oScanType == "OL" && p.nScanPrivateMessenger == (int)cEnumsAll.eYesnoDefault.YES);
+                    case cEnumsAll.eBaseSubScanType.CreditCard:
+                        nScanExplorer = lsSelectedSetting.Count(IsCreditCardOfInternetExplorerSelected);
+                        nScanFirefox = lsSelectedSetting.Count(IsCreditCardOfFirefoxSelected);
+                        nScanChrome = lsSelectedSetting.Count(IsCreditCardOfGoogleChromeSelected);
+                        nScanFiles = lsSelectedSetting.Count(IsCreditCardOfFileFolderSelected);
+                        nScanOutlook = lsSelectedSetting.Count(IsCreditCardOfOutlookSelected);
                         break;
-                    case cEnumsAll.eBaseSubScanType.FileExperience:
-                        nScanExplorer = lsSelectedSetting.Count(p => p.oScanType == "IE" && p.nScanFileExperience == (int)cEnumsAll.eYesnoDefault.YES);
-                        nScanFirefox = lsSelectedSetting.Count(p => p.oScanType == "FF" && p.nScanFileExperience == (int)cEnumsAll.eYesnoDefault.YES);
-                        nScanChrome = lsSelectedSetting.Count(p => p.oScanType == "CH" && p.nScanFileExperience == (int)cEnumsAll.eYesnoDefault.YES);
-                        nScanFiles = lsSelectedSetting.Count(p => p.oScanType == "FL" && p.nScanFileExperience == (int)cEnumsAll.eYesnoDefault.YES);
-                        nScanOutlook = lsSelectedSetting.Count(p => p.oScanType == "OL" && p.nScanFileExperience == (int)cEnumsAll.eYesnoDefault.YES);
+                    case cEnumsAll.eBaseSubScanType.SocialSecurity:
+                        nScanExplorer = lsSelectedSetting.Count(p => p.MainCatagory == eBaseSections.SocialSecurity && p.SubCatagory == eSubTypes.InternetExplorer && p.SelectedState);
+                        nScanFirefox = lsSelectedSetting.Count(p => p.MainCatagory == eBaseSections.SocialSecurity && p.SubCatagory == eSubTypes.Firefox && p.SelectedState);
+                        nScanChrome = lsSelectedSetting.Count(p => p.MainCatagory == eBaseSections.SocialSecurity && p.SubCatagory == eSubTypes.GoogleChrome && p.SelectedState);
+                        nScanFiles = lsSelectedSetting.Count(p => p.MainCatagory == eBaseSections.SocialSecurity && p.SubCatagory == eSubTypes.FileFolder && p.SelectedState);
+                        nScanOutlook = lsSelectedSetting.Count(p => p.MainCatagory == eBaseSections.SocialSecurity && p.SubCatagory == eSubTypes.Outlook && p.SelectedState);
+                        break;
+                    case cEnumsAll.eBaseSubScanType.Telephone:
+                        nScanExplorer = lsSelectedSetting.Count(p => p.MainCatagory == eBaseSections.Telephone && p.SubCatagory == eSubTypes.InternetExplorer && p.SelectedState);
+                        nScanFirefox = lsSelectedSetting.Count(p => p.MainCatagory == eBaseSections.Telephone && p.SubCatagory == eSubTypes.Firefox && p.SelectedState);
+                        nScanChrome = lsSelectedSetting.Count(p => p.MainCatagory == eBaseSections.Telephone && p.SubCatagory == eSubTypes.GoogleChrome && p.SelectedState);
+                        nScanFiles = lsSelectedSetting.Count(p => p.MainCatagory == eBaseSections.Telephone && p.SubCatagory == eSubTypes.FileFolder && p.SelectedState);
+                        nScanOutlook = lsSelectedSetting.Count(p => p.MainCatagory == eBaseSections.Telephone && p.SubCatagory == eSubTypes.Outlook && p.SelectedState);
                         break;
                 }
 
@@ -238,9 +221,8 @@ namespace FenvoTo.PS
         {
             try
             {
-                // Switches back to the privacy manager scan screen before the main window is
-                // shown.
-                Program.oMainfrmRef.Htmf_ChangeScreens((int)cEnumsAll.eAppScreenType.MODULE_ADVANCE_PRIVACY_MANAGER, (int)cEnumsAll.eAppScreenAction.APMScan, isFromFinish: false);
+                // Switches back to the scan screen before the main window is shown.
+                Program.oMainfrmRef.Htmf_ChangeScreens(1, 1, false, false);
                 Program.oMainfrmRef.ShowMainWindow();
             }
             catch (Exception ex)
@@ -285,7 +267,7 @@ namespace FenvoTo.PS
                         {
                             List<string> sList = new List<string>();
                             sList.Add(sGuid);
-                            FileTracesSelecttionState(sList, bStatus, fromPasswords: false);
+                            FileTracesSelecttionState(sList, bStatus, bIsAll: false);
                         }
                         else
                         {
@@ -300,7 +282,7 @@ namespace FenvoTo.PS
                         {
                             List<string> sList = new List<string>();
                             sList.Add(sGuid);
-                            OutlookTracesSelecttionState(sList, bStatus, fromPasswords: false);
+                            OutlookTracesSelecttionState(sList, bStatus, bIsAll: false);
                         }
                         else
                         {

@@ -8,7 +8,6 @@ using System.Windows.Forms;
 
 using GalriTo;
 using GalriTo.Base;
-using GalriTo.Forensic;
 using Newtonsoft.Json.Linq;
 
 namespace FenvoTo.PS
@@ -178,7 +177,7 @@ namespace FenvoTo.PS
             {
                 // The message text comes from the translation table under this id. The exception
                 // is not rethrown, so the caller sees a normal return.
-                GlobalObjects.AppLogger.LogException(cTranslate.sGetTranslateString("ID_7BZ"), ex);
+                GlobalObjects.AppLogger.LogException(StringLoader.GetString("ID_7BZ"), ex);
             }
         }
         #endregion
@@ -320,7 +319,7 @@ namespace FenvoTo.PS
             }
             catch (Exception ex)
             {
-                GlobalObjects.AppLogger.LogException(cTranslate.sGetTranslateString("ID_7CA"), ex);
+                GlobalObjects.AppLogger.LogException(StringLoader.GetString("ID_7CA"), ex);
             }
         }
         #endregion
@@ -459,7 +458,7 @@ namespace FenvoTo.PS
             }
             catch (Exception ex)
             {
-                GlobalObjects.AppLogger.LogException(cTranslate.sGetTranslateString("ID_7CB"), ex);
+                GlobalObjects.AppLogger.LogException(StringLoader.GetString("ID_7CB"), ex);
             }
         }
         #endregion
@@ -611,7 +610,7 @@ namespace FenvoTo.PS
             {
                 // A failure is logged under its own translated id and not rethrown. Flags set
                 // before the throw keep their new values.
-                GlobalObjects.AppLogger.LogException(cTranslate.sGetTranslateString("ID_7CD"), ex);
+                GlobalObjects.AppLogger.LogException(StringLoader.GetString("ID_7CD"), ex);
             }
             finally
             {

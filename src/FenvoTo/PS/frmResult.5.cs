@@ -8,8 +8,6 @@ using System.Windows.Forms;
 using GalriTo;
 using GalriTo.Base;
 using Microsoft.VisualBasic;
-using FenvoTo.Common;
-using GalriTo.cAPIs;
 
 namespace FenvoTo.PS
 {

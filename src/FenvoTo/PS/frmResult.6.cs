@@ -50,12 +50,11 @@ namespace FenvoTo.PS
                                 // box.
                                 if (Program.oMainfrmRef.MAINSCANNER.oSecurityScanner.dicInternetExplorerResult.ContainsKey(cEnumsAll.eBaseSubScanType.Passwords))
                                 {
-                                    // Ticks only when every item in the list has iUnSecure exactly
-                                    // 1; any other value counts as not unsecure. With 3 items of
-                                    // which 2 are unsecure, 3 != 2 and the box stays unticked. An
-                                    // empty list gives 0 == 0, so a category with no findings is
-                                    // ticked. Every case below uses this same rule.
-                                    if (Program.oMainfrmRef.MAINSCANNER.oSecurityScanner.dicInternetExplorerResult[cEnumsAll.eBaseSubScanType.Passwords].Cast<cPassword>().Count() == Program.oMainfrmRef.MAINSCANNER.oSecurityScanner.dicInternetExplorerResult[cEnumsAll.eBaseSubScanType.Passwords].Cast<cPassword>().Count(oPassword => oPassword.iUnSecure == 1))
+                                    // Ticks only when every item in the list is selected. With 3
+                                    // items of which 2 are selected, 3 != 2 and the box stays
+                                    // unticked. An empty list gives 0 == 0, so a category with no
+                                    // findings is ticked. Every case below uses this same rule.
+                                    if (Program.oMainfrmRef.MAINSCANNER.oSecurityScanner.dicInternetExplorerResult[cEnumsAll.eBaseSubScanType.Passwords].Cast<cPassword>().Count() == Program.oMainfrmRef.MAINSCANNER.oSecurityScanner.dicInternetExplorerResult[cEnumsAll.eBaseSubScanType.Passwords].Cast<cPassword>().Count(oPassword => oPassword.bIsSelected))
                                     {
                                         bStatus = true;
                                     }
@@ -69,7 +68,7 @@ namespace FenvoTo.PS
                                     // element in this list is not a cCreditCard. The catch then
                                     // logs it and the page keeps its old checkbox state. The other
                                     // Cast calls follow the same rule for their own types.
-                                    if (Program.oMainfrmRef.MAINSCANNER.oSecurityScanner.dicInternetExplorerResult[cEnumsAll.eBaseSubScanType.CreditCard].Cast<cCreditCard>().Count() == Program.oMainfrmRef.MAINSCANNER.oSecurityScanner.dicInternetExplorerResult[cEnumsAll.eBaseSubScanType.CreditCard].Cast<cCreditCard>().Count(oCreditCard => oCreditCard.iUnSecure == 1))
+                                    if (Program.oMainfrmRef.MAINSCANNER.oSecurityScanner.dicInternetExplorerResult[cEnumsAll.eBaseSubScanType.CreditCard].Cast<cCreditCard>().Count() == Program.oMainfrmRef.MAINSCANNER.oSecurityScanner.dicInternetExplorerResult[cEnumsAll.eBaseSubScanType.CreditCard].Cast<cCreditCard>().Count(oCreditCard => oCreditCard.bIsSelected))
                                     {
                                         bStatus = true;
                                     }
@@ -79,7 +78,7 @@ namespace FenvoTo.PS
                                 sCheckBoxId = "checkFilteredIE-SocialSecurity";
                                 if (Program.oMainfrmRef.MAINSCANNER.oSecurityScanner.dicInternetExplorerResult.ContainsKey(cEnumsAll.eBaseSubScanType.SocialSecurity))
                                 {
-                                    if (Program.oMainfrmRef.MAINSCANNER.oSecurityScanner.dicInternetExplorerResult[cEnumsAll.eBaseSubScanType.SocialSecurity].Cast<cSocialSecurity>().Count() == Program.oMainfrmRef.MAINSCANNER.oSecurityScanner.dicInternetExplorerResult[cEnumsAll.eBaseSubScanType.SocialSecurity].Cast<cSocialSecurity>().Count(oSocialSecurity => oSocialSecurity.iUnSecure == 1))
+                                    if (Program.oMainfrmRef.MAINSCANNER.oSecurityScanner.dicInternetExplorerResult[cEnumsAll.eBaseSubScanType.SocialSecurity].Cast<cSocialSecurity>().Count() == Program.oMainfrmRef.MAINSCANNER.oSecurityScanner.dicInternetExplorerResult[cEnumsAll.eBaseSubScanType.SocialSecurity].Cast<cSocialSecurity>().Count(oSocialSecurity => oSocialSecurity.bIsSelected))
                                     {
                                         bStatus = true;
                                     }
@@ -89,7 +88,7 @@ namespace FenvoTo.PS
                                 sCheckBoxId = "checkFilteredIE-Telephone";
                                 if (Program.oMainfrmRef.MAINSCANNER.oSecurityScanner.dicInternetExplorerResult.ContainsKey(cEnumsAll.eBaseSubScanType.Telephone))
                                 {
-                                    if (Program.oMainfrmRef.MAINSCANNER.oSecurityScanner.dicInternetExplorerResult[cEnumsAll.eBaseSubScanType.Telephone].Cast<cTelephone>().Count() == Program.oMainfrmRef.MAINSCANNER.oSecurityScanner.dicInternetExplorerResult[cEnumsAll.eBaseSubScanType.Telephone].Cast<cTelephone>().Count(oTelephone => oTelephone.iUnSecure == 1))
+                                    if (Program.oMainfrmRef.MAINSCANNER.oSecurityScanner.dicInternetExplorerResult[cEnumsAll.eBaseSubScanType.Telephone].Cast<cTelephone>().Count() == Program.oMainfrmRef.MAINSCANNER.oSecurityScanner.dicInternetExplorerResult[cEnumsAll.eBaseSubScanType.Telephone].Cast<cTelephone>().Count(oTelephone => oTelephone.bIsSelected))
                                     {
                                         bStatus = true;
                                     }
@@ -108,7 +107,7 @@ namespace FenvoTo.PS
                                 sCheckBoxId = "checkFilteredIE-Passwords";
                                 if (Program.oMainfrmRef.MAINSCANNER.oSecurityScanner.dicFirefoxResult.ContainsKey(cEnumsAll.eBaseSubScanType.Passwords))
                                 {
-                                    if (Program.oMainfrmRef.MAINSCANNER.oSecurityScanner.dicFirefoxResult[cEnumsAll.eBaseSubScanType.Passwords].Cast<cPassword>().Count() == Program.oMainfrmRef.MAINSCANNER.oSecurityScanner.dicFirefoxResult[cEnumsAll.eBaseSubScanType.Passwords].Cast<cPassword>().Count(oPassword => oPassword.iUnSecure == 1))
+                                    if (Program.oMainfrmRef.MAINSCANNER.oSecurityScanner.dicFirefoxResult[cEnumsAll.eBaseSubScanType.Passwords].Cast<cPassword>().Count() == Program.oMainfrmRef.MAINSCANNER.oSecurityScanner.dicFirefoxResult[cEnumsAll.eBaseSubScanType.Passwords].Cast<cPassword>().Count(oPassword => oPassword.bIsSelected))
                                     {
                                         bStatus = true;
                                     }
@@ -118,7 +117,7 @@ namespace FenvoTo.PS
                                 sCheckBoxId = "checkFilteredIE-CreditCard";
                                 if (Program.oMainfrmRef.MAINSCANNER.oSecurityScanner.dicFirefoxResult.ContainsKey(cEnumsAll.eBaseSubScanType.CreditCard))
                                 {
-                                    if (Program.oMainfrmRef.MAINSCANNER.oSecurityScanner.dicFirefoxResult[cEnumsAll.eBaseSubScanType.CreditCard].Cast<cCreditCard>().Count() == Program.oMainfrmRef.MAINSCANNER.oSecurityScanner.dicFirefoxResult[cEnumsAll.eBaseSubScanType.CreditCard].Cast<cCreditCard>().Count(oCreditCard => oCreditCard.iUnSecure == 1))
+                                    if (Program.oMainfrmRef.MAINSCANNER.oSecurityScanner.dicFirefoxResult[cEnumsAll.eBaseSubScanType.CreditCard].Cast<cCreditCard>().Count() == Program.oMainfrmRef.MAINSCANNER.oSecurityScanner.dicFirefoxResult[cEnumsAll.eBaseSubScanType.CreditCard].Cast<cCreditCard>().Count(oCreditCard => oCreditCard.bIsSelected))
                                     {
                                         bStatus = true;
                                     }
@@ -128,7 +127,7 @@ namespace FenvoTo.PS
                                 sCheckBoxId = "checkFilteredIE-SocialSecurity";
                                 if (Program.oMainfrmRef.MAINSCANNER.oSecurityScanner.dicFirefoxResult.ContainsKey(cEnumsAll.eBaseSubScanType.SocialSecurity))
                                 {
-                                    if (Program.oMainfrmRef.MAINSCANNER.oSecurityScanner.dicFirefoxResult[cEnumsAll.eBaseSubScanType.SocialSecurity].Cast<cSocialSecurity>().Count() == Program.oMainfrmRef.MAINSCANNER.oSecurityScanner.dicFirefoxResult[cEnumsAll.eBaseSubScanType.SocialSecurity].Cast<cSocialSecurity>().Count(oSocialSecurity => oSocialSecurity.iUnSecure == 1))
+                                    if (Program.oMainfrmRef.MAINSCANNER.oSecurityScanner.dicFirefoxResult[cEnumsAll.eBaseSubScanType.SocialSecurity].Cast<cSocialSecurity>().Count() == Program.oMainfrmRef.MAINSCANNER.oSecurityScanner.dicFirefoxResult[cEnumsAll.eBaseSubScanType.SocialSecurity].Cast<cSocialSecurity>().Count(oSocialSecurity => oSocialSecurity.bIsSelected))
                                     {
                                         bStatus = true;
                                     }
@@ -138,7 +137,7 @@ namespace FenvoTo.PS
                                 sCheckBoxId = "checkFilteredIE-Telephone";
                                 if (Program.oMainfrmRef.MAINSCANNER.oSecurityScanner.dicFirefoxResult.ContainsKey(cEnumsAll.eBaseSubScanType.Telephone))
                                 {
-                                    if (Program.oMainfrmRef.MAINSCANNER.oSecurityScanner.dicFirefoxResult[cEnumsAll.eBaseSubScanType.Telephone].Cast<cTelephone>().Count() == Program.oMainfrmRef.MAINSCANNER.oSecurityScanner.dicFirefoxResult[cEnumsAll.eBaseSubScanType.Telephone].Cast<cTelephone>().Count(oTelephone => oTelephone.iUnSecure == 1))
+                                    if (Program.oMainfrmRef.MAINSCANNER.oSecurityScanner.dicFirefoxResult[cEnumsAll.eBaseSubScanType.Telephone].Cast<cTelephone>().Count() == Program.oMainfrmRef.MAINSCANNER.oSecurityScanner.dicFirefoxResult[cEnumsAll.eBaseSubScanType.Telephone].Cast<cTelephone>().Count(oTelephone => oTelephone.bIsSelected))
                                     {
                                         bStatus = true;
                                     }
@@ -154,7 +153,7 @@ namespace FenvoTo.PS
                                 sCheckBoxId = "checkFilteredIE-Passwords";
                                 if (Program.oMainfrmRef.MAINSCANNER.oSecurityScanner.dicGoogleChromeResult.ContainsKey(cEnumsAll.eBaseSubScanType.Passwords))
                                 {
-                                    if (Program.oMainfrmRef.MAINSCANNER.oSecurityScanner.dicGoogleChromeResult[cEnumsAll.eBaseSubScanType.Passwords].Cast<cPassword>().Count() == Program.oMainfrmRef.MAINSCANNER.oSecurityScanner.dicGoogleChromeResult[cEnumsAll.eBaseSubScanType.Passwords].Cast<cPassword>().Count(oPassword => oPassword.iUnSecure == 1))
+                                    if (Program.oMainfrmRef.MAINSCANNER.oSecurityScanner.dicGoogleChromeResult[cEnumsAll.eBaseSubScanType.Passwords].Cast<cPassword>().Count() == Program.oMainfrmRef.MAINSCANNER.oSecurityScanner.dicGoogleChromeResult[cEnumsAll.eBaseSubScanType.Passwords].Cast<cPassword>().Count(oPassword => oPassword.bIsSelected))
                                     {
                                         bStatus = true;
                                     }
@@ -164,7 +163,7 @@ namespace FenvoTo.PS
                                 sCheckBoxId = "checkFilteredIE-CreditCard";
                                 if (Program.oMainfrmRef.MAINSCANNER.oSecurityScanner.dicGoogleChromeResult.ContainsKey(cEnumsAll.eBaseSubScanType.CreditCard))
                                 {
-                                    if (Program.oMainfrmRef.MAINSCANNER.oSecurityScanner.dicGoogleChromeResult[cEnumsAll.eBaseSubScanType.CreditCard].Cast<cCreditCard>().Count() == Program.oMainfrmRef.MAINSCANNER.oSecurityScanner.dicGoogleChromeResult[cEnumsAll.eBaseSubScanType.CreditCard].Cast<cCreditCard>().Count(oCreditCard => oCreditCard.iUnSecure == 1))
+                                    if (Program.oMainfrmRef.MAINSCANNER.oSecurityScanner.dicGoogleChromeResult[cEnumsAll.eBaseSubScanType.CreditCard].Cast<cCreditCard>().Count() == Program.oMainfrmRef.MAINSCANNER.oSecurityScanner.dicGoogleChromeResult[cEnumsAll.eBaseSubScanType.CreditCard].Cast<cCreditCard>().Count(oCreditCard => oCreditCard.bIsSelected))
                                     {
                                         bStatus = true;
                                     }
@@ -174,7 +173,7 @@ namespace FenvoTo.PS
                                 sCheckBoxId = "checkFilteredIE-SocialSecurity";
                                 if (Program.oMainfrmRef.MAINSCANNER.oSecurityScanner.dicGoogleChromeResult.ContainsKey(cEnumsAll.eBaseSubScanType.SocialSecurity))
                                 {
-                                    if (Program.oMainfrmRef.MAINSCANNER.oSecurityScanner.dicGoogleChromeResult[cEnumsAll.eBaseSubScanType.SocialSecurity].Cast<cSocialSecurity>().Count() == Program.oMainfrmRef.MAINSCANNER.oSecurityScanner.dicGoogleChromeResult[cEnumsAll.eBaseSubScanType.SocialSecurity].Cast<cSocialSecurity>().Count(oSocialSecurity => oSocialSecurity.iUnSecure == 1))
+                                    if (Program.oMainfrmRef.MAINSCANNER.oSecurityScanner.dicGoogleChromeResult[cEnumsAll.eBaseSubScanType.SocialSecurity].Cast<cSocialSecurity>().Count() == Program.oMainfrmRef.MAINSCANNER.oSecurityScanner.dicGoogleChromeResult[cEnumsAll.eBaseSubScanType.SocialSecurity].Cast<cSocialSecurity>().Count(oSocialSecurity => oSocialSecurity.bIsSelected))
                                     {
                                         bStatus = true;
                                     }
@@ -184,7 +183,7 @@ namespace FenvoTo.PS
                                 sCheckBoxId = "checkFilteredIE-Telephone";
                                 if (Program.oMainfrmRef.MAINSCANNER.oSecurityScanner.dicGoogleChromeResult.ContainsKey(cEnumsAll.eBaseSubScanType.Telephone))
                                 {
-                                    if (Program.oMainfrmRef.MAINSCANNER.oSecurityScanner.dicGoogleChromeResult[cEnumsAll.eBaseSubScanType.Telephone].Cast<cTelephone>().Count() == Program.oMainfrmRef.MAINSCANNER.oSecurityScanner.dicGoogleChromeResult[cEnumsAll.eBaseSubScanType.Telephone].Cast<cTelephone>().Count(oTelephone => oTelephone.iUnSecure == 1))
+                                    if (Program.oMainfrmRef.MAINSCANNER.oSecurityScanner.dicGoogleChromeResult[cEnumsAll.eBaseSubScanType.Telephone].Cast<cTelephone>().Count() == Program.oMainfrmRef.MAINSCANNER.oSecurityScanner.dicGoogleChromeResult[cEnumsAll.eBaseSubScanType.Telephone].Cast<cTelephone>().Count(oTelephone => oTelephone.bIsSelected))
                                     {
                                         bStatus = true;
                                     }
@@ -201,7 +200,7 @@ namespace FenvoTo.PS
                                 sCheckBoxId = "checkFilteredIE-Passwords";
                                 if (Program.oMainfrmRef.MAINSCANNER.oSecurityScanner.dicFileFolderResult.ContainsKey(cEnumsAll.eBaseSubScanType.Passwords))
                                 {
-                                    if (Program.oMainfrmRef.MAINSCANNER.oSecurityScanner.dicFileFolderResult[cEnumsAll.eBaseSubScanType.Passwords].Cast<cPassword>().Count() == Program.oMainfrmRef.MAINSCANNER.oSecurityScanner.dicFileFolderResult[cEnumsAll.eBaseSubScanType.Passwords].Cast<cPassword>().Count(oPassword => oPassword.iUnSecure == 1))
+                                    if (Program.oMainfrmRef.MAINSCANNER.oSecurityScanner.dicFileFolderResult[cEnumsAll.eBaseSubScanType.Passwords].Cast<cPassword>().Count() == Program.oMainfrmRef.MAINSCANNER.oSecurityScanner.dicFileFolderResult[cEnumsAll.eBaseSubScanType.Passwords].Cast<cPassword>().Count(oPassword => oPassword.bIsSelected))
                                     {
                                         bStatus = true;
                                     }
@@ -211,7 +210,7 @@ namespace FenvoTo.PS
                                 sCheckBoxId = "checkFilteredIE-CreditCard";
                                 if (Program.oMainfrmRef.MAINSCANNER.oSecurityScanner.dicFileFolderResult.ContainsKey(cEnumsAll.eBaseSubScanType.CreditCard))
                                 {
-                                    if (Program.oMainfrmRef.MAINSCANNER.oSecurityScanner.dicFileFolderResult[cEnumsAll.eBaseSubScanType.CreditCard].Cast<cCreditCard>().Count() == Program.oMainfrmRef.MAINSCANNER.oSecurityScanner.dicFileFolderResult[cEnumsAll.eBaseSubScanType.CreditCard].Cast<cCreditCard>().Count(oCreditCard => oCreditCard.iUnSecure == 1))
+                                    if (Program.oMainfrmRef.MAINSCANNER.oSecurityScanner.dicFileFolderResult[cEnumsAll.eBaseSubScanType.CreditCard].Cast<cCreditCard>().Count() == Program.oMainfrmRef.MAINSCANNER.oSecurityScanner.dicFileFolderResult[cEnumsAll.eBaseSubScanType.CreditCard].Cast<cCreditCard>().Count(oCreditCard => oCreditCard.bIsSelected))
                                     {
                                         bStatus = true;
                                     }
@@ -221,7 +220,7 @@ namespace FenvoTo.PS
                                 sCheckBoxId = "checkFilteredIE-SocialSecurity";
                                 if (Program.oMainfrmRef.MAINSCANNER.oSecurityScanner.dicFileFolderResult.ContainsKey(cEnumsAll.eBaseSubScanType.SocialSecurity))
                                 {
-                                    if (Program.oMainfrmRef.MAINSCANNER.oSecurityScanner.dicFileFolderResult[cEnumsAll.eBaseSubScanType.SocialSecurity].Cast<cSocialSecurity>().Count() == Program.oMainfrmRef.MAINSCANNER.oSecurityScanner.dicFileFolderResult[cEnumsAll.eBaseSubScanType.SocialSecurity].Cast<cSocialSecurity>().Count(oSocialSecurity => oSocialSecurity.iUnSecure == 1))
+                                    if (Program.oMainfrmRef.MAINSCANNER.oSecurityScanner.dicFileFolderResult[cEnumsAll.eBaseSubScanType.SocialSecurity].Cast<cSocialSecurity>().Count() == Program.oMainfrmRef.MAINSCANNER.oSecurityScanner.dicFileFolderResult[cEnumsAll.eBaseSubScanType.SocialSecurity].Cast<cSocialSecurity>().Count(oSocialSecurity => oSocialSecurity.bIsSelected))
                                     {
                                         bStatus = true;
                                     }
@@ -231,7 +230,7 @@ namespace FenvoTo.PS
                                 sCheckBoxId = "checkFilteredIE-Telephone";
                                 if (Program.oMainfrmRef.MAINSCANNER.oSecurityScanner.dicFileFolderResult.ContainsKey(cEnumsAll.eBaseSubScanType.Telephone))
                                 {
-                                    if (Program.oMainfrmRef.MAINSCANNER.oSecurityScanner.dicFileFolderResult[cEnumsAll.eBaseSubScanType.Telephone].Cast<cTelephone>().Count() == Program.oMainfrmRef.MAINSCANNER.oSecurityScanner.dicFileFolderResult[cEnumsAll.eBaseSubScanType.Telephone].Cast<cTelephone>().Count(oTelephone => oTelephone.iUnSecure == 1))
+                                    if (Program.oMainfrmRef.MAINSCANNER.oSecurityScanner.dicFileFolderResult[cEnumsAll.eBaseSubScanType.Telephone].Cast<cTelephone>().Count() == Program.oMainfrmRef.MAINSCANNER.oSecurityScanner.dicFileFolderResult[cEnumsAll.eBaseSubScanType.Telephone].Cast<cTelephone>().Count(oTelephone => oTelephone.bIsSelected))
                                     {
                                         bStatus = true;
                                     }
@@ -247,7 +246,7 @@ namespace FenvoTo.PS
                                 sCheckBoxId = "checkFilteredIE-Passwords";
                                 if (Program.oMainfrmRef.MAINSCANNER.oSecurityScanner.dicOutlookResult.ContainsKey(cEnumsAll.eBaseSubScanType.Passwords))
                                 {
-                                    if (Program.oMainfrmRef.MAINSCANNER.oSecurityScanner.dicOutlookResult[cEnumsAll.eBaseSubScanType.Passwords].Cast<cPassword>().Count() == Program.oMainfrmRef.MAINSCANNER.oSecurityScanner.dicOutlookResult[cEnumsAll.eBaseSubScanType.Passwords].Cast<cPassword>().Count(oPassword => oPassword.iUnSecure == 1))
+                                    if (Program.oMainfrmRef.MAINSCANNER.oSecurityScanner.dicOutlookResult[cEnumsAll.eBaseSubScanType.Passwords].Cast<cPassword>().Count() == Program.oMainfrmRef.MAINSCANNER.oSecurityScanner.dicOutlookResult[cEnumsAll.eBaseSubScanType.Passwords].Cast<cPassword>().Count(oPassword => oPassword.bIsSelected))
                                     {
                                         bStatus = true;
                                     }
@@ -257,7 +256,7 @@ namespace FenvoTo.PS
                                 sCheckBoxId = "checkFilteredIE-CreditCard";
                                 if (Program.oMainfrmRef.MAINSCANNER.oSecurityScanner.dicOutlookResult.ContainsKey(cEnumsAll.eBaseSubScanType.CreditCard))
                                 {
-                                    if (Program.oMainfrmRef.MAINSCANNER.oSecurityScanner.dicOutlookResult[cEnumsAll.eBaseSubScanType.CreditCard].Cast<cCreditCard>().Count() == Program.oMainfrmRef.MAINSCANNER.oSecurityScanner.dicOutlookResult[cEnumsAll.eBaseSubScanType.CreditCard].Cast<cCreditCard>().Count(oCreditCard => oCreditCard.iUnSecure == 1))
+                                    if (Program.oMainfrmRef.MAINSCANNER.oSecurityScanner.dicOutlookResult[cEnumsAll.eBaseSubScanType.CreditCard].Cast<cCreditCard>().Count() == Program.oMainfrmRef.MAINSCANNER.oSecurityScanner.dicOutlookResult[cEnumsAll.eBaseSubScanType.CreditCard].Cast<cCreditCard>().Count(oCreditCard => oCreditCard.bIsSelected))
                                     {
                                         bStatus = true;
                                     }
@@ -267,7 +266,7 @@ namespace FenvoTo.PS
                                 sCheckBoxId = "checkFilteredIE-SocialSecurity";
                                 if (Program.oMainfrmRef.MAINSCANNER.oSecurityScanner.dicOutlookResult.ContainsKey(cEnumsAll.eBaseSubScanType.SocialSecurity))
                                 {
-                                    if (Program.oMainfrmRef.MAINSCANNER.oSecurityScanner.dicOutlookResult[cEnumsAll.eBaseSubScanType.SocialSecurity].Cast<cSocialSecurity>().Count() == Program.oMainfrmRef.MAINSCANNER.oSecurityScanner.dicOutlookResult[cEnumsAll.eBaseSubScanType.SocialSecurity].Cast<cSocialSecurity>().Count(oSocialSecurity => oSocialSecurity.iUnSecure == 1))
+                                    if (Program.oMainfrmRef.MAINSCANNER.oSecurityScanner.dicOutlookResult[cEnumsAll.eBaseSubScanType.SocialSecurity].Cast<cSocialSecurity>().Count() == Program.oMainfrmRef.MAINSCANNER.oSecurityScanner.dicOutlookResult[cEnumsAll.eBaseSubScanType.SocialSecurity].Cast<cSocialSecurity>().Count(oSocialSecurity => oSocialSecurity.bIsSelected))
                                     {
                                         bStatus = true;
                                     }
@@ -277,7 +276,7 @@ namespace FenvoTo.PS
                                 sCheckBoxId = "checkFilteredIE-Telephone";
                                 if (Program.oMainfrmRef.MAINSCANNER.oSecurityScanner.dicOutlookResult.ContainsKey(cEnumsAll.eBaseSubScanType.Telephone))
                                 {
-                                    if (Program.oMainfrmRef.MAINSCANNER.oSecurityScanner.dicOutlookResult[cEnumsAll.eBaseSubScanType.Telephone].Cast<cTelephone>().Count() == Program.oMainfrmRef.MAINSCANNER.oSecurityScanner.dicOutlookResult[cEnumsAll.eBaseSubScanType.Telephone].Cast<cTelephone>().Count(oTelephone => oTelephone.iUnSecure == 1))
+                                    if (Program.oMainfrmRef.MAINSCANNER.oSecurityScanner.dicOutlookResult[cEnumsAll.eBaseSubScanType.Telephone].Cast<cTelephone>().Count() == Program.oMainfrmRef.MAINSCANNER.oSecurityScanner.dicOutlookResult[cEnumsAll.eBaseSubScanType.Telephone].Cast<cTelephone>().Count(oTelephone => oTelephone.bIsSelected))
                                     {
                                         bStatus = true;
                                     }

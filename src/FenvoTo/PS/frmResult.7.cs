@@ -2,7 +2,6 @@ using FenvoTo.Properties;
 using GalriTo;
 using GalriTo.Base;
 using FenvoTo.PS;
-using GlobalHelper;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;

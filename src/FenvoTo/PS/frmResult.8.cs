@@ -79,8 +79,7 @@ public partial class frmResult : Form
             oPassword = new cPassword();
             // This is read before the lookup. A missing element, or an attribute that
             // Convert.ToBoolean cannot parse, ends the method before any dialog opens.
-            var oWarnIfWebsiteCategories = Convert.ToBoolean(webResults.Document.GetElementById(Configs.AppConst.SearchResultConst.RESULTVAR_spnWarningIfWebsite)
-                .GetAttribute(Configs.AppConst.SearchResultConst.ATTR_options));
+            var oWarnIfWebsiteCategories = bOpenAllEyesTraces;
             // Only FileFolder and Outlook change the dialog type. Every other scan opens the
             // browser dialog, including scans not listed below.
             cEnumsAll.eResultTableType sResult = cEnumsAll.eResultTableType.Browser;
@@ -162,8 +161,7 @@ public partial class frmResult : Form
         try
         {
             oCreditCard = new cCreditCard();
-            var oWarnIfWebsiteCategories = Convert.ToBoolean(webResults.Document.GetElementById(Configs.AppConst.SearchResultConst.RESULTVAR_spnWarningIfWebsite)
-                .GetAttribute(Configs.AppConst.SearchResultConst.ATTR_options));
+            var oWarnIfWebsiteCategories = bOpenAllEyesTraces;
             cEnumsAll.eResultTableType sResult = cEnumsAll.eResultTableType.Browser;
             switch (oLeftMainScan)
             {

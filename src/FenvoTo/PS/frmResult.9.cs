@@ -1,8 +1,5 @@
 using GalriTo;
 using GalriTo.Base;
-using GalriTo.Results;
-using FenvoTo.Ed.My;
-using FenvoTo.My;
 using FenvoTo.PS;
 using Microsoft.VisualBasic;
 using System;
@@ -92,7 +89,7 @@ namespace FenvoTo.PS
             IEnumerable<cSocialSecurity> securities;
             IEnumerable<cCreditCard> cards;
             IEnumerable<cPassword> passwords;
-            frmResult.UncheckMessageFilter filter = new frmResult.UncheckMessageFilter();
+            frmResult.SelectionStateFilter filter = new frmResult.SelectionStateFilter();
             filter.lstFiles = lstFiles;
             try
             {
@@ -380,6 +377,70 @@ namespace FenvoTo.PS
                 // Logged and swallowed like the other handlers here. Items updated before an
                 // exception keep their new flags.
                 GlobalObjects.AppLogger.LogException(PRyNfW6mjuaTGj2S0j.x2e4SAFyXo7xT4t2H1.x18ZyIKtY(0x24512), exception);
+            }
+        }
+
+        /// <summary>
+        /// Picks the findings of the files in lstFiles (lower-case paths).
+        /// </summary>
+        private sealed class SelectionStateFilter
+        {
+            public List<string> lstFiles;
+
+            public bool IsPasswordOfFiles(cPassword x) { return lstFiles.Contains(x.sFileOrSite.ToLower()); }
+
+            public bool IsCreditCardOfFiles(cCreditCard x) { return lstFiles.Contains(x.sFileOrSite.ToLower()); }
+
+            public bool IsSocialSecurityOfFiles(cSocialSecurity x) { return lstFiles.Contains(x.sFileOrSite.ToLower()); }
+
+            public bool IsTelephoneOfFiles(cTelephone x) { return lstFiles.Contains(x.sFileOrSite.ToLower()); }
+        }
+
+        /// <summary>
+        /// Picks the findings whose sGuid is in lstGuids, and puts a page check box back.
+        /// </summary>
+        private sealed class SelectionChangeFilter
+        {
+            public List<string> lstGuids;
+            public frmResult owner;
+
+            public bool IsPasswordToKeep(cPassword x) { return lstGuids.Contains(x.sGuid); }
+
+            public bool IsCreditCardToKeep(cCreditCard x) { return lstGuids.Contains(x.sGuid); }
+
+            public bool IsSocialSecurityToKeep(cSocialSecurity x) { return lstGuids.Contains(x.sGuid); }
+
+            public bool IsTelephoneToKeep(cTelephone x) { return lstGuids.Contains(x.sGuid); }
+
+            public bool IsPasswordToUncheck(cPassword x) { return lstGuids.Contains(x.sGuid); }
+
+            public bool IsCreditCardToUncheck(cCreditCard x) { return lstGuids.Contains(x.sGuid); }
+
+            public bool IsSocialSecurityToUncheck(cSocialSecurity x) { return lstGuids.Contains(x.sGuid); }
+
+            public bool IsTelephoneToUncheck(cTelephone x) { return lstGuids.Contains(x.sGuid); }
+
+            /// <summary>
+            /// The uncheck was cancelled: the finding's check box on the page is checked again.
+            /// </summary>
+            public bool RestoreSelection(string sGuid)
+            {
+                owner.webResults.Document.InvokeScript("doSetCheckBox", new object[] { sGuid, true });
+                return true;
+            }
+        }
+
+        /// <summary>
+        /// Shows the table sTableName once its rows are loaded.
+        /// </summary>
+        private sealed class ResultsLoader
+        {
+            public frmResult owner;
+            public string sTableName;
+
+            public void ShowResults()
+            {
+                owner.ShowHideLoading(sTableName, false);
             }
         }
     }

@@ -42,6 +42,16 @@ namespace FenvoTo.PS
     public WebBrowser webResults;
     public BackgroundWorker bgLoadResult;
 
+    /// <summary>
+    /// The page's all-eyes state: "true" in the value of element OpenAllEyes while the traces
+    /// are shown masked. The sorts put it back on the rebuilt rows, and the detail dialogs open
+    /// with it.
+    /// </summary>
+    private bool bOpenAllEyesTraces
+    {
+      get { return Convert.ToBoolean(this.webResults.Document.GetElementById("OpenAllEyes").GetAttribute("value")); }
+    }
+
     // Constructor
     [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
     public frmResult(GalriTo.cEnumsAll.eBaseSubScanType osubType)

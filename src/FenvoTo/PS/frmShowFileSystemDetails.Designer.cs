@@ -78,7 +78,7 @@ namespace FenvoTo.PS
             this.btnOk.Name = "btnOk";
             this.btnOk.Size = new System.Drawing.Size(75, 23);
             this.btnOk.TabIndex = 26;
-            this.btnOk.Text = global::FenvoTo.PS.GalriTo.StringLoader.GetString(87664);
+            this.btnOk.Text = global::GalriTo.StringLoader.GetString(PRyNfW6mjuaTGj2S0j.x2e4SAFyXo7xT4t2H1.x18ZyIKtY(87664));
             this.btnOk.UseVisualStyleBackColor = true;
             this.btnOk.Click += new System.EventHandler(this.btnOk_Click);
             // 

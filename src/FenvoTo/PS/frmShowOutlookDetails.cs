@@ -1,7 +1,5 @@
 using GalriTo;
 using GalriTo.Base;
-using GalriTo.Enums;
-using GalriTo.Static;
 using FenvoTo.Properties;
 using FenvoTo.UC;
 using PRyNfW6mjuaTGj2S0j;
