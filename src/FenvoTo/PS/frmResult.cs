@@ -222,6 +222,7 @@ namespace FenvoTo.PS
       {
         this.UIThread(delegate()
         {
+          this.Close();
         });
       }
       catch (Exception value)
@@ -242,6 +243,7 @@ namespace FenvoTo.PS
           this.bIsProtectClose = true;
           this.UIThread(delegate()
           {
+            this.Close();
           });
         }
         else
