@@ -100,6 +100,11 @@ public class App_Log
         WriteLogVerbose("{0}: {1}", type, message);
     }
 
+    public void LogException(int nMessage, Exception ex)
+    {
+        LogException(PRyNfW6mjuaTGj2S0j.x2e4SAFyXo7xT4t2H1.x18ZyIKtY(nMessage), ex);
+    }
+
     public void LogException(string message, Exception ex)
     {
         try

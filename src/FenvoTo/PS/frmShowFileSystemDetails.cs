@@ -54,15 +54,15 @@ namespace FenvoTo.PS
         {
             try
             {
-                ucBaseUIControl1.TitleText = StringLoader.GetString(PRyNfW6mjuaTGj2S0j.x2e4SAFyXo7xT4t2H1.x18ZyIKtY(86284));
-                lblLocation.Text = StringLoader.GetString(PRyNfW6mjuaTGj2S0j.x2e4SAFyXo7xT4t2H1.x18ZyIKtY(20470));
-                lblItem.Text = StringLoader.GetString(PRyNfW6mjuaTGj2S0j.x2e4SAFyXo7xT4t2H1.x18ZyIKtY(20594));
+                ucBaseUIControl1.TitleText = StringLoader.GetString(86284);
+                lblLocation.Text = StringLoader.GetString(20470);
+                lblItem.Text = StringLoader.GetString(20594);
                 // Replaces the button text set in InitializeComponent.
-                btnOk.Text = StringLoader.GetString(PRyNfW6mjuaTGj2S0j.x2e4SAFyXo7xT4t2H1.x18ZyIKtY(86678));
+                btnOk.Text = StringLoader.GetString(86678);
             }
             catch (Exception ee)
             {
-                GlobalObjects.AppLogger.LogException(PRyNfW6mjuaTGj2S0j.x2e4SAFyXo7xT4t2H1.x18ZyIKtY(150914), ee);
+                GlobalObjects.AppLogger.LogException(150914, ee);
             }
         }
 
@@ -102,7 +102,7 @@ namespace FenvoTo.PS
             }
             catch (Exception e)
             {
-                GlobalObjects.AppLogger.LogException(PRyNfW6mjuaTGj2S0j.x2e4SAFyXo7xT4t2H1.x18ZyIKtY(150914), e);
+                GlobalObjects.AppLogger.LogException(150914, e);
             }
         }
 
@@ -117,7 +117,7 @@ namespace FenvoTo.PS
             }
             catch (Exception ee)
             {
-                GlobalObjects.AppLogger.LogException(PRyNfW6mjuaTGj2S0j.x2e4SAFyXo7xT4t2H1.x18ZyIKtY(151008), ee);
+                GlobalObjects.AppLogger.LogException(151008, ee);
             }
         }
 
@@ -169,7 +169,7 @@ namespace FenvoTo.PS
             }
             catch (Exception ee)
             {
-                GlobalObjects.AppLogger.LogException(PRyNfW6mjuaTGj2S0j.x2e4SAFyXo7xT4t2H1.x18ZyIKtY(151086), ee);
+                GlobalObjects.AppLogger.LogException(151086, ee);
             }
         }
 
@@ -184,8 +184,8 @@ namespace FenvoTo.PS
             {
                 bEyeState = bIsOpenEye;
 
-                ucBaseUIControl1.TitleText = StringLoader.GetString(PRyNfW6mjuaTGj2S0j.x2e4SAFyXo7xT4t2H1.x18ZyIKtY(86284));
-                lblItem.Text = StringLoader.GetString(PRyNfW6mjuaTGj2S0j.x2e4SAFyXo7xT4t2H1.x18ZyIKtY(20594));
+                ucBaseUIControl1.TitleText = StringLoader.GetString(86284);
+                lblItem.Text = StringLoader.GetString(20594);
 
                 // 400 pixels ends the box at x 422, leaving room for the 20-pixel eye at x 421.
                 txtItem.Size = new System.Drawing.Size(400, 21);                
@@ -207,7 +207,7 @@ namespace FenvoTo.PS
             }
             catch (Exception e)
             {
-                GlobalObjects.AppLogger.LogException(PRyNfW6mjuaTGj2S0j.x2e4SAFyXo7xT4t2H1.x18ZyIKtY(151164), e);
+                GlobalObjects.AppLogger.LogException(151164, e);
             }
         }
 
@@ -225,8 +225,8 @@ namespace FenvoTo.PS
                 //CSTN#569
                 sCardNumber = sItem;
 
-                ucBaseUIControl1.TitleText = StringLoader.GetString(PRyNfW6mjuaTGj2S0j.x2e4SAFyXo7xT4t2H1.x18ZyIKtY(87068));
-                lblItem.Text = StringLoader.GetString(PRyNfW6mjuaTGj2S0j.x2e4SAFyXo7xT4t2H1.x18ZyIKtY(87118));
+                ucBaseUIControl1.TitleText = StringLoader.GetString(87068);
+                lblItem.Text = StringLoader.GetString(87118);
 
                 txtItem.Size = new System.Drawing.Size(400, 21);
                 
@@ -254,7 +254,7 @@ namespace FenvoTo.PS
             }
             catch (Exception e)
             {
-                GlobalObjects.AppLogger.LogException(PRyNfW6mjuaTGj2S0j.x2e4SAFyXo7xT4t2H1.x18ZyIKtY(151250), e);
+                GlobalObjects.AppLogger.LogException(151250, e);
             }
         }
 
@@ -267,8 +267,8 @@ namespace FenvoTo.PS
             try
             {
                 bIsPw = true;
-                ucBaseUIControl1.TitleText = StringLoader.GetString(PRyNfW6mjuaTGj2S0j.x2e4SAFyXo7xT4t2H1.x18ZyIKtY(87236));
-                lblItem.Text = StringLoader.GetString(PRyNfW6mjuaTGj2S0j.x2e4SAFyXo7xT4t2H1.x18ZyIKtY(20804));
+                ucBaseUIControl1.TitleText = StringLoader.GetString(87236);
+                lblItem.Text = StringLoader.GetString(20804);
 
                 // With the eye hidden, 419 pixels lines the box up with txtLocation's right edge
                 // at x 441.
@@ -279,7 +279,7 @@ namespace FenvoTo.PS
             }
             catch (Exception e)
             {
-                GlobalObjects.AppLogger.LogException(PRyNfW6mjuaTGj2S0j.x2e4SAFyXo7xT4t2H1.x18ZyIKtY(151340), e);
+                GlobalObjects.AppLogger.LogException(151340, e);
             }
         }
 
@@ -291,8 +291,8 @@ namespace FenvoTo.PS
         {
             try
             {
-                ucBaseUIControl1.TitleText = StringLoader.GetString(PRyNfW6mjuaTGj2S0j.x2e4SAFyXo7xT4t2H1.x18ZyIKtY(87386));
-                lblItem.Text = StringLoader.GetString(PRyNfW6mjuaTGj2S0j.x2e4SAFyXo7xT4t2H1.x18ZyIKtY(20890));
+                ucBaseUIControl1.TitleText = StringLoader.GetString(87386);
+                lblItem.Text = StringLoader.GetString(20890);
 
                 txtItem.Size = new System.Drawing.Size(419, 21);
                 
@@ -301,7 +301,7 @@ namespace FenvoTo.PS
             }
             catch (Exception e)
             {
-                GlobalObjects.AppLogger.LogException(PRyNfW6mjuaTGj2S0j.x2e4SAFyXo7xT4t2H1.x18ZyIKtY(151340), e);
+                GlobalObjects.AppLogger.LogException(151340, e);
             }
         }
 
@@ -314,11 +314,11 @@ namespace FenvoTo.PS
             try
             {
                 // SetToolTip replaces the earlier hint for pbEye, so repeated calls do not stack.
-                oToolTip.SetToolTip(pbEye, bIsShow ? StringLoader.GetString(PRyNfW6mjuaTGj2S0j.x2e4SAFyXo7xT4t2H1.x18ZyIKtY(86886)) : StringLoader.GetString(PRyNfW6mjuaTGj2S0j.x2e4SAFyXo7xT4t2H1.x18ZyIKtY(86854)));
+                oToolTip.SetToolTip(pbEye, bIsShow ? StringLoader.GetString(86886) : StringLoader.GetString(86854));
             }
             catch (Exception e)
             {
-                GlobalObjects.AppLogger.LogException(PRyNfW6mjuaTGj2S0j.x2e4SAFyXo7xT4t2H1.x18ZyIKtY(151438), e);
+                GlobalObjects.AppLogger.LogException(151438, e);
             }
         }
     }
