@@ -207,7 +207,7 @@ namespace FenvoTo.FRMS
             this.panel1 = new System.Windows.Forms.Panel();
             this.lblSupportEmail = new System.Windows.Forms.Label();
             this.lblAdditionalOffer = new System.Windows.Forms.Label();
-            this.cButton1 = new System.Windows.Forms.cButton();
+            this.cButton1 = new System.Windows.Forms.cStyleTabButton();
             this.lblMiddleDesc = new System.Windows.Forms.Label();
             this.lblMiddleTitle = new System.Windows.Forms.Label();
             this.lblTop = new System.Windows.Forms.Label();
@@ -433,7 +433,7 @@ namespace FenvoTo.FRMS
         private RadioButton rbAUS;
         private RadioButton rbUK;
         private Label lblPhone;
-        private cButton cButton1;
+        private cStyleTabButton cButton1;
         private Label lblTop;
         private Label lblMiddleDesc;
         private Label lblMiddleTitle;

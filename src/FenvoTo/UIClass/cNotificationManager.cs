@@ -10,7 +10,6 @@ using GalriTo.Base.BrowserBase;
 using GalriTo.Upgrader;
 using GalriTo;
 using System.Runtime.CompilerServices;
-using GalriTo.Bkp;
 
 namespace FenvoTo.UIClass
 {

@@ -1,5 +1,4 @@
 using GalriTo;
-using GalriTo.Includes;
 using FenvoTo.Properties;
 using FenvoTo.UIClass;
 using System;
