@@ -292,7 +292,7 @@ namespace FenvoTo
             {
                 oAnalysisUC.webScanner.UIThread(delegate
                 {
-                    oAnalysisUC.Htmf_DisplayScanProgress(CurrentScanProgress.ScanProgressPercentage, CurrentScanProgress.TotalItemsScanned);
+                    oAnalysisUC.Htmf_DisplayScanProgress(CurrentScanProgress.CurrentProgressPercent, CurrentScanProgress.TotalItemsScanned);
                 });
             }
             catch (Exception ex)

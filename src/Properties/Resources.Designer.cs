@@ -643,5 +643,77 @@ namespace FenvoTo.Properties {
                 return ((System.Drawing.Icon)(obj));
             }
         }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Password Details.
+        /// </summary>
+        internal static string frmShowDetails_Title {
+            get {
+                return ResourceManager.GetString("frmShowDetails_Title", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Website.
+        /// </summary>
+        internal static string lblWebsite_Text {
+            get {
+                return ResourceManager.GetString("lblWebsite_Text", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to User Name.
+        /// </summary>
+        internal static string lblUserName_Text {
+            get {
+                return ResourceManager.GetString("lblUserName_Text", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Password.
+        /// </summary>
+        internal static string lblPassword_Text {
+            get {
+                return ResourceManager.GetString("lblPassword_Text", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Telephone Details.
+        /// </summary>
+        internal static string frmShowPhoneDetails_Title {
+            get {
+                return ResourceManager.GetString("frmShowPhoneDetails_Title", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Telephone Number.
+        /// </summary>
+        internal static string lblTelephoneNumber_Text {
+            get {
+                return ResourceManager.GetString("lblTelephoneNumber_Text", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Name.
+        /// </summary>
+        internal static string lblName_Text {
+            get {
+                return ResourceManager.GetString("lblName_Text", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to E-mail.
+        /// </summary>
+        internal static string lblEmail_Text {
+            get {
+                return ResourceManager.GetString("lblEmail_Text", resourceCulture);
+            }
+        }
     }
 }

@@ -11,7 +11,7 @@ namespace FenvoTo.UIClass
     /// </summary>
     public static class UIGlobalObjects
     {
-        public static cUIHelper oUIHelper = new cUIHelper();
+        public static UIHelper oUIHelper = new UIHelper();
 
         public static cNotificationManager oNotificationManager = new cNotificationManager();
 

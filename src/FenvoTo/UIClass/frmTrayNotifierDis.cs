@@ -1,4 +1,5 @@
 using GalriTo;
+using GalriTo.Settings;
 using FenvoTo.Properties;
 using FenvoTo.UIClass;
 using System;

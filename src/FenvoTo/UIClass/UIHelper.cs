@@ -6,9 +6,21 @@ namespace FenvoTo.UIClass
     /// <summary>
     /// Loads the HTML pages into the forms' WebBrowser controls.
     /// </summary>
-    public class cUIHelper
+    public class UIHelper
     {
         private const string COMMON_SCRIPT_ID = "ui_common_js";
+
+        private static bool bAdPageDisabled;
+
+        /// <summary>
+        /// Turns the pages' promotional content (the tutorial video among it) off or on for the
+        /// whole program; true when it is on afterwards.
+        /// </summary>
+        public static bool DisableAdPageGlobal(bool bDisable)
+        {
+            bAdPageDisabled = bDisable;
+            return !bAdPageDisabled;
+        }
 
         /// <summary>
         /// Shows sContent in oBrowser; the page reaches oScriptObject's public Htmf_* methods
