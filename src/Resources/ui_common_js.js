@@ -1,4 +1,4 @@
-// Shared script that cUIHelper.InsertStyleSheetAndJavaScript adds to every page: it adds the
+// Shared script that UIHelper.InsertStyleSheetAndJavaScript adds to every page: it adds the
 // shared style sheet.
 (function () {
     var css = "body{margin:0;overflow:hidden;font-family:Arial,Helvetica,sans-serif;}";
