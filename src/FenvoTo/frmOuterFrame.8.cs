@@ -61,8 +61,9 @@ namespace FenvoTo
                         return;
                     }
 
-                    // Every entry is marked retryable before it is handed to the upgrader.
-                    upgrades.ForEach(uf => uf.AllowRetry = true);
+                    // Every entry is marked retryable and given its save path, as CheckForUpdates
+                    // does, before it is handed to the upgrader.
+                    upgrades.ForEach(uf => { uf.AllowRetry = true; uf.LocalSavePath = System.IO.Path.Combine(GlobalObjects.GetUpdateSavePath(), uf.Key); });
 
                     upgrader.LsUpdatesToDownload = upgrades;
 
@@ -119,8 +120,9 @@ namespace FenvoTo
                         return;
                     }
 
-                    // Every entry is marked retryable before it is handed to the upgrader.
-                    upgrades.ForEach(uf => uf.AllowRetry = true);
+                    // Every entry is marked retryable and given its save path, as CheckForUpdates
+                    // does, before it is handed to the upgrader.
+                    upgrades.ForEach(uf => { uf.AllowRetry = true; uf.LocalSavePath = System.IO.Path.Combine(GlobalObjects.GetUpdateSavePath(), uf.Key); });
 
                     upgrader.LsUpdatesToDownload = upgrades;
 

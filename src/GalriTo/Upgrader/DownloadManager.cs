@@ -148,7 +148,11 @@ namespace GalriTo.Upgrader
 
         oStreamWriter.Close();
         Thread.Sleep(2000);
-        if (bVerifyHash)
+        if (StopDownload)
+        {
+          DownloadFile = eDownloadStatus.DownloadAborted;
+        }
+        else if (bVerifyHash)
         {
           if (oStreamWriter != null)
           {

@@ -180,6 +180,7 @@ namespace GalriTo.Upgrader
 
                 StopDownload = _bResult;
                 PauseDownload = _bResult;
+                LsUpdatesToDownload.Clear();
 
                 foreach (string _UpdateUrl in _lsUpdateCheckUrl)
                 {
