@@ -24,9 +24,8 @@ namespace FenvoTo
 	public partial class frmOuterFrame : Form
 	{
 		/// <summary>
-		/// Closing or cancelling the offer page sets exit code 1. Otherwise, answering No to the
-		/// first prompt removes every add-on, and answering No to the second prompt sets exit code 1.
-		/// Either way the process then ends.
+		/// Answering No to the first prompt removes every add-on. Answering No to the second prompt
+		/// sets exit code 1. Either way the process then ends.
 		/// </summary>
 		public void ShowUninstallOffer()
 		{
@@ -35,12 +34,7 @@ namespace FenvoTo
 				try
 				{
 					cUninstallAddons uninstallAddons = new cUninstallAddons();
-					// The offer page comes first; closing or cancelling it keeps the product.
-					if (UIClass.UIGlobalObjects.oNotificationManager.ShowPopup(GlobalObjects.GetPhoneDisplayStatus() ? UIClass.cNotificationManager.ePopupType.Uninstall : UIClass.cNotificationManager.ePopupType.UninstallNoPhone) == UIClass.eNotifierDlgResult.Cancel)
-					{
-						Environment.ExitCode = 1;
-					}
-					else if (uninstallAddons.IsAnyAddonInstalled())
+					if (uninstallAddons.IsAnyAddonInstalled())
 					{
 						if (DialogResult.No == MessageBox.Show(this, StringLoader.GetString("IDS_UNINSTALL_CURRENT_VERSION"), GlobalObjects.GetProductNameDesc(), MessageBoxButtons.YesNo, MessageBoxIcon.Question))
 						{
