@@ -68,7 +68,7 @@ namespace FenvoTo.PS
                 oRow.Append(Cell(sFileOrSite));
             }
             oRow.Append(sNameCell).Append(sItemCell);
-            oRow.AppendFormat("<td><a href='#' class='details' onclick=\"window.external.{0}('{1}');return false;\"></a></td></tr>", sDetails, sGuidText);
+            oRow.AppendFormat("<td><a href='#' class='details' onclick=\"window.external.{0}('{1}');return false;\">Details</a></td></tr>", sDetails, sGuidText);
             return oRow.ToString();
         }
 

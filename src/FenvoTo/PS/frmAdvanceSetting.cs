@@ -319,7 +319,8 @@ namespace FenvoTo.PS
 
                 lsScanSettings.Where(x => x.MainCatagory == eBaseSections.Others && x.SubCatagory == eSubTypes.HiddenFiles).FirstOrDefault().SelectedState = chkHiddenFiles;
                 lsScanSettings.Where(x => x.MainCatagory == eBaseSections.Others && x.SubCatagory == eSubTypes.IncludeFileTraces).FirstOrDefault().SelectedState = chkIncludeFileTraces;
-
+                lsScanSettings.Where(x => x.MainCatagory == eBaseSections.Others && x.SubCatagory == eSubTypes.ScanEmailAttachment).FirstOrDefault().SelectedState = ScanEmailAttachment;
+                lsScanSettings.Where(x => x.MainCatagory == eBaseSections.Others && x.SubCatagory == eSubTypes.IncludeOutlookTraces).FirstOrDefault().SelectedState = chkIncludeOutlookTraces;
 
                 Program.oMainfrmRef.MAINSCANNER.oSecurityScanner.bIncludeFileTraces = chkIncludeFileTraces;
                 Program.oMainfrmRef.MAINSCANNER.oSecurityScanner.bIncludeOutlookTraces = chkIncludeOutlookTraces;

@@ -48,8 +48,8 @@ namespace FenvoTo.PS
 					}
 				}
 				// Each inner tab number is cast back to eBaseSubScanType in Htmf_InnerTabSelected,
-				// so it has to equal that enum's numeric value. That is why Telephone passes 4 and
-				// not 3.
+				// so it has to equal that enum's numeric value: Passwords 1, CreditCard 2,
+				// SocialSecurity 3, Telephone 4.
 				switch (oSubScanType)
 				{
 				// The left tab is set before the inner tab in every case.
@@ -60,7 +60,7 @@ namespace FenvoTo.PS
 					});
 					webResults.UIThread(delegate
 					{
-						Htmf_InnerTabSelected(0);
+						Htmf_InnerTabSelected(1);
 					});
 					break;
 				case eBaseSubScanType.CreditCard:
@@ -70,7 +70,7 @@ namespace FenvoTo.PS
 					});
 					webResults.UIThread(delegate
 					{
-						Htmf_InnerTabSelected(1);
+						Htmf_InnerTabSelected(2);
 					});
 					break;
 				case eBaseSubScanType.SocialSecurity:
@@ -80,7 +80,7 @@ namespace FenvoTo.PS
 					});
 					webResults.UIThread(delegate
 					{
-						Htmf_InnerTabSelected(2);
+						Htmf_InnerTabSelected(3);
 					});
 					break;
 				case eBaseSubScanType.Telephone:
