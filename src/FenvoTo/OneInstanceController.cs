@@ -16,7 +16,7 @@ namespace FenvoTo
     /// locked (FileShare.None, and a byte-range lock, which Mono also keeps between processes) and
     /// listens on a loopback port written beside it. A later copy sends its arguments to that
     /// port; the first copy hands them, split on '~' as WndProc does, to
-    /// frmOuterFrame.InstaneManager_MessageReceived.
+    /// frmOuterFrame.InstaneManager_MessageReceived on the main window's thread.
     /// </summary>
     internal static class OneInstanceController
     {
@@ -62,10 +62,16 @@ namespace FenvoTo
                     {
                         sArgs = oReader.ReadToEnd();
                     }
-                    GlobalObjects.CURARGS_LIST = sArgs.Split('~').ToList();
-                    if (Program.oMainfrmRef != null)
+                    frmOuterFrame oMainFrm = Program.oMainfrmRef;
+                    if (oMainFrm != null)
                     {
-                        Program.oMainfrmRef.InstaneManager_MessageReceived(GlobalObjects.CURARGS_LIST);
+                        // On the window's thread, as WndProc hands them on: the handler clears
+                        // CURARGS_LIST when it returns, so its work must not wait for later.
+                        oMainFrm.UIThread(delegate
+                        {
+                            GlobalObjects.CURARGS_LIST = sArgs.Split('~').ToList();
+                            oMainFrm.InstaneManager_MessageReceived(GlobalObjects.CURARGS_LIST);
+                        });
                     }
                 }
                 catch (Exception ex)

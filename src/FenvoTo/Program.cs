@@ -41,9 +41,9 @@ namespace FenvoTo
                     {
                     }
                 }
-                // Arguments are joined with no separator, so {"/silent", "/x"} arrives as
-                // "/silent/x".
-                OneInstanceController.ShowFirstInstance(string.Join("", args));
+                // Arguments are joined with '~', which the first copy splits them on, so
+                // {"/clickone", "x"} arrives as "/clickone~x".
+                OneInstanceController.ShowFirstInstance(string.Join("~", args));
                 Application.Exit();
                 Environment.Exit(0); //Exit in case it fails to close application
             }

@@ -240,6 +240,35 @@ namespace FenvoTo
         }
 
         /// <summary>
+        /// Htmf_ChangeScreens' Home and Dashboard screens: the child tab's control is filled and
+        /// laid over the main page (overview with the last scan's status, scan and results,
+        /// cleaning from its start, finish with its summary and extension offers).
+        /// </summary>
+        private void BringChildTabToFront(eChildTabs oChildTab)
+        {
+            switch (oChildTab)
+            {
+                case eChildTabs.APM_Home:
+                    oOverviewUC.SetStatusScreen();
+                    oOverviewUC.UIThread(oOverviewUC.BringToFront);
+                    break;
+                case eChildTabs.APM_Scan:
+                case eChildTabs.APM_Results:
+                case eChildTabs.APM_ScanResult:
+                    oAnalysisUC.UIThread(oAnalysisUC.BringToFront);
+                    break;
+                case eChildTabs.APM_Cleaner:
+                    oFixerUC.ResetCleanState();
+                    oFixerUC.UIThread(oFixerUC.BringToFront);
+                    break;
+                case eChildTabs.APM_Finish:
+                    oFinishUC.SetCount();
+                    oFinishUC.UIThread(oFinishUC.BringToFront);
+                    break;
+            }
+        }
+
+        /// <summary>
         /// "/show-regpopup": the register-key nag.
         /// </summary>
         private void fnShow_Regpopup()

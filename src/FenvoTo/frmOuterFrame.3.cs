@@ -124,7 +124,7 @@ namespace FenvoTo
 				{
 					// Only an install run whose tutorial flag is still 0 shows the tutorial. Every
 					// other run stops the timer for good.
-					if (LOCAL_CURR_PARAMS.Contains("INSTALL") && GlobalObjects.GetTutorialFlag() == 0)
+					if (LOCAL_CURR_PARAMS.Contains("install") && GlobalObjects.GetTutorialFlag() == 0)
 					{
 						if (!OtherWindowsOpened(null))
 						{

@@ -226,6 +226,7 @@ namespace FenvoTo
 				try
 				{
 					UIClass.UIGlobalObjects.oUIHelper.InsertStyleSheetAndJavaScript(ref webBrowser);
+					webBrowser.Document.ContextMenuShowing += Document_ContextMenuShowing;
 					webBrowser.Document.InvokeScript("FillLanguages", this.GetlocalizedStrings());
 				}
 				catch (Exception ex)
@@ -238,6 +239,7 @@ namespace FenvoTo
 					GlobalObjects.bIsHideAllSeal
 				});
 				SplashScreen.CloseSplashScreen();
+				GlobalObjects.blIspageloaded = true;
 				// The tray icon is shown even in silent mode. Silent mode only skips showing the
 				// main window.
 				this.Htmf_ChangeScreens(1, 1, false, false);

@@ -47,10 +47,7 @@ namespace FenvoTo
         {
             try
             {
-                oFixerUC.webCleaner.UIThread(delegate
-                {
-                    
-                });
+                oFixerUC.webCleaner.UIThread(UpdateCleanProgress);
             }
             catch (Exception oEx)
             {
@@ -297,7 +294,7 @@ namespace FenvoTo
                 GlobalObjects.AppLogger.WriteLogVerbose("Notifier Active - TimerShowNotification.Enabled [{0}]", TimerShowNotification.Enabled);
                 #region intialize mian UI toaster
 
-                if (LOCAL_CURR_PARAMS.Contains("/NoBoot") || GlobalObjects.GetCommandLineParams().Contains("/home"))
+                if (LOCAL_CURR_PARAMS.Contains("/noboot") || GlobalObjects.GetCommandLineParams().Contains("/home"))
                 {
                     // The result toaster runs only for unregistered installs started with /NoBoot
                     // or /home.
@@ -342,7 +339,7 @@ namespace FenvoTo
                 {
                     // The tutorial timer runs only for unregistered installs, started with
                     // /NoBoot, and while the tutorial flag is still 0.
-                    TimerShowTutorial.Enabled = LOCAL_CURR_PARAMS.Contains("/NoBoot") ? GlobalObjects.GetTutorialFlag() == 0 : false;
+                    TimerShowTutorial.Enabled = LOCAL_CURR_PARAMS.Contains("/noboot") ? GlobalObjects.GetTutorialFlag() == 0 : false;
                 }
                 
 
@@ -361,7 +358,7 @@ namespace FenvoTo
                 }
 
                 //Start Extension Speedupmypc.zip download
-                if (LOCAL_CURR_PARAMS.Contains("/NoBoot"))
+                if (LOCAL_CURR_PARAMS.Contains("/noboot"))
                 {
                     TimerInstallChromeExtension.Enabled = true;
                     SetTimersRuntime(ref TimerInstallChromeExtension, "TimerInstallChromeExtension");

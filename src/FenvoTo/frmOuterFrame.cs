@@ -140,9 +140,19 @@ namespace FenvoTo
 			{
 
 				// The base call runs inside UIThread. Exceptions that reach this method are logged
-				// and swallowed, so a failed show or hide leaves the window as it was.
+				// and swallowed, so a failed show or hide leaves the window as it was. While the
+				// form is not really visible (silent start) it stays hidden and the main page,
+				// timers and checks are loaded from here, since Load does not fire.
 				this.UIThread(delegate {
-
+					if (value && !IsHandleCreated)
+					{
+						CreateHandle();
+					}
+					if (!ReallyVisible)
+					{
+						value = false;
+						LoadMainDlg();
+					}
 					base.SetVisibleCore(value);
 
 				});

@@ -167,6 +167,7 @@ namespace FenvoTo
 							webMainContainer.Visible = true;
 						});
 						oAction.Invoke();
+						BringChildTabToFront(oChildTab);
 						break;
 					case eMainScreen.Myaccount:
 						webMainContainer.UIThread(() =>
@@ -178,6 +179,7 @@ namespace FenvoTo
 						{
 							oMyAccountUC.Htmf_MyAccountInitialization(true);
 							oMyAccountUC.Visible = true;								
+							oMyAccountUC.BringToFront();
 						});
 						break;
 					case eMainScreen.Settings:
@@ -194,6 +196,7 @@ namespace FenvoTo
 								return;
 							oSettingUC.Init_Settings_Loader(true);								
 							oSettingUC.Visible = true;
+							oSettingUC.BringToFront();
 						});
 						break;
 					case eMainScreen.HelpAndSupport:
