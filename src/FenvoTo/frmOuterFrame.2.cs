@@ -429,6 +429,7 @@ namespace FenvoTo
 				Controls.Add(oFinishUC);
 				Controls.Add(oSettingUC);
 				child = new frmSupportSlider();
+				child.Move += child_Move;
 				MAINSCANNER.KeyCount += oMainScannner_KeyCount;
 				MAINSCANNER.LabelChange += oMainScannner_LabelChange;
 				MAINSCANNER.MatchItem += oMainScannner_MatchItem;
