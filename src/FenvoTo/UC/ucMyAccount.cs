@@ -287,7 +287,7 @@ namespace FenvoTo.UC
                             sDefaultBrowserName = StringLoader.GetString("str_My_Account_Install_ChromeExtension");
                             break;
                     }
-                    lst.Add(string.Format("str_My_Account_Head_CurrentBrowser", (string.IsNullOrEmpty(oInstalledBrowser.Name) ? sDefaultBrowserName : oInstalledBrowser.Name), oInstalledBrowser.Version));
+                    lst.Add(string.Format(StringLoader.GetString("str_My_Account_Head_CurrentBrowser"), (string.IsNullOrEmpty(oInstalledBrowser.Name) ? sDefaultBrowserName : oInstalledBrowser.Name), oInstalledBrowser.Version));
                     if (bExtension)
                     {
                         lst.Add(StringLoader.GetString("str_My_Account_Install_Available"));

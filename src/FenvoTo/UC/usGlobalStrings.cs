@@ -9,7 +9,7 @@ namespace GalriTo
     {
         public static class Arguments
         {
-            public const string SysStart = "SysStart";
+            public const string SysStart = "/NoBoot";
         }
 
         public static class ExceptionMessage
