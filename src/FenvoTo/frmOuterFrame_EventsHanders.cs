@@ -703,8 +703,8 @@ namespace FenvoTo
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public void ShowHelpMenuItem(cEnumsAll.eHelpMenu oMenuType, bool ovverrideCTA = false, bool bIsShowTrialNage = true)
 		{			
-			// Does nothing when both flags are false. Htmf_ChangeScreens passes false, false, so
-			// RegisterNow from that path opens no purchase page.
+			// With both flags false the key dialog opens instead. Htmf_ChangeScreens passes false,
+			// false, so RegisterNow from that path opens no purchase page.
 			Action OpenActivationWindow = () =>
 			{
 				if (ovverrideCTA || bIsShowTrialNage)
@@ -714,6 +714,7 @@ namespace FenvoTo
 					UIGlobalObjects.OpenBuyNowUrl("", eDiscount.None, ovverrideCTA == false ? eUtmContentType.Default:eUtmContentType.Free_from_HELP_Menu);                   
 					return;
 				}                             
+				UIGlobalObjects.oNotificationManager.ShowNag(cNotificationManager.eNagType.RegisterKey);
 			};
 
 			Action LoginActionFailed = () =>

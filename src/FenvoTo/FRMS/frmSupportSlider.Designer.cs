@@ -46,7 +46,7 @@ namespace FenvoTo.FRMS
             rbUK.Image = ores.cropImage(FenvoTo.Properties.Resources.big_glag, new Rectangle(left += width, top, width, height));
             rbAUS.Image = ores.cropImage(FenvoTo.Properties.Resources.big_glag, new Rectangle(left += width, top, width, height));
             GetlocalizedStrings();
-            
+            InitControl();
         }
         #endregion
 

@@ -102,7 +102,7 @@ namespace FenvoTo.UIClass
 					// key.
 					if (result == eNotifierDlgResult.AlreadyPurchased)
 					{
-						Program.oMainfrmRef.ShowHelpMenuItem(cEnumsAll.eHelpMenu.RegisterNow, false);
+						Program.oMainfrmRef.ShowHelpMenuItem(cEnumsAll.eHelpMenu.RegisterNow, false, false);
 					}
 					break;
 				case eNagType.Clean:
@@ -159,6 +159,10 @@ namespace FenvoTo.UIClass
 					frmCT oCt = new frmCT();
 					Program.oMainfrmRef.SHOW_DIALOG_FADED_BG(oCt);
 					result = oCt.NotifierResult;
+					if (result == eNotifierDlgResult.AlreadyPurchased)
+					{
+						Program.oMainfrmRef.ShowHelpMenuItem(cEnumsAll.eHelpMenu.RegisterNow, false, false);
+					}
 					break;
 				default:
 					break;
