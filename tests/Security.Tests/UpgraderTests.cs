@@ -57,11 +57,21 @@ namespace Security.Tests
             oListener.Start();
             new Thread(() =>
             {
-                HttpListenerContext oContext = oListener.GetContext();
-                byte[] arrBody = new byte[3 * 1024 * 1024];
-                oContext.Response.OutputStream.Write(arrBody, 0, arrBody.Length);
-                oContext.Response.Close();
-            }).Start();
+                try
+                {
+                    HttpListenerContext oContext = oListener.GetContext();
+                    byte[] arrBody = new byte[3 * 1024 * 1024];
+                    oContext.Response.OutputStream.Write(arrBody, 0, arrBody.Length);
+                    oContext.Response.Close();
+                }
+                catch (HttpListenerException)
+                {
+                    // The listener closed first, or the client hung up.
+                }
+                catch (IOException)
+                {
+                }
+            }) { IsBackground = true }.Start();
             string sFile = Path.Combine(Path.GetTempPath(), "upgrader_test_setup.exe");
             try
             {
